@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="View.aspx.cs" Inherits="Home_Files_View" Theme="ThemeDefault" %>
+
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head id="Head1" runat="server"></head>
+<body></body>
+</html>

@@ -1,0 +1,20 @@
+using System.Data.SqlClient;
+using System.Data.Common;
+using System.Web;
+
+using JALMETO.TEAMLINK.DATA;
+using JALMETO.TEAMLINK.COMMON;
+using TimeZoneSource;
+
+namespace JALMETO.TEAMLINK.BUS
+{
+    public static class LocalConstants
+    {
+        #region Teams
+
+        public const int ONHOLD_TEAMID = 1;
+
+        #endregion
+
+    }
+}
