@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using JALMETO.TEAMLINK.COMMON;
 using JALMETO.TEAMLINK.DATA;
-using StateCoder;
 
 /// <summary>
 /// Summary description for Combo

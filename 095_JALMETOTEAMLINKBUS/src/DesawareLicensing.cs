@@ -12,7 +12,7 @@ namespace JALMETO.TEAMLINK.BUS
     /// Checks the machine licence, installing one when needed, and records the trial status in the
     /// application-wide "AppState" entry.
     /// </summary>
-    public class DesawareLicensing
+    public class DesawareLicensing : IDisposable
     {
         private AppStateDTO _appState = null;
         private ValidationStatus _vlresults;

@@ -89,7 +89,7 @@ namespace JALMETO.TEAMLINK.BUS
             // unchanged.
             if (_isSSL)
             {
-                mailSSL.Send(p_To, p_From, p_ReplyTo, p_Cc, p_Bcc, p_Subject, p_MessageHTML, p_Priority);
+                mailSSL.Send(p_To, p_From, p_ReplyTo, p_Cc, p_Bcc, p_Subject, p_MessageHTML, (nsoftware.IPWorksSSL.HtmlmailersPriorities)p_Priority);
             }
             else
             {
@@ -110,7 +110,7 @@ namespace JALMETO.TEAMLINK.BUS
         {
             if (_isSSL)
             {
-                mailSSL.Send(p_To, p_From, p_ReplyTo, p_Cc, p_Bcc, p_Subject, p_MessageHTML, p_Priority, p_AryAttachmentFiles);
+                mailSSL.Send(p_To, p_From, p_ReplyTo, p_Cc, p_Bcc, p_Subject, p_MessageHTML, (nsoftware.IPWorksSSL.HtmlmailersPriorities)p_Priority, p_AryAttachmentFiles);
             }
             else
             {

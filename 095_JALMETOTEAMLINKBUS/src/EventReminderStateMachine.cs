@@ -114,7 +114,7 @@ namespace JALMETO.TEAMLINK.BUS
             try
             {
                 sb = new StringBuilder();
-                ConvertHex convertHex = new ConvertHex();
+                ConvHex convertHex = new ConvHex();
                 tzs = Machine.ZoneSource;
 
                 if (tzs == null)

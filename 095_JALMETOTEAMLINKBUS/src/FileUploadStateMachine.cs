@@ -273,7 +273,7 @@ namespace JALMETO.TEAMLINK.BUS
             try
             {
                 StringBuilder sbUrl = new StringBuilder();
-                ConvertHex convHex = new ConvertHex();
+                ConvHex convHex = new ConvHex();
                 EmailIPWorks emailIPWorks = Machine.EmailIPWorks;
 
                 if (emailIPWorks == null) return;
@@ -407,7 +407,7 @@ namespace JALMETO.TEAMLINK.BUS
             try
             {
                 StringBuilder sbUrl = new StringBuilder();
-                ConvertHex convHex = new ConvertHex();
+                ConvHex convHex = new ConvHex();
                 EmailIPWorks emailIPWorks = Machine.EmailIPWorks;
 
                 if (emailIPWorks == null) return;

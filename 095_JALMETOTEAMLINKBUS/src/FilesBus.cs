@@ -20,7 +20,7 @@ namespace JALMETO.TEAMLINK.BUS
 	/// business logic (acl)
 	/// </summary>
 
-	public class FilesBus : baseStd
+	public class FilesBus : BaseStd
 	{
 		#region Private Members
 		private AppStateDTO _appState;

@@ -34,7 +34,7 @@ namespace JALMETO.TEAMLINK.BUS
             bool m_NewThreadFlag = Machine.NewThreadFlag;//true' if this is a newly created thread, and not a post
 
             StringBuilder l_sb = new StringBuilder();
-            ConvertHex l_cv = new ConvertHex();
+            ConvHex l_cv = new ConvHex();
 
             ForumStateMachineDAM l_damFsm = Machine.damFsm;
             if( l_damFsm == null ) return;

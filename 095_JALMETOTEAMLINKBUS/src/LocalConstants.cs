@@ -4,7 +4,6 @@ using System.Web;
 
 using JALMETO.TEAMLINK.DATA;
 using JALMETO.TEAMLINK.COMMON;
-using TimeZoneSource;
 
 namespace JALMETO.TEAMLINK.BUS
 {

@@ -9,7 +9,7 @@ namespace JALMETO.TEAMLINK.BUS
     #endregion
 
 
-    public class ProjectBus : baseStd
+    public class ProjectBus : BaseStd
     {
         AppStateDTO _appState;
         UserStateDTO _userState;

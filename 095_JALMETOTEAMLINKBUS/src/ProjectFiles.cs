@@ -12,7 +12,7 @@ namespace JALMETO.TEAMLINK.BUS
 {
 //md: hide
 
-    public class ProjectFiles : baseStd
+    public class ProjectFiles : BaseStd
     {
         #region  --Private Members--
         private AppStateDTO _appState;

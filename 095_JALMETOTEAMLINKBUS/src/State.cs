@@ -15,7 +15,7 @@ namespace JALMETO.TEAMLINK.BUS
 	/// Reads typed values from the current request's query string. Every value is matched against a
 	/// regular expression before it is converted.
 	/// </summary>
-	public static class QueryStringReader
+	public static class Qs
 	{
 		/// <summary>
 		/// Returns the raw query string value only after it matches the whole pattern. On a

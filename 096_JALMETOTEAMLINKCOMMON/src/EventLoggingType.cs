@@ -9,6 +9,9 @@ namespace JALMETO.TEAMLINK.COMMON
         Warning = 1,
         Error = 2,
         SuccessAudit = 3,
-        FailureAudit = 4
+        FailureAudit = 4,
+        Exception = 5,
+        ERROR = 6,
+        Critical = 7
     }
 }

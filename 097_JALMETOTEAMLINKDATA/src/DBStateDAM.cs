@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using VistaDB.DDA;
 
 namespace JALMETO.TEAMLINK.DATA
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 
 using VistaDB;
-using VistaDB.DDA;
 using VistaDB.Provider;
 
 using JALMETO.TEAMLINK.COMMON;

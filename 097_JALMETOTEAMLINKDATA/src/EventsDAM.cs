@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using VistaDB;
-using VistaDB.DDA;
 using VistaDB.Provider;
 using JALMETO.TEAMLINK.COMMON;
 

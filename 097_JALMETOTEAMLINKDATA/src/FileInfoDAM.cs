@@ -5,8 +5,6 @@ using System.Data.OleDb;
 using System.Configuration.Provider;
 using System.Globalization;
 using VistaDB.Provider;
-using JALMETO.TEAMLINK.COMMON.ActionProc;
-using JALMETO.TEAMLINK.COMMON.Generic;
 using JALMETO.TEAMLINK.DATA.DML;
 using JALMETO.TEAMLINK.DATA.Utility;
 

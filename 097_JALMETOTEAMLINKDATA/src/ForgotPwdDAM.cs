@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using VistaDB;
 using VistaDB.Provider;
-using VistaDB.Diagnostic;
-using VistaDB.DDA;
 using System.Data;
 
 using JALMETO.TEAMLINK.COMMON;

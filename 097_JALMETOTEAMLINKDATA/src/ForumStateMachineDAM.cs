@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using VistaDB;
-using VistaDB.Engine;
 using VistaDB.Provider;
 using JALMETO.TEAMLINK.DATA;
 using JALMETO.TEAMLINK.COMMON;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Web;
-using VistaDB.DDA;
 using VistaDB.Provider;
 using JALMETO.TEAMLINK.COMMON;
 

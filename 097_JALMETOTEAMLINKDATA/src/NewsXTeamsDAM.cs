@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using VistaDB.Provider;
 using VistaDB;
-using VistaDB.DDA;
 using JALMETO.TEAMLINK.COMMON;
 
 namespace JALMETO.TEAMLINK.DATA

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using VistaDB;
-using VistaDB.DDA;
 using VistaDB.Provider;
-using VistaDB.Diagnostic;
 using System.Security.Principal;
 
 namespace JALMETO.TEAMLINK.DATA

@@ -1,5 +1,4 @@
 using System;
-using VistaDB.DDA;
 using VistaDB;
 using System.Data;
 using JALMETO.TEAMLINK.COMMON;

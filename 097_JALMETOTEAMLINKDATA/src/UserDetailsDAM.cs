@@ -3,8 +3,6 @@ namespace JALMETO.TEAMLINK.DATA
     using System;
     using System.Data;
     using VistaDB;
-    using VistaDB.DDA;
-    using VistaDB.Diagnostic;
     using VistaDB.Provider;
 
     using System.Web;

@@ -6,7 +6,6 @@ using System.Web;
 using System.Security.Cryptography;
 
 using VistaDB;
-using VistaDB.Diagnostic;
 using VistaDB.Provider;
 
 using JALMETO.TEAMLINK.COMMON;

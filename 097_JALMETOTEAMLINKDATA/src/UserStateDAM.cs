@@ -1,8 +1,6 @@
 using System;
 using VistaDB;
 using VistaDB.Provider;
-using VistaDB.Diagnostic;
-using VistaDB.DDA;
 using System.Data;
 
 using JALMETO.TEAMLINK.COMMON;

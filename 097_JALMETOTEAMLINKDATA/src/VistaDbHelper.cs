@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using VistaDB.DDA;
 using VistaDB.Provider;
 using JALMETO.TEAMLINK.COMMON;
 

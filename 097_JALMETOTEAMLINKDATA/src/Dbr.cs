@@ -7,7 +7,7 @@ namespace JALMETO.TEAMLINK.DATA
     /// <summary>
     /// DBRのユーティリティクラス
     /// </summary>
-    public class DataRowReader
+    public class Dbr
     {
         /// <summary>
         /// テーブルデータが存在するかチェック
