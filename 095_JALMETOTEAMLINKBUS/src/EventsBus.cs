@@ -1030,6 +1030,7 @@ namespace JALMETO.TEAMLINK.BUS
                                                                          dtEnd.Day, 23, 59, 59);
                             // fict use as temp..
                             j = 0;
+                            DataRow newRow;
 
                             do
                             {

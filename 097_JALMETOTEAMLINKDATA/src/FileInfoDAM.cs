@@ -5,8 +5,6 @@ using System.Data.OleDb;
 using System.Configuration.Provider;
 using System.Globalization;
 using VistaDB.Provider;
-using JALMETO.TEAMLINK.DATA.DML;
-using JALMETO.TEAMLINK.DATA.Utility;
 
 namespace JALMETO.TEAMLINK.DATA
 {

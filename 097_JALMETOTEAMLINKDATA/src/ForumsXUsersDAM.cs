@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using VistaDB.Provider;
 using JALMETO.TEAMLINK.COMMON;
-using JALMETO.TEAMLINK.DATA.SQL;
 
 namespace JALMETO.TEAMLINK.DATA
 {

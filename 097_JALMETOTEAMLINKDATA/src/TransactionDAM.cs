@@ -41,13 +41,11 @@ namespace JALMETO.TEAMLINK.DATA
         public ActionReturn ForumThreadInsert(int p_TeamID, int p_ForumID, string p_ShortDesc, string p_FullDescHTML, string p_FullDescText,
             out int p_ThreadID, out int p_PostID)
         {
-            p_ThreadID = 0;
-            p_PostID = 0;
+            int m_ThreadID = 0, m_PostID = 0;
             string m_UserName = GetUserName();
             DateTime m_Now = DateTime.UtcNow;
-            return Run(delegate(VistaDBCommand cmd)
+            ActionReturn m_ret = Run(delegate(VistaDBCommand cmd)
             {
-                int m_ThreadID, m_PostID;
                 if (Exec(cmd, "INSERT INTO ForumThreads (TeamID, ForumID, SortIdx, ThreadDesc, CreateNm, ReplyTot, ViewTot, LastPostWhoNm, LastPostWhoGuid, LastPostWhen, LastPostID, DeleteFlag, CreateWho, CreateWhen, ConcurrencyID) " +
                     "VALUES (@TeamID, @ForumID, 0, @ThreadDesc, @UserNm, 0, 0, @UserNm, @UserGuid, @Now, 0, @DeleteFlag, @UserGuid, @Now, 1);",
                     "@TeamID", p_TeamID, "@ForumID", p_ForumID, "@ThreadDesc", p_ShortDesc, "@UserNm", m_UserName, "@UserGuid", _UserGuid, "@Now", m_Now, "@DeleteFlag", false) != 1)
@@ -65,10 +63,11 @@ namespace JALMETO.TEAMLINK.DATA
                     "@ThreadID", m_ThreadID, "@PostID", m_PostID, "@UserNm", m_UserName, "@UserGuid", _UserGuid, "@Now", m_Now, "@ThreadDesc", p_ShortDesc,
                     "@ForumID", p_ForumID, "@TeamID", p_TeamID) != 1)
                     return false;
-                p_ThreadID = m_ThreadID;
-                p_PostID = m_PostID;
                 return true;
             });
+            p_ThreadID = m_ret.Action ? m_ThreadID : 0;
+            p_PostID = m_ret.Action ? m_PostID : 0;
+            return m_ret;
         }
 
         /// <summary>

@@ -2,8 +2,10 @@
 // It opens the SQLite file named by "Data Source" of the connection string through
 // Mono.Data.Sqlite (Password, Min Pool Size and Open Mode are not used). Open() on an open
 // connection does nothing, Close()/Dispose() may be called in any order and State then answers
-// Closed. A transaction belongs to the connection: every command run on it while the transaction
-// is pending takes part in it.
+// Closed (and a later Open() opens it again). A file that is missing is an error, not a new empty
+// database; a file locked by another connection is waited for up to 10 seconds. A transaction
+// belongs to the connection: every command run on it while the transaction is pending takes part
+// in it, and closing the connection rolls back a transaction still pending.
 using System;
 using System.Data;
 using System.IO;

@@ -20,9 +20,8 @@ namespace Tests.Common
 
         public static void NewContext(string p_QueryString)
         {
-            HttpContext.Current = new HttpContext(
-                new HttpRequest("default.aspx", "http://localhost/default.aspx", p_QueryString),
-                new HttpResponse(TextWriter.Null));
+            HttpContext.Current = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest(
+                "/", AppDomain.CurrentDomain.BaseDirectory, "default.aspx", p_QueryString, TextWriter.Null));
             lock (m_Lock)
             {
                 RestoreClientConfig();
