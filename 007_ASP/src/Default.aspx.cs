@@ -10,8 +10,6 @@ using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.COMMON;
 using JALMETO.TEAMLINK.DATA;
 using Telerik.WebControls;
-using Telerik.RadTreeviewUtils;
-using Telerik.RadGridUtils;
 using TimeZoneSourceCode;
 
 

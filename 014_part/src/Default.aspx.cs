@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Telerik.WebControls;
-using Telerik.WebControls.TargetedBrowserSupport;
 using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.COMMON;
 

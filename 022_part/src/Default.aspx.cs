@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 
-using Telerik.RadGridUtils;
 using Telerik.WebControls;
 using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.COMMON;

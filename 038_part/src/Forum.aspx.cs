@@ -11,8 +11,6 @@ using System.Data.SqlTypes;
 using System.Web.SessionState;
 using System.Web.Caching;
 using Telerik.WebControls;
-using Telerik.WebControls.GridRelatedControlsUtils;
-using Telerik.RadGridUtils;
 using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.DATA;
 using JALMETO.TEAMLINK.COMMON;
