@@ -6,7 +6,7 @@ PRAGMA journal_mode = WAL;
 
 CREATE TABLE Users (
     UserID INTEGER PRIMARY KEY AUTOINCREMENT,
-    LoginID TEXT,
+    LoginID TEXT COLLATE NOCASE, -- login ids match whatever their case, as the login code expects
     UserGuid TEXT,
     ActiveFlag BOOLEAN,
     Pwd TEXT,

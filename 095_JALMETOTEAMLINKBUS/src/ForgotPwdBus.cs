@@ -94,7 +94,7 @@ namespace JALMETO.TEAMLINK.BUS
             bool result = damForgotPwd.VerifyForgotRequest(p_EmailAddress, p_PasswordHintQuestion,
                 p_PasswordHintAnswer,
                 out loginID, out ID,
-                out lastName, out firstName);
+                out firstName, out lastName);
 
             // A mail is sent only when the e-mail, hint question and answer match a user and the
             // link row was inserted.
