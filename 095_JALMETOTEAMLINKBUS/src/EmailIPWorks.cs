@@ -85,8 +85,8 @@ namespace JALMETO.TEAMLINK.BUS
                         , nsoftware.IPWorks.HtmlmailerPriorities p_Priority
                         )
         {
-            // The _isSSL flag picks which mailer gets the call. The arguments are passed through
-            // unchanged.
+            // The _isSSL flag picks which mailer gets the call. The arguments are passed through;
+            // the SSL mailer takes the priority as its own enum, whose values are the same.
             if (_isSSL)
             {
                 mailSSL.Send(p_To, p_From, p_ReplyTo, p_Cc, p_Bcc, p_Subject, p_MessageHTML, (nsoftware.IPWorksSSL.HtmlmailersPriorities)p_Priority);
