@@ -24,7 +24,7 @@ namespace Tests
     {
         public const string Root = "/tmp/teamlink-tests/";
         public const string AdminGuid = "{87946074-b785-4b0c-828d-527ac6bda6b2}";
-        private static readonly string m_Repo = FindRepo();
+        public static readonly string Repo = FindRepo();
 
         /// <summary>
         /// New databases and empty folders, then a request and the application's own start-up.
@@ -36,9 +36,9 @@ namespace Tests
                 if (Directory.Exists(Root + v_Dir)) Directory.Delete(Root + v_Dir, true);
                 Directory.CreateDirectory(Root + v_Dir);
             }
-            foreach (string v_Script in Directory.GetFiles(Path.Combine(m_Repo, "db"), "*.sql"))
+            foreach (string v_Script in Directory.GetFiles(Path.Combine(Repo, "db"), "*.sql"))
                 Sql(Root + "App_Data/" + Path.GetFileNameWithoutExtension(v_Script) + ".db", File.ReadAllText(v_Script));
-            foreach (string v_File in Directory.GetFiles(Path.Combine(m_Repo, "web/xml")))
+            foreach (string v_File in Directory.GetFiles(Path.Combine(Repo, "web/xml")))
                 File.Copy(v_File, Root + "xml/" + Path.GetFileName(v_File));
             Request("");
             HttpContext.Current.Application.Clear();
@@ -88,7 +88,8 @@ namespace Tests
 
         public static object Scalar(string p_Db, string p_Sql)
         {
-            using (SqliteConnection v_Conn = new SqliteConnection("Data Source=" + Root + "App_Data/" + p_Db + ".db"))
+            string v_File = p_Db.Contains("/") ? p_Db : Root + "App_Data/" + p_Db + ".db";
+            using (SqliteConnection v_Conn = new SqliteConnection("Data Source=" + v_File))
             {
                 v_Conn.Open();
                 using (SqliteCommand v_Cmd = new SqliteCommand(p_Sql, v_Conn)) return v_Cmd.ExecuteScalar();

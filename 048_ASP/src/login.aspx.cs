@@ -105,7 +105,7 @@ public partial class Login : BaseExtPage
         {
             string redirectUrl = string.Empty;
             JALMETO.TEAMLINK.BUS.Login login = null;
-            JALMETO.TEAMLINK.BUS.LoginReturnTypes result = JALMETO.TEAMLINK.BUS.LoginReturnTypes.InvalidCredentials;
+            JALMETO.TEAMLINK.BUS.LoginReturnTypes result = JALMETO.TEAMLINK.BUS.LoginReturnTypes.LoginFailed;
 
             try
             {
@@ -134,7 +134,7 @@ public partial class Login : BaseExtPage
 
             switch (result)
             {
-                case JALMETO.TEAMLINK.BUS.LoginReturnTypes.Success:
+                case JALMETO.TEAMLINK.BUS.LoginReturnTypes.LoginSuccessful:
                     HttpBrowserCapabilities browser = HttpContext.Current.Request.Browser;
                     if (browser.Cookies)
                     {
@@ -167,7 +167,7 @@ public partial class Login : BaseExtPage
                     Response.Redirect("Home/Default.aspx", true);
                     return;
 
-                case JALMETO.TEAMLINK.BUS.LoginReturnTypes.InvalidCredentials:
+                case JALMETO.TEAMLINK.BUS.LoginReturnTypes.LoginFailed:
                     HttpContext.Current.Session["CaptchaImageText"] = _captchaBus.SelectWord();
                     lblMsg.Visible = true;
                     lblMsg.Text = "Login ID and/or Password is incorrect.";

@@ -3,7 +3,6 @@
 using System;
 using System.Web.UI.WebControls;
 using JALMETO.TEAMLINK.BUS;
-using Utilities;
 
 #endregion
 public partial class Home_USA : BasePage

@@ -18,7 +18,7 @@ namespace Tests.Bus
                 EmailBus v_Bus = new EmailBus();
                 string v_From, v_Msg;
                 v_Bus.GetMemberList(out v_From);
-                Assert.Equal("admin@localhost", v_From);
+                Assert.Equal("admin@teamsite.local", v_From);
 
                 Assert.True(v_Bus.SendEmail("ann@example.com,bob@example.com", "carl@example.com", "dora@example.com",
                     "Kit order", "<p>Bring the kit on Friday</p>", HtmlmailerPriorities.hpxNormal, v_From, out v_Msg), v_Msg);
@@ -26,7 +26,7 @@ namespace Tests.Bus
                 SmtpSink.Message v_Mail = v_Sink.Messages.Single();
                 Assert.Equal(new[] { "ann@example.com", "bob@example.com", "carl@example.com", "dora@example.com" }, v_Mail.To.OrderBy(t => t));
                 string v_Headers = Mail.Headers(v_Mail);
-                Assert.Contains("From: \"Site Administrator\" <admin@localhost>", v_Headers);
+                Assert.Contains("From: \"Site Administrator\" <admin@teamsite.local>", v_Headers);
                 Assert.Contains("To: ann@example.com, bob@example.com", v_Headers);
                 Assert.Contains("Cc: carl@example.com", v_Headers);
                 Assert.DoesNotContain("dora@example.com", v_Headers);

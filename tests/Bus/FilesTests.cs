@@ -30,7 +30,7 @@ namespace Tests.Bus
 
                 Assert.Single(Directory.GetFiles(TestSite.Root + "library", "*.zip"));
                 Assert.False(File.Exists(TestSite.Root + "upload/minutes.pdf"));
-                Assert.Equal(new[] { "admin@localhost" }, v_Sink.Messages[0].To);
+                Assert.Equal(new[] { "admin@teamsite.local" }, v_Sink.Messages[0].To);
                 Assert.Contains("The file <b>minutes.pdf</b> (70000) was stored in the folder Root Folder", Mail.Body(v_Sink.Messages[0]));
 
                 byte[] v_Back;

@@ -18,12 +18,12 @@ namespace Tests.Bus
             {
                 // ForgotPassword.aspx
                 TestSite.Request("");
-                Assert.False(new ForgotPwdBus().RequestLink("admin@localhost", "Favorite color", "Green"));
+                Assert.False(new ForgotPwdBus().RequestLink("admin@teamsite.local", "Favorite color", "Green"));
                 Assert.Empty(v_Sink.Messages);
-                Assert.True(new ForgotPwdBus().RequestLink("admin@localhost", "Favorite color", "Blue"));
+                Assert.True(new ForgotPwdBus().RequestLink("admin@teamsite.local", "Favorite color", "Blue"));
 
                 SmtpSink.Message v_Mail = v_Sink.Messages.Single();
-                Assert.Equal(new[] { "admin@localhost" }, v_Mail.To);
+                Assert.Equal(new[] { "admin@teamsite.local" }, v_Mail.To);
                 string v_Body = Mail.Body(v_Mail);
                 Assert.StartsWith("<p>Hello Site Administrator,</p>", v_Body);
                 string v_LinkID = Regex.Match(v_Body, "/PasswordResetOTL.aspx\\?LinkID=([0-9a-f-]{36})\"").Groups[1].Value;
