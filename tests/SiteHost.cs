@@ -12,7 +12,7 @@ using JALMETO.TEAMLINK.DATA;
 namespace Tests
 {
     /// <summary>
-    /// The site (a copy of web/ under /tmp/teamlink-tests/site/ with fresh databases from db/*.sql)
+    /// The site (a copy of web/ under /tmp/teamlink-tests/site-<process id>/ with fresh databases from db/*.sql)
     /// hosted in this process through ApplicationHost, and a browser for it that keeps cookies and
     /// posts forms back with their hidden fields. The copy's web.config adds one test-only handler,
     /// /test-session.axd: ?guid= begins behind the licence check, putting new UserStateDTO(guid) into the
@@ -22,7 +22,8 @@ namespace Tests
     /// </summary>
     internal static class SiteHost
     {
-        public const string Dir = TestSite.Root + "site/";
+        // One folder per test process, so that two runs at the same time keep apart.
+        public static readonly string Dir = TestSite.Root + "site-" + System.Diagnostics.Process.GetCurrentProcess().Id + "/";
         private static HostProxy m_Proxy;
 
         public static HostProxy Proxy
