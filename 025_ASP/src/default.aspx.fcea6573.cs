@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Linq;
 using System.Web;
 using System.Web.Caching;
-using System.Web.DynamicData;
 using System.Web.SessionState;
 using System.Web.Profile;
 using System.Web.Security;
@@ -21,11 +19,11 @@ using Telerik.WebControls;
 /// </summary>
 public class Home_Admin_EventLog_Default : BasePage, System.Web.SessionState.IRequiresSessionState {
     
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
     
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected App_Controls_ucHeader UcHeader1;
     
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
     
     protected System.Web.UI.WebControls.Panel Panel1;
     
@@ -39,7 +37,7 @@ public class Home_Admin_EventLog_Default : BasePage, System.Web.SessionState.IRe
     
     protected System.Web.UI.WebControls.Panel pnlCal;
     
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     
@@ -73,7 +71,7 @@ public class Home_Admin_EventLog_Default : BasePage, System.Web.SessionState.IRe
     
     protected global::Telerik.WebControls.RadSplitter RadSplitter1;
     
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtLastType;
     

@@ -11,10 +11,10 @@ using JALMETO.TEAMLINK.BUS;
 
 public partial class Home_Admin_Email_EmailTemplateView : BasePage
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -30,7 +30,7 @@ public partial class Home_Admin_Email_EmailTemplateView : BasePage
     protected Panel pnlTeamInfo;
     protected Panel Panel1;
     protected Panel pnlEmailTemplate;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlForm form1;
 
     protected string _EmailTemplate = string.Empty;

@@ -22,10 +22,10 @@ public class Home_Admin_News_NewsAdmin : BasePage
 {
 
     #region CONTROLS
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -61,7 +61,7 @@ public class Home_Admin_News_NewsAdmin : BasePage
     protected System.Web.UI.WebControls.Button btnEditFromView;
     protected System.Web.UI.WebControls.Panel PnlEditFromView;
     protected System.Web.UI.WebControls.Panel PnlView;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtNewsCID;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtNewsID;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtNewsGuid;

@@ -6,15 +6,15 @@
 /// </remarks>
 public partial class Home_Admin_News_NewsDelete {
 
-    protected global::ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
 
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 
-    protected global::ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected global::App_Controls_ucHeader UcHeader1;
 
-    protected global::ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
+    protected global::App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
 
-    protected global::ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
 
     protected global::System.Web.UI.WebControls.Panel PnlTitle;
 
@@ -36,7 +36,7 @@ public partial class Home_Admin_News_NewsDelete {
 
     protected global::System.Web.UI.WebControls.Button BtnSubmit;
 
-    protected global::ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
 
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtNewsCID;
 

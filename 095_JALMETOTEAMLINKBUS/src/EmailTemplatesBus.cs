@@ -215,7 +215,7 @@ namespace JALMETO.TEAMLINK.BUS
                                 }
 
                                 //View
-                                stringBuilder.Append("<a href=\"EmailTemplateAdmin.aspx?");
+                                stringBuilder.Append("<a href=\"EmailTemplateView.aspx?");
                                 stringBuilder.Append(tamperProof.HashQueryString("Action=view&eID=" +
                                     Convert.ToInt32(Db.getInt32(dt, i, "EmailTemplateID"))));
                                 stringBuilder.Append("\">");
@@ -228,7 +228,7 @@ namespace JALMETO.TEAMLINK.BUS
                                 //Edit
                                 if (VerifyEmailTeamTemplateModifyPermissions == true)
                                 {
-                                    stringBuilder.Append("<a href=\"EmailTemplate.aspx?");
+                                    stringBuilder.Append("<a href=\"EmailTemplateModify.aspx?");
                                     stringBuilder.Append(tamperProof.HashQueryString("Action=edit&eID=" +
                                         Convert.ToInt32(Db.getInt32(dt, i, "EmailTemplateID"))));
                                     stringBuilder.Append("\">");

@@ -169,9 +169,9 @@ namespace JALMETO.TEAMLINK.BUS
                 return dt;
             }
 
-            // The year must be from 2006 to 2020 inclusive.
+            // The year must be from 2006 to 2030 inclusive.
             if (!(p_Month >= 1 && p_Month <= 12)) return null;
-            if (!(p_Year >= 2006 && p_Year <= 2020)) return null;
+            if (!(p_Year >= 2006 && p_Year <= 2030)) return null;
 
             TimeZoneSource tz = (TimeZoneSource)HttpContext.Current.Application["tzs"];            
             // The last day follows the calendar, for example 29 for February in a leap year. The

@@ -1,11 +1,11 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Default.cs" Inherits="Home_Admin_News_Default" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Admin_News_Default" Theme="ThemeDefault" %>
 <%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude" TagPrefix="uc1" %>
 <%@ Register Src="~/App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc1" %>
 <%@ Register Src="~/App_UserControls/ucLeftNavAdmin.ascx" TagName="ucLeftNavAdmin" TagPrefix="uc1" %>
 <%@ Register Src="~/App_UserControls/ucBreadCrumb.ascx" TagName="ucBreadCrumb" TagPrefix="uc1" %>
 <%@ Register Src="~/App_UserControls/ucFooter.ascx" TagName="ucFooter" TagPrefix="uc1" %>
-<%@ Register Assembly="RadCalendar.Net2" Namespace="Telerik.WebControls" TagPrefix="radC" %>
-<%@ Register Assembly="RadGrid.Net2" Namespace="Telerik.WebControls" TagPrefix="radG" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radC" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radG" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
@@ -109,6 +109,16 @@
                                                 <asp:ListItem Value="2018">2018</asp:ListItem>
                                                 <asp:ListItem Value="2019">2019</asp:ListItem>
                                                 <asp:ListItem Value="2020">2020</asp:ListItem>
+                                                <asp:ListItem Value="2021">2021</asp:ListItem>
+                                                <asp:ListItem Value="2022">2022</asp:ListItem>
+                                                <asp:ListItem Value="2023">2023</asp:ListItem>
+                                                <asp:ListItem Value="2024">2024</asp:ListItem>
+                                                <asp:ListItem Value="2025">2025</asp:ListItem>
+                                                <asp:ListItem Value="2026">2026</asp:ListItem>
+                                                <asp:ListItem Value="2027">2027</asp:ListItem>
+                                                <asp:ListItem Value="2028">2028</asp:ListItem>
+                                                <asp:ListItem Value="2029">2029</asp:ListItem>
+                                                <asp:ListItem Value="2030">2030</asp:ListItem>
                                             </asp:DropDownList>&nbsp;<asp:Button ID="btnMonth" runat="server" CssClass="defaultbutton" Text="Go" style="width:23px" OnClick="btnMonth_OnClick" />
                                         </td>
                                     </tr>

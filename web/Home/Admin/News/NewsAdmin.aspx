@@ -1,11 +1,11 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Home_Admin_News_NewsAdmin.aspx.cs" Inherits="Home_Admin_News_NewsAdmin" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Admin_News_NewsAdmin" Theme="ThemeDefault" %>
 <%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude" TagPrefix="uc1" %>
 <%@ Register Src="~/App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc2" %>
 <%@ Register Src="~/App_UserControls/ucLeftNavAdmin.ascx" TagName="ucLeftNavAdmin" TagPrefix="uc3" %>
 <%@ Register Src="~/App_UserControls/ucBreadCrumb.ascx" TagName="ucBreadCrumb" TagPrefix="uc4" %>
 <%@ Register Src="~/App_UserControls/ucFooter.ascx" TagName="ucFooter" TagPrefix="uc5" %>
-<%@ Register Assembly="RadCalendar.Net2" Namespace="Telerik.WebControls" TagPrefix="radCln" %>
-<%@ Register Assembly="RadEditor.Net2" Namespace="Telerik.WebControls" TagPrefix="radE" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radCln" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radE" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
@@ -75,15 +75,15 @@
                                                             <tr><td colspan=7><img src="<%=imagePath%>spacer.gif" border=0 height=2></td></tr>
                                                             <tr>
                                                                 <td>
-                                                                    <radCln:RadDatePicker ID="RadDatePickerStartDate" runat="server" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2020-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
-                                                                        <Calendar ID="CalStartDate" RangeMinDate="1980-01-01" RangeMaxDate="2020-12-31" EnableMultiSelect="False"></Calendar>
+                                                                    <radCln:RadDatePicker ID="RadDatePickerStartDate" runat="server" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2030-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
+                                                                        <Calendar ID="CalStartDate" RangeMinDate="1980-01-01" RangeMaxDate="2030-12-31" EnableMultiSelect="False"></Calendar>
                                                                         <DateInput ID="DateInputStartDate" ReadOnly="True"></DateInput>
                                                                     </radCln:RadDatePicker>
                                                                 </td>
                                                                 <td></td>
                                                                 <td>
-                                                                    <radCln:RadDatePicker ID="RadDatePickerEndDate" runat="server" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2020-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
-                                                                        <Calendar ID="CalEndDate" RangeMinDate="1980-01-01" RangeMaxDate="2020-12-31" EnableMultiSelect="False"></Calendar>
+                                                                    <radCln:RadDatePicker ID="RadDatePickerEndDate" runat="server" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2030-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
+                                                                        <Calendar ID="CalEndDate" RangeMinDate="1980-01-01" RangeMaxDate="2030-12-31" EnableMultiSelect="False"></Calendar>
                                                                         <DateInput ID="DateInputEndDate" ReadOnly="True"></DateInput>
                                                                     </radCln:RadDatePicker>
                                                                 </td>
