@@ -150,7 +150,7 @@ public partial class Home_Events_Default : BasePage
             }
             else if (DisplayView1Value == string.Empty)
             {
-                cboEventDisplayView.SelectedValue = ConvertNull.ToString(EventDisplayView.Daily);
+                cboEventDisplayView.SelectedValue = ConvertNull.ToString(EventDisplayView.DailyThisTeam);
             }
             else
             {
@@ -362,40 +362,40 @@ public partial class Home_Events_Default : BasePage
         pnlMember.Visible = true;
         switch ((EventDisplayView)ConvertNull.ToInt32(cboEventDisplayView.SelectedValue))
         {
-            case EventDisplayView.OneToOneWeek:
+            case EventDisplayView.FiveDaysThisTeam:
                 bMultiMembers = true;
                 intNumOfDays = 5;
                 break;
-            case EventDisplayView.Weekly_Mon_Fri:
+            case EventDisplayView.FiveDaysAllYourTeams:
                 intNumOfDays = 5;
                 break;
-            case EventDisplayView.OneToOneWeekstart:
+            case EventDisplayView.SevenDaysThisTeam:
                 bMultiMembers = true;
                 intNumOfDays = 7;
                 break;
-            case EventDisplayView.Weekstart:
+            case EventDisplayView.SevenDaysAllYourTeams:
                 intNumOfDays = 7;
                 break;
-            case EventDisplayView.OneToOneMonth:
+            case EventDisplayView.MonthThisTeam:
                 bMultiMembers = true;
                 // 31 selects the monthly calendar branch; the real number of days is worked out
                 // from the month there.
                 intNumOfDays = 31;
                 break;
-            case EventDisplayView.Month:
+            case EventDisplayView.MonthAllYourTeams:
                 intNumOfDays = 31;
                 break;
-            case EventDisplayView.AllMembersThatDay:
+            case EventDisplayView.TeamAllThisTeamMembers:
                 pnlMember.Visible = false;
                 // 99 is a marker, not a day count: UpdateDisplayView switches to the all-members
                 // grid instead of a calendar.
                 intNumOfDays = 99;
                 break;
-            case EventDisplayView.Daily:
+            case EventDisplayView.DailyThisTeam:
                 bMultiMembers = true;
                 intNumOfDays = 1;
                 break;
-            case EventDisplayView.All:
+            case EventDisplayView.DailyAllYourTeams:
                 intNumOfDays = 1;
                 break;
             default:

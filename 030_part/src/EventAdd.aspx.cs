@@ -7,7 +7,7 @@ using Telerik.WebControls;
 using JALMETO.TEAMLINK.BUS;
 using COMMON = JALMETO.TEAMLINK.COMMON;
 
-public partial class Home_Events_EventAdd : JALMETO.TEAMLINK.BUS.BasePage
+public partial class Home_Events_EventAdd : BasePage
 {
     #region "Fields"
 
@@ -124,7 +124,7 @@ public partial class Home_Events_EventAdd : JALMETO.TEAMLINK.BUS.BasePage
             cboEventType.DataValueField = "OptionValue";
             // Public is preselected. If that value is not in the list, the catch rebinds it with
             // no preset selection.
-            cboEventType.SelectedValue = COMMON.ConvertNull.ToString(COMMON.ConvertNull.ToInt32(EventTypes.Public));
+            cboEventType.SelectedValue = COMMON.ConvertNull.ToString(COMMON.ConvertNull.ToInt32(EventTypes.PersonalPublicEvent));
             cboEventType.DataBind();
         }
         catch (Exception eRR)
@@ -551,7 +551,7 @@ public partial class Home_Events_EventAdd : JALMETO.TEAMLINK.BUS.BasePage
         cboTeamMembers.Visible = false;
         txtTeamMember.Visible = true;
 
-        if (COMMON.ConvertNull.ToInt32(cboEventType.SelectedValue) == (int)EventTypes.Public)
+        if (COMMON.ConvertNull.ToInt32(cboEventType.SelectedValue) == (int)EventTypes.PersonalPublicEvent)
         {
             if (_eventsBus.VerifyEventAnyPersonalPublicCreatePermissions)
             {
@@ -560,7 +560,7 @@ public partial class Home_Events_EventAdd : JALMETO.TEAMLINK.BUS.BasePage
             }
         }
 
-        if (COMMON.ConvertNull.ToInt32(cboEventType.SelectedValue) == (int)EventTypes.Private)
+        if (COMMON.ConvertNull.ToInt32(cboEventType.SelectedValue) == (int)EventTypes.PersonalPrivateEvent)
         {
             if (_eventsBus.VerifyEventAnyPersonalPrivateCreatePermissions)
             {

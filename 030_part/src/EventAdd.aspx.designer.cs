@@ -1,8 +1,8 @@
 public partial class Home_Events_EventAdd
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -35,7 +35,7 @@ public partial class Home_Events_EventAdd
     protected System.Web.UI.WebControls.RegularExpressionValidator revDesc;
     protected System.Web.UI.WebControls.Button btnSubmit;
     protected System.Web.UI.WebControls.Panel pnlReturn;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected System.Web.UI.WebControls.PlaceHolder sharedCalendarPlaceHolder;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 }

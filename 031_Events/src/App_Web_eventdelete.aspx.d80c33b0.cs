@@ -11,11 +11,11 @@ using TimeZoneSourceCode;
 /// </summary>
 public class Home_Events_EventDelete : BasePage, System.Web.SessionState.IRequiresSessionState {
     
-    protected global::ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
     
-    protected global::ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected global::App_Controls_ucHeader UcHeader1;
     
-    protected global::ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     
     
     protected global::System.Web.UI.WebControls.Literal lblPageTitle;
@@ -66,7 +66,7 @@ public class Home_Events_EventDelete : BasePage, System.Web.SessionState.IRequir
     
     protected global::System.Web.UI.WebControls.Panel pnlDeleteMsg;
     
-    protected global::ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtEID;
     
@@ -161,9 +161,9 @@ public class Home_Events_EventDelete : BasePage, System.Web.SessionState.IRequir
         }
         try {
             if (Db.getBoolean(eventTable, 0, "HomePageFlag")) {
-                txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(EventHomePage.Yes)));
+                txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(EventHomePage.Yes_ShowOnHomePage)));
             } else {
-                txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(EventHomePage.No)));
+                txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(EventHomePage.No_DontShowOnHomePage)));
             }
         } catch (Exception) {
         }

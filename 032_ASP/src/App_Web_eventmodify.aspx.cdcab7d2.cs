@@ -14,9 +14,9 @@ using TimeZoneSourceCode;
 
 public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequiresSessionState
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -48,7 +48,7 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
     protected RegularExpressionValidator revDesc;
     protected Button btnSubmit;
     protected Button btnReturn;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected PlaceHolder sharedCalendarPlaceHolder;
     protected HtmlInputHidden txtEID;
     protected HtmlInputHidden txtEventTypeID;
@@ -166,8 +166,8 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
 
         // The team member panel is shown only for the two event types tied to a specific member.
         // For those types the member's name is looked up by event ID.
-        if ((int)JALMETO.TEAMLINK.DATA.Db.getInt32(_dtEvents, 0, "EventType") == (int)EventTypes.OtherTeamMembers ||
-            (int)JALMETO.TEAMLINK.DATA.Db.getInt32(_dtEvents, 0, "EventType") == (int)EventTypes.ThisTeamMember)
+        if ((int)JALMETO.TEAMLINK.DATA.Db.getInt32(_dtEvents, 0, "EventType") == (int)EventTypes.PersonalPublicEvent ||
+            (int)JALMETO.TEAMLINK.DATA.Db.getInt32(_dtEvents, 0, "EventType") == (int)EventTypes.PersonalPrivateEvent)
         {
             pnlListTeamMembers.Visible = true;
             txtTeamMember.Text = _eventsBus.GetUserName(_eventID);
@@ -229,11 +229,11 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
             {
 			// The stored boolean is mapped onto the EventHomePage enum value that the list uses as
 			// its option value.
-			cboHomePageFlag.SelectedValue = ConvertNull.ToString( (int) ConvertNull.ToInt32(EventHomePage.ShowOnSelectedPage));
+			cboHomePageFlag.SelectedValue = ConvertNull.ToString( (int) ConvertNull.ToInt32(EventHomePage.Yes_ShowOnHomePage));
             }
             else
             {
-                cboHomePageFlag.SelectedValue = ConvertNull.ToString((int)ConvertNull.ToInt32(EventHomePage.DoNotShowOnSelectedPage));
+                cboHomePageFlag.SelectedValue = ConvertNull.ToString((int)ConvertNull.ToInt32(EventHomePage.No_DontShowOnHomePage));
             }
 
 			cboHomePageFlag.DataBind();

@@ -15,9 +15,9 @@ using JALMETO.TEAMLINK.DATA;
 
 public class Home_Events_EventView : BasePage, System.Web.SessionState.IRequiresSessionState
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -40,7 +40,7 @@ public class Home_Events_EventView : BasePage, System.Web.SessionState.IRequires
     protected Button btnDelete;
     protected Button btnNew;
     protected Button btnReturn;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected HtmlInputHidden txtEID;
     protected HtmlInputHidden txtStartUtcDt;
     protected HtmlInputHidden txtEndUtcDt;
@@ -211,9 +211,9 @@ public class Home_Events_EventView : BasePage, System.Web.SessionState.IRequires
             string sErrorMessage = eex.Message;
         }
 
-        //If the Event Type is EventPersonal or ReminderPersonal
-        if ((Db.getInt32(dt, 0, "EventType") == (int)EventTypePersonal.EventPersonal) ||
-            (Db.getInt32(dt, 0, "EventType") == (int)EventTypePersonal.ReminderPersonal))
+        //If the Event Type is Personal Public or Personal Private
+        if ((Db.getInt32(dt, 0, "EventType") == (int)EventTypes.PersonalPublicEvent) ||
+            (Db.getInt32(dt, 0, "EventType") == (int)EventTypes.PersonalPrivateEvent))
         {
             // Personal events and personal reminders belong to one user, so only these types show
             // the owner's name.
@@ -252,11 +252,11 @@ public class Home_Events_EventView : BasePage, System.Web.SessionState.IRequires
             {
                 // The boolean flag is turned into the EventHomePage enum's integer as a string,
                 // because the combo looks texts up by code string.
-                this.txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(JALMETO.TEAMLINK.BUS.EventHomePage.Display)));
+                this.txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(JALMETO.TEAMLINK.BUS.EventHomePage.Yes_ShowOnHomePage)));
             }
             else
             {
-                this.txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(JALMETO.TEAMLINK.BUS.EventHomePage.DontDisplay)));
+                this.txtHomePageFlag.Text = combo.GetEventHomePageText(ConvertNull.ToString(ConvertNull.ToInt32(JALMETO.TEAMLINK.BUS.EventHomePage.No_DontShowOnHomePage)));
             }
         }
         catch (System.Exception eex)

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="false" Inherits="Home_Events_EventDelete" Theme="ThemeDefault" CodeFile="EventDelete.aspx.cs" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Events_EventDelete" Theme="ThemeDefault" %>
 
 <%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude"
     TagPrefix="uc1" %>
