@@ -58,6 +58,11 @@ namespace Tests.Site
             return new DateTime(DateTime.Today.Year, DateTime.Today.Month, p_Day).AddMonths(1).ToString("MM/dd/yyyy");
         }
 
+        private static string Select(Response p_Page, string p_Name)
+        {
+            return Regex.Match(p_Page.Text, "<select name=\"" + p_Name + "\"[\\s\\S]*?</select>").Value;
+        }
+
         // The parts of a multipart mail, each as its headers and its decoded body.
         private static List<string[]> Parts(SmtpSink.Message p_Mail)
         {
@@ -159,6 +164,42 @@ namespace Tests.Site
             Response v_Page = AddEvent(v_Browser, "Backwards meeting", NextMonth(5), "1100", NextMonth(4), "1100");
             Assert.Contains("Error: Event Start [date and time] must be before End [date and time].", v_Page.Text);
             Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Events WHERE EventTitle = 'Backwards meeting'"));
+        }
+        [Fact]
+        public void ClickingFreeTimeOpensEventAddAtThatTimeAndClickingAnEventOpensItsView()
+        {
+            Browser v_Browser = SignedIn();
+            Response v_Page = v_Browser.Get(Events + "Default.aspx");
+            if (!v_Page.Text.Contains("<option selected=\"selected\" value=\"1\">"))
+                v_Browser.Post(Events + "Default.aspx", "cboEventDisplayView", "1", "__EVENTTARGET", "cboEventDisplayView");
+            string v_Slot = DateTime.Today.ToString("yyyy-MM-dd") + "T14:30:00";
+            string v_Add = v_Browser.Post(Events + "Default.aspx", "__EVENTTARGET", "DayPilotCalendar1", "__EVENTARGUMENT", "F:" + v_Slot).Location;
+            Assert.Contains("EventAdd.aspx?", v_Add);
+
+            v_Page = v_Browser.Get(v_Add.Substring(v_Add.IndexOf("/Home/", StringComparison.Ordinal)));
+            Assert.Contains("value=\"" + DateTime.Today.ToString("MM/dd/yyyy") + "\" name=\"RadDatePickerStartDate$dateInput\"", v_Page.Text);
+            Assert.Contains("<option selected=\"selected\" value=\"0230\">", Select(v_Page, "cboStartHr"));
+            Assert.Contains("<option selected=\"selected\" value=\"0300\">", Select(v_Page, "cboEndHr"));
+            Assert.Contains("<option selected=\"selected\" value=\"2\">", Select(v_Page, "cboStartAMPM"));
+
+            v_Browser.Post(v_Add.Substring(v_Add.IndexOf("/Home/", StringComparison.Ordinal)), "txtEventTitle", "Standup call", "btnSubmit", "Submit");
+            v_Browser.Get(Events + "Default.aspx");
+            string v_ID = SiteHost.Scalar("master", "SELECT MAX(EventID) FROM Events WHERE EventTitle = 'Standup call'").ToString();
+            Assert.Contains("Standup call", v_Browser.Last.Text);
+            string v_View = v_Browser.Post(Events + "Default.aspx", "__EVENTTARGET", "DayPilotCalendar1", "__EVENTARGUMENT", "E:" + v_ID).Location;
+            Assert.Contains("value=\"Standup call\"", v_Browser.Get(v_View.Substring(v_View.IndexOf("/Home/", StringComparison.Ordinal))).Text);
+        }
+
+        [Fact]
+        public void TheChosenDisplayViewIsKeptForTheNextVisit()
+        {
+            Browser v_Browser = SignedIn();
+            v_Browser.Get(Events + "Default.aspx");
+            v_Browser.Post(Events + "Default.aspx", "cboEventDisplayView", "5", "__EVENTTARGET", "cboEventDisplayView");
+
+            Response v_Page = SignedIn().Get(Events + "Default.aspx");
+            Assert.Contains("<option selected=\"selected\" value=\"5\">", v_Page.Text);
+            Assert.Contains("<span>Members</span>", v_Page.Text);
         }
     }
 }
