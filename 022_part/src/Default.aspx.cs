@@ -20,10 +20,10 @@ public class Home_Forum_Default : BasePage, System.Web.SessionState.IRequiresSes
 {
     #region ******  CONTROLS  ******
 
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavforum_ascx UcLeftNavForum1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -34,7 +34,7 @@ public class Home_Forum_Default : BasePage, System.Web.SessionState.IRequiresSes
     protected DropDownList cboTimeZone;
     protected Panel pnlGrid2Title;
     protected RadGrid RadGridForum;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected HtmlForm form1;
 
     #endregion

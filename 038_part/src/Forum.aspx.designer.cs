@@ -1,9 +1,9 @@
 public partial class Home_Forum_Forum
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavforum_ascx UcLeftNavForum1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -18,6 +18,6 @@ public partial class Home_Forum_Forum
     protected System.Web.UI.WebControls.DropDownList cboTimeZone;
     protected System.Web.UI.WebControls.Panel pnlGrid2Title;
     protected Telerik.WebControls.RadGrid RadGridForum;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 }

@@ -21,10 +21,10 @@ using Telerik.WebControls;
 
 public class Home_Forum_ForumDelete : BasePage, System.Web.SessionState.IRequiresSessionState
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavforum_ascx UcLeftNavForum1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -37,7 +37,7 @@ public class Home_Forum_ForumDelete : BasePage, System.Web.SessionState.IRequire
     protected Button btnSubmit;
     protected Panel Panel2;
     protected Panel pnlDelete;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected HtmlInputHidden txtFID;
     protected HtmlForm form1;
 

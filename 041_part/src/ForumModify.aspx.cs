@@ -13,10 +13,10 @@ public class Home_Forum_ForumModify : BasePage, System.Web.SessionState.IRequire
 {
     #region "Control Properties and Vars"
 
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavforum_ascx UcLeftNavForum1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -34,7 +34,7 @@ public class Home_Forum_ForumModify : BasePage, System.Web.SessionState.IRequire
     protected System.Web.UI.WebControls.RequiredFieldValidator rfvDesc;
     protected System.Web.UI.WebControls.RegularExpressionValidator revDesc;
     protected System.Web.UI.WebControls.Button btnSubmit;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected System.Web.UI.WebControls.DropDownList cboTimeZone;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtCID;
     protected System.Web.UI.HtmlControls.HtmlForm form1;

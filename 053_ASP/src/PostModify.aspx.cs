@@ -13,10 +13,10 @@ using JALMETO.TEAMLINK.DATA;
 
 public class Home_Forum_PostModify : BasePage, IRequiresSessionState
 {
-    protected global::ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected global::ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected global::ASP.app_usercontrols_ucleftnavforum_ascx UcLeftNavForum1;
-    protected global::ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -30,7 +30,7 @@ public class Home_Forum_PostModify : BasePage, IRequiresSessionState
     protected System.Web.UI.WebControls.Panel pnlForumPost;
     protected System.Web.UI.WebControls.RequiredFieldValidator rfvFullDesc;
     protected System.Web.UI.WebControls.Button btnSubmit;
-    protected global::ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtCCID;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 

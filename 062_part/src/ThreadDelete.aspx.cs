@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using JALMETO.TEAMLINK.BUS;
-using JALMETO.TEAMLINK.BUS.WebControls;
 using JALMETO.TEAMLINK.COMMON;
 using JALMETO.TEAMLINK.DATA;
 using Telerik.WebControls;
@@ -88,7 +87,7 @@ public partial class Home_Forum_ThreadDelete : BasePage
 
     private void CreateGrid()
     {
-        DataTable dtReport = _forumBus.GetThreadDeleteGrid(_ForumID, _ThreadID);
+        DataTable dtReport = _forumBus.GetThreadDeleteGrid(_ForumID, _ThreadID, _forumBus.GetThisUserTimeZoneNum);
 
         RadGridForum.DataSource = dtReport;
         RadGridForum.DataBind();

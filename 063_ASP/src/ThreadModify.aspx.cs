@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using System.Web.UI.WebControls.Expressions;
 using System.Web.Profile;
 using TimeZoneSourceCode;
 using JALMETO.TEAMLINK.COMMON;

@@ -15,7 +15,7 @@ public partial class Home_Forum_ThreadView {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
     
     /// <summary>
     /// form1 control.
@@ -33,7 +33,7 @@ public partial class Home_Forum_ThreadView {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected global::App_Controls_ucHeader UcHeader1;
     
     /// <summary>
     /// UcLeftNavForum1 control.
@@ -42,7 +42,7 @@ public partial class Home_Forum_ThreadView {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucleftnavforum_ascx UcLeftNavForum1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
     
     /// <summary>
     /// UcBreadCrumb1 control.
@@ -51,7 +51,7 @@ public partial class Home_Forum_ThreadView {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     
     /// <summary>
     /// PnlTitle control.
@@ -168,5 +168,5 @@ public partial class Home_Forum_ThreadView {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
 }

@@ -52,7 +52,7 @@ namespace JALMETO.TEAMLINK.DATA
                     return false;
                 m_ThreadID = Identity(cmd, "ForumThreads");
                 if (Exec(cmd, "INSERT INTO ForumPosts (TeamID, ForumID, ThreadID, SortIdx, DeleteFlag, MsgHTML, MsgText, CreateNm, CreateWho, CreateWhen, ConcurrencyID) " +
-                    "VALUES (@TeamID, @ForumID, @ThreadID, 1, @DeleteFlag, @MsgHTML, @MsgText, @UserNm, @UserGuid, @Now, 1);",
+                    "VALUES (@TeamID, @ForumID, @ThreadID, 0, @DeleteFlag, @MsgHTML, @MsgText, @UserNm, @UserGuid, @Now, 1);",
                     "@TeamID", p_TeamID, "@ForumID", p_ForumID, "@ThreadID", m_ThreadID, "@DeleteFlag", false, "@MsgHTML", _ue.GetBytes(p_FullDescHTML ?? String.Empty),
                     "@MsgText", p_FullDescText, "@UserNm", m_UserName, "@UserGuid", _UserGuid, "@Now", m_Now) != 1)
                     return false;

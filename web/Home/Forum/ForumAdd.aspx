@@ -1,10 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ForumAdd.aspx.cs" Inherits="Home_Forum_ForumAdd" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Forum_ForumAdd" Theme="ThemeDefault" %>
 <%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude" TagPrefix="uc" %>
 <%@ Register Src="~/App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc" %>
 <%@ Register Src="~/App_UserControls/ucLeftNavForum.ascx" TagName="ucLeftNavForum" TagPrefix="uc" %>
 <%@ Register Src="~/App_UserControls/ucBreadCrumb.ascx" TagName="ucBreadCrumb" TagPrefix="uc" %>
 <%@ Register Src="~/App_UserControls/ucFooter.ascx" TagName="ucFooter" TagPrefix="uc" %>
-<%@ Register Assembly="RadSpell.Net2" Namespace="Telerik.WebControls" TagPrefix="radS" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radS" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

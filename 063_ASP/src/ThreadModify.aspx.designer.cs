@@ -1,0 +1,35 @@
+//------------------------------------------------------------------------------
+// Fields for the controls of ~/Home/Forum/ThreadModify.aspx (Web Application model: the markup binds
+// with Inherits only, so the code-behind gets its controls from here).
+//------------------------------------------------------------------------------
+
+public partial class Home_Forum_ThreadModify {
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavForum UcLeftNavForum1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
+    protected global::System.Web.UI.WebControls.Literal lblPageTitle;
+    protected global::System.Web.UI.WebControls.Panel PnlTitle;
+    protected global::System.Web.UI.WebControls.Literal lblPageTitleDesc;
+    protected global::System.Web.UI.WebControls.Panel PnlDesc;
+    protected global::System.Web.UI.WebControls.Label lblMsg;
+    protected global::System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.TextBox txtDesc;
+    protected global::System.Web.UI.WebControls.Label lblDescHint;
+    protected global::Telerik.WebControls.RadSpell RadSpell1;
+    protected global::System.Web.UI.WebControls.RequiredFieldValidator rfvDesc;
+    protected global::System.Web.UI.WebControls.RegularExpressionValidator revDesc;
+    protected global::System.Web.UI.WebControls.Panel RadGridHdrDesc;
+    protected global::Telerik.WebControls.RadEditor RadEditorDesc;
+    protected global::System.Web.UI.WebControls.Panel pnlForumPost;
+    protected global::System.Web.UI.WebControls.RequiredFieldValidator rfvFullDesc;
+    protected global::System.Web.UI.WebControls.Button btnSubmit;
+    protected global::System.Web.UI.WebControls.DropDownList cboTimeZone;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtFTCID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtFPCID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden txttID;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden txtfID;
+    protected global::App_UserControls_ucFooter UcFooter1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
