@@ -172,6 +172,18 @@ namespace Tests
             m_Out.Write(v_Bytes, 0, p_Length);
         }
 
+        // Response.TransmitFile/WriteFile hand the file over here.
+        public override void SendResponseFromFile(string p_File, long p_Offset, long p_Length)
+        {
+            using (FileStream v_In = File.OpenRead(p_File))
+            {
+                v_In.Seek(p_Offset, SeekOrigin.Begin);
+                byte[] v_Bytes = new byte[p_Length < 0 ? v_In.Length - p_Offset : p_Length];
+                int v_Read = v_In.Read(v_Bytes, 0, v_Bytes.Length);
+                m_Out.Write(v_Bytes, 0, v_Read);
+            }
+        }
+
         public override void EndOfRequest()
         {
             Result.Body = m_Out.ToArray();
@@ -246,13 +258,37 @@ namespace Tests
             return Send("POST", p_Url, Encoding.UTF8.GetBytes(v_Body.ToString()));
         }
 
-        private Response Send(string p_Verb, string p_Url, byte[] p_Body)
+        /// <summary>
+        /// Posts the last page's form back as multipart/form-data with one file in the named file input.
+        /// </summary>
+        public Response PostFile(string p_Url, string p_FileInput, string p_FileName, string p_ContentType, byte[] p_File, params string[] p_NamesAndValues)
+        {
+            Dictionary<string, string> v_Fields = FormFields(Last == null ? "" : Last.Text);
+            for (int i = 0; i < p_NamesAndValues.Length; i += 2) v_Fields[p_NamesAndValues[i]] = p_NamesAndValues[i + 1];
+            string v_Boundary = "----teamsite" + Guid.NewGuid().ToString("N");
+            MemoryStream v_Body = new MemoryStream();
+            foreach (KeyValuePair<string, string> v_Field in v_Fields)
+            {
+                if (v_Field.Value == null) continue;
+                byte[] v_Part = Encoding.UTF8.GetBytes("--" + v_Boundary + "\r\nContent-Disposition: form-data; name=\"" + v_Field.Key + "\"\r\n\r\n" + v_Field.Value + "\r\n");
+                v_Body.Write(v_Part, 0, v_Part.Length);
+            }
+            byte[] v_Head = Encoding.UTF8.GetBytes("--" + v_Boundary + "\r\nContent-Disposition: form-data; name=\"" + p_FileInput + "\"; filename=\"" + p_FileName
+                + "\"\r\nContent-Type: " + p_ContentType + "\r\n\r\n");
+            v_Body.Write(v_Head, 0, v_Head.Length);
+            v_Body.Write(p_File, 0, p_File.Length);
+            byte[] v_End = Encoding.UTF8.GetBytes("\r\n--" + v_Boundary + "--\r\n");
+            v_Body.Write(v_End, 0, v_End.Length);
+            return Send("POST", p_Url, v_Body.ToArray(), "multipart/form-data; boundary=" + v_Boundary);
+        }
+
+        private Response Send(string p_Verb, string p_Url, byte[] p_Body, string p_ContentType = "application/x-www-form-urlencoded")
         {
             string[] v_Parts = p_Url.Split(new[] { '?' }, 2);
             List<string> v_Pairs = new List<string>();
             foreach (KeyValuePair<string, string> v_Cookie in m_Cookies) v_Pairs.Add(v_Cookie.Key + "=" + v_Cookie.Value);
             Last = SiteHost.Proxy.Process(p_Verb, v_Parts[0], v_Parts.Length > 1 ? v_Parts[1] : "", String.Join("; ", v_Pairs.ToArray()),
-                p_Body == null ? null : "application/x-www-form-urlencoded", p_Body);
+                p_Body == null ? null : p_ContentType, p_Body);
             foreach (string v_Set in Last.Cookies)
             {
                 string v_Pair = v_Set.Split(';')[0];

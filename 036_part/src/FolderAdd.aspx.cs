@@ -17,9 +17,9 @@ using System.Text;
 public class Members_Files_FolderAdd : BasePage
 {
    #region Control Declarations
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -33,7 +33,7 @@ public class Members_Files_FolderAdd : BasePage
     protected Panel Panel3;
     protected TextBox txtFolder;
     protected Button btnSubmit;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected RegularExpressionValidator revFolder;
     protected RequiredFieldValidator rfvFolder;
     protected HtmlForm form1;

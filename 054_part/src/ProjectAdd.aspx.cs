@@ -8,10 +8,10 @@ using JALMETO.TEAMLINK.COMMON;
 
 public class Home_Projects_ProjectAdd : BasePage
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
     protected HtmlHead Head1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -25,7 +25,7 @@ public class Home_Projects_ProjectAdd : BasePage
     protected RegularExpressionValidator revProjectName;
     protected Button btnSubmit;
     protected Panel pnlReturn;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlForm form1;
     protected ProjectBus _ProjBus;
 

@@ -36,9 +36,9 @@ namespace JALMETO.TEAMLINK.Pages
 		}
 
 		#region controls
-		protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-		protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-		protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+		protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+		protected App_Controls_ucHeader UcHeader1;
+		protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
 		protected System.Web.UI.WebControls.Literal lblPageTitle;
 		protected System.Web.UI.WebControls.Panel PnlTitle;
 		protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -70,7 +70,7 @@ namespace JALMETO.TEAMLINK.Pages
 		protected System.Web.UI.WebControls.RegularExpressionValidator revComments;
 		protected System.Web.UI.WebControls.Button btnSubmit;
 		protected System.Web.UI.WebControls.Button btnReturn;
-		protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+		protected App_UserControls_ucFooter UcFooter1;
 		protected System.Web.UI.WebControls.PlaceHolder sharedCalendarPlaceHolder;
 		protected System.Web.UI.HtmlControls.HtmlForm form1;
 		#endregion

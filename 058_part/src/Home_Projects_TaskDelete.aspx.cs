@@ -14,9 +14,9 @@ using Telerik.WebControls;
 public class Home_Projects_TaskDelete : BasePage, IRequiresSessionState
 {
     //-- Usercontrol References
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -32,7 +32,7 @@ public class Home_Projects_TaskDelete : BasePage, IRequiresSessionState
     protected Button btnReturn;
     protected Panel pnlDelete;
     protected Panel pnlReturn;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected PlaceHolder sharedCalendarPlaceHolder;
     protected HtmlInputHidden txtTID;
     protected HtmlInputHidden txtPID;

@@ -16,9 +16,9 @@ using TeamLink;
 /// </summary>
 public class Home_Projects_TaskModify : BasePage
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -51,7 +51,7 @@ public class Home_Projects_TaskModify : BasePage
     protected RegularExpressionValidator revComments;
     protected Button btnSubmit;
     protected Button btnReturn;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected PlaceHolder sharedCalendarPlaceHolder;
     protected HtmlInputHidden txtCcID;
     protected HtmlInputHidden txtTID;

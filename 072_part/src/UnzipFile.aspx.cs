@@ -1,12 +1,10 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Transactions;
 using System.Web.Profile;
 
 using JALMETO.TEAMLINK.COMMON;
 using JALMETO.TEAMLINK.BUS;
-using JALMETO.TEAMLINK.CONTROL;
 
 public partial class Home_Files_UnzipFile : BasePage {
     public int _FileInfoID = 0;

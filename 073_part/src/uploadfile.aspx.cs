@@ -14,9 +14,9 @@ using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.COMMON;
 
 public partial class Members_Files_UploadFile : BasePage, IRequiresSessionState {
-	protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-	protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-	protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+	protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+	protected App_Controls_ucHeader UcHeader1;
+	protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
 	protected System.Web.UI.WebControls.Literal lblPageTitle;
 	protected System.Web.UI.WebControls.Panel PnlTitle;
 	protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -41,7 +41,7 @@ public partial class Members_Files_UploadFile : BasePage, IRequiresSessionState 
 	protected System.Web.UI.WebControls.RegularExpressionValidator revDescription;
 	protected System.Web.UI.WebControls.Label lblFileDesc;
 	protected System.Web.UI.WebControls.Button btnSubmit;
-	protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+	protected App_UserControls_ucFooter UcFooter1;
 	protected System.Web.UI.HtmlControls.HtmlForm form1;
 
 	protected int _RevisedFileID;

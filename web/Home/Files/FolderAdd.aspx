@@ -1,0 +1,56 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Members_Files_FolderAdd" Theme="ThemeDefault" %>
+<%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude" TagPrefix="uc1" %>
+<%@ Register Src="~/App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc2" %>
+<%@ Register Src="~/App_UserControls/ucBreadCrumb.ascx" TagName="ucBreadCrumb" TagPrefix="uc3" %>
+<%@ Register Src="~/App_UserControls/ucFooter.ascx" TagName="ucFooter" TagPrefix="uc4" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radG" %>
+
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+
+<html xmlns="http://www.w3.org/1999/xhtml" >
+<head runat="server">
+    <title>Untitled Page</title>
+    <uc1:ucHeaderInclude ID="UcHeaderInclude1" runat="server" />
+</head>
+<body>
+<div class="mainPage">
+    <div id="overDiv" style="position:absolute; visibility:hidden; z-index:1000;"></div>
+    <form id="form1" runat="server">
+        <table border="0" cellpadding="0" cellspacing="0">
+            <tr><td><uc2:ucHeader ID="UcHeader1" runat="server" /></td></tr>
+            <tr><td><uc3:ucBreadCrumb ID="UcBreadCrumb1" runat="server" /></td></tr>
+            <tr>
+                <td>
+                    <asp:Panel ID="PnlTitle" runat="server" CssClass="PnlPageTitle"><asp:Literal ID="lblPageTitle" runat="server"></asp:Literal></asp:Panel>
+                    <asp:Panel ID="PnlDesc" runat="server" CssClass="PnlPageTitleDesc"><asp:Literal ID="lblPageTitleDesc" runat="server"></asp:Literal></asp:Panel>
+                </td>
+            </tr>
+            <tr>
+                <td>
+                    <asp:Label ID="lblMsg" runat="server" Visible="false" CssClass="Status"></asp:Label>
+                    <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+                    <asp:Panel ID="Panel2" runat="server" CssClass="PnlMsgTitle"><asp:Literal ID="lblMsgTitle" runat="server"></asp:Literal></asp:Panel>
+                    <asp:Panel ID="Panel3" runat="server" CssClass="PnlMsgTitleDesc"><asp:Literal ID="lblMsgDesc" runat="server"></asp:Literal></asp:Panel>
+                </td>
+            </tr>
+            <tr>
+                <td>
+                    <table border="0" cellpadding="2" cellspacing="0">
+                        <tr>
+                            <td valign="top"><radG:RadTreeView ID="RadTreeView1" runat="server" AutoPostBack="true" OnNodeClick="RadTreeView1_OnNodeClick" /></td>
+                            <td valign="top">
+                                Folder Name: <asp:TextBox ID="txtFolder" runat="server" CssClass="Fld" MaxLength="20"></asp:TextBox>
+                                <asp:RequiredFieldValidator ID="rfvFolder" runat="server" ControlToValidate="txtFolder" Display="None"></asp:RequiredFieldValidator>
+                                <asp:RegularExpressionValidator ID="revFolder" runat="server" ControlToValidate="txtFolder" Display="None"></asp:RegularExpressionValidator>
+                                <asp:Button ID="btnSubmit" runat="server" Text="Submit" CssClass="defaultbutton" OnClick="btnSubmit_OnClick" />
+                            </td>
+                        </tr>
+                    </table>
+                </td>
+            </tr>
+            <tr><td><uc4:ucFooter ID="UcFooter1" runat="server" /></td></tr>
+        </table>
+    </form>
+</div>
+</body>
+</html>
