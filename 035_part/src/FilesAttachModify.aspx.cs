@@ -9,31 +9,10 @@ using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.COMMON;
 using TimeZoneSourceCode;
 
-public class Home_Projects_FilesAttachModify : BasePage, System.Web.SessionState.IRequiresSessionState
+public partial class Home_Projects_FilesAttachModify : BasePage, System.Web.SessionState.IRequiresSessionState
 {
 #region protControlDeclarations
-    protected app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected app_usercontrols_ucheader_ascx UcHeader1;
-    protected app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
-    protected System.Web.UI.WebControls.Literal lblPageTitle;
-    protected System.Web.UI.WebControls.Panel PnlTitle;
-    protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
-    protected System.Web.UI.WebControls.Panel PnlDesc;
-    protected System.Web.UI.WebControls.Literal lblMsgTitle;
-    protected System.Web.UI.WebControls.Panel Panel2;
-    protected System.Web.UI.WebControls.Literal lblMsgDesc;
-    protected System.Web.UI.WebControls.Panel Panel4;
-    protected System.Web.UI.WebControls.Label lblMsg;
-    protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
-    protected System.Web.UI.WebControls.DropDownList cboTimeZone;
-    protected System.Web.UI.WebControls.Panel RadGridHdr1;
-    protected Telerik.WebControls.RadGrid RadGridAttached;
-    protected System.Web.UI.WebControls.Button BtnRemove;
-    protected System.Web.UI.WebControls.Button BtnAdd;
-    protected System.Web.UI.WebControls.Panel Panel1;
-    protected Telerik.WebControls.RadGrid RadGridAvailable;
-    protected app_usercontrols_ucfooter_ascx UcFooter1;
-    protected System.Web.UI.HtmlControls.HtmlForm form1;
+    // The controls are declared and built in filesattachmodify.aspx.designer.cs.
 #endregion
 #region global
     protected ProjectFiles _ProjFiles;

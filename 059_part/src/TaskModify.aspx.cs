@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using JALMETO.TEAMLINK.BUS;
 using JALMETO.TEAMLINK.COMMON;
 using JALMETO.TEAMLINK.DATA;
-using TeamLink;
 
 /// <summary>
 /// Page for modifing an existing task

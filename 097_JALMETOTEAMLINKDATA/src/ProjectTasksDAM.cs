@@ -510,8 +510,8 @@ namespace JALMETO.TEAMLINK.DATA
                 v_cmd.Prepare();
                 v_reader = v_cmd.ExecuteReader(CommandBehavior.SingleResult);
                 v_reader.Read();
-                // Column 0 is MaxSortIdx from the query above.
-                int SortIdx = (v_reader.GetInt32(0) + 1);
+                // Column 0 is MaxSortIdx from the query above; it is NULL for a parent's first child.
+                int SortIdx = ((v_reader.IsDBNull(0) ? 0 : v_reader.GetInt32(0)) + 1);
                 // The reader is closed before the same command is reused for the insert.
                 v_reader.Close();
 
@@ -650,7 +650,8 @@ namespace JALMETO.TEAMLINK.DATA
                 v_cmd.Prepare();
                 v_reader = v_cmd.ExecuteReader(CommandBehavior.SingleResult);
                 v_reader.Read();
-                int SortIdx = (v_reader.GetInt32(0) + 1);
+                // MaxSortIdx is NULL for a parent's first child.
+                int SortIdx = ((v_reader.IsDBNull(0) ? 0 : v_reader.GetInt32(0)) + 1);
                 if (!v_reader.IsClosed)
                 {
                     v_reader.Close();

@@ -13,7 +13,7 @@ namespace Tests.Site
     [Collection("Site")]
     public class FilesPageTests
     {
-        private static Browser SignedIn()
+        internal static Browser SignedIn()
         {
             Browser v_Browser = new Browser();
             v_Browser.Get("/Login.aspx");
@@ -34,7 +34,7 @@ namespace Tests.Site
 
         // Uploads a file from the upload page (a new file, or a new version through its grid link),
         // then waits for the state machine to record it.
-        private static int Upload(Browser p_Browser, string p_Url, string p_Name, byte[] p_Bytes, int p_Version)
+        internal static int Upload(Browser p_Browser, string p_Url, string p_Name, byte[] p_Bytes, int p_Version)
         {
             p_Browser.Get(p_Url);
             Response v_Done = p_Browser.PostFile(p_Url, "RadUpload1$file0", p_Name + ".txt", "text/plain", p_Bytes,

@@ -1,10 +1,10 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="TaskModify.aspx.cs" Inherits="Home_Projects_TaskModify" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Projects_TaskModify" Theme="ThemeDefault" %>
 <%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude" TagPrefix="uc1" %>
 <%@ Register Src="~/App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc2" %>
 <%@ Register Src="~/App_UserControls/ucBreadCrumb.ascx" TagName="ucBreadCrumb" TagPrefix="uc3" %>
 <%@ Register Src="~/App_UserControls/ucFooter.ascx" TagName="ucFooter" TagPrefix="uc4" %>
-<%@ Register Assembly="RadSpell.Net2" Namespace="Telerik.WebControls" TagPrefix="radS" %>
-<%@ Register Assembly="RadCalendar.Net2" Namespace="Telerik.WebControls" TagPrefix="radCln" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radS" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radCln" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
