@@ -19,10 +19,10 @@ using Telerik.WebControls;
 public class Home_Admin_Forum_Default : BasePage, System.Web.SessionState.IRequiresSessionState
 {
     //page controls
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -38,7 +38,7 @@ public class Home_Admin_Forum_Default : BasePage, System.Web.SessionState.IRequi
     protected RadGrid RadGridThread;
     protected Panel Panel1;
     protected RadGrid RadGridPost;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlForm form1;
 
     protected ForumBus _forumBus;
@@ -60,7 +60,7 @@ public class Home_Admin_Forum_Default : BasePage, System.Web.SessionState.IRequi
         base.PageInit();
         // Registered on every request, postbacks included, so the script is present in each
         // rendered page.
-        base.ClientScript.RegisterClientScriptInclude("text/javascript", Home_Admin_Forum_Default.scriptPath + "OverLib.js");
+        base.ClientScript.RegisterClientScriptInclude("text/javascript", scriptPath + "OverLib.js");
 
         //Instantiate objects
         _forumBus = new ForumBus();

@@ -20,10 +20,10 @@ public class Home_Admin_Files_Default : BasePage, System.Web.SessionState.IRequi
 {
     #region Controls
 
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -35,7 +35,7 @@ public class Home_Admin_Files_Default : BasePage, System.Web.SessionState.IRequi
     protected Button btnGo;
     protected Panel pnlGrid2Title;
     protected Telerik.WebControls.RadGrid RadGrid1;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlForm form1;
 
     #endregion

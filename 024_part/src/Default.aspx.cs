@@ -14,10 +14,10 @@ using Telerik.WebControls;
 public class Home_Admin_Invite_Default : BasePage
 {
     #region Page Controls
-        protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-        protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-        protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-        protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+        protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+        protected App_Controls_ucHeader UcHeader1;
+        protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+        protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
         protected Literal lblPageTitle;
         protected Panel PnlTitle;
         protected Literal lblPageTitleDesc;
@@ -33,7 +33,7 @@ public class Home_Admin_Invite_Default : BasePage
         protected Panel Panel2;
         protected RadMenu RadMenuAlphaFilter;
         protected RadGrid RadGridMembersInvited;
-        protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+        protected App_UserControls_ucFooter UcFooter1;
         protected HtmlForm form1;
     #endregion
 
@@ -143,9 +143,11 @@ public class Home_Admin_Invite_Default : BasePage
             try
             {
                 // A missing or bad stored size throws when set as SelectedValue, so the catch
-                // falls back to the dropdown's default selection.
+                // falls back to the dropdown's default selection; Mono keeps that selection
+                // without throwing, so the size is read back from the list.
                 pageSize = ConvertNull.ToInt32(_userPreferences.Get("A_InviteDefault_MemPgSz"));
                 cboMembersPerPage.SelectedValue = pageSize.ToString();
+                pageSize = Convert.ToInt32(cboMembersPerPage.SelectedValue);
             }
             catch
             {

@@ -20,7 +20,7 @@ public class Home_Admin_Invite_InviteAdd : BasePage, System.Web.SessionState.IRe
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
     
     /// <summary>
     /// UcHeader1 control.
@@ -29,7 +29,7 @@ public class Home_Admin_Invite_InviteAdd : BasePage, System.Web.SessionState.IRe
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected global::App_Controls_ucHeader UcHeader1;
     
     /// <summary>
     /// UcLeftNavAdmin1 control.
@@ -38,7 +38,7 @@ public class Home_Admin_Invite_InviteAdd : BasePage, System.Web.SessionState.IRe
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
+    protected global::App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
     
     /// <summary>
     /// UcBreadCrumb1 control.
@@ -47,7 +47,7 @@ public class Home_Admin_Invite_InviteAdd : BasePage, System.Web.SessionState.IRe
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     
     /// <summary>
     /// lblPageTitle control.
@@ -416,7 +416,7 @@ public class Home_Admin_Invite_InviteAdd : BasePage, System.Web.SessionState.IRe
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     
     /// <summary>
     /// txtLinkUrl control.
@@ -557,7 +557,7 @@ public class Home_Admin_Invite_InviteAdd : BasePage, System.Web.SessionState.IRe
         rfvSubject.ErrorMessage = "Email Subject is required.";
 
         EmailTemplatesBus templatesBus = new EmailTemplatesBus();
-        DataTable templates = templatesBus.Get(EmailTemplateTypes.Invitation);
+        DataTable templates = templatesBus.Get(EmailTemplateTypes.AppUserInvitation);
         if (templates.Rows.Count > 0) {
             // The stored template body is HTML-decoded before it is placed in the editor, so the
             // editor receives markup rather than escaped text. Only the first row of the result is

@@ -15,10 +15,10 @@ public class Home_Admin_Invite_InviteModify : BasePage
 {
     #region CONTROLS
 
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -62,7 +62,7 @@ public class Home_Admin_Invite_InviteModify : BasePage
     protected Button Btn_Edit;
     protected Panel pnlView;
     protected Panel pnlSuccess;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlInputHidden txtLinkUrl;
     protected HtmlInputHidden txtUserMI;
     protected HtmlInputHidden txtUserGuid;
@@ -230,7 +230,7 @@ public class Home_Admin_Invite_InviteModify : BasePage
         EmailTemplatesBus _et = new EmailTemplatesBus();
         // The default Invitation template replaces the body, subject and reply address, but not
         // the invitee fields.
-        System.Data.DataTable vDtbl = _et.Get(EmailTemplateTypes.Invitation);
+        System.Data.DataTable vDtbl = _et.Get(EmailTemplateTypes.AppUserInvitation);
         // If no default template exists, the current values are left as they are.
         if (vDtbl.Rows.Count > 0)
         {

@@ -1,12 +1,11 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Admin_Invite_InviteModify"
-    CodeFile="InviteModify.aspx.cs" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Admin_Invite_InviteModify" Theme="ThemeDefault" %>
 
 <%@ Register TagPrefix="uc1" TagName="ucHeader" Src="~/App_UserControls/ucHeader.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="ucLeftNavAdmin" Src="~/App_UserControls/ucLeftNavAdmin.ascx" %>
 <%@ Register TagPrefix="uc2" TagName="ucBreadCrum" Src="~/App_UserControls/ucBreadCrumb.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="ucFooter" Src="~/App_UserControls/ucFooter.ascx" %>
 <%@ Register TagPrefix="uc3" TagName="ucHeaderInclude" Src="~/App_UserControls/ucHeaderInclude.ascx" %>
-<%@ Register TagPrefix="telerik" Namespace="Telerik.WebControls" Assembly="RadEditor.Net2" %>
+<%@ Register TagPrefix="telerik" Namespace="Telerik.WebControls" Assembly="Telerik.WebControls" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
