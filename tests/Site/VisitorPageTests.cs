@@ -79,7 +79,7 @@ namespace Tests.Site
             v_Browser.Post("/Home/USA.aspx", "chkAgree", "on", "__EVENTTARGET", "chkAgree");
             Response v_Page = v_Browser.Post("/Home/USA.aspx", "btnAgree", "Continue");
             Assert.Contains("Home/Default.aspx", v_Page.Location);
-            Assert.Equal(1L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Usa"));
+            Assert.Equal(1L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Usa WHERE UserGuid = '87946074-b785-4b0c-828d-527ac6bda6b2'"));
 
             Assert.Contains("Login.aspx", v_Browser.Get("/Home/Logoff/Default.aspx").Location);
             Assert.Contains("Login.aspx?sID=2", v_Browser.Get("/Home/USA.aspx").Location);
