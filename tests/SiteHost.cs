@@ -18,7 +18,7 @@ namespace Tests
     /// /test-session.axd: ?guid= begins behind the licence check, putting new UserStateDTO(guid) into the
     /// session exactly as Login.ValidateUser does after the check; ?captcha= sets the captcha word a
     /// page drew, which a person reads from the image; ?appstate= reloads the application settings
-    /// after a test changed them in the database.
+    /// after a test changed them in the database; ?teams= reloads the teams' settings after a test added a team.
     /// </summary>
     internal static class SiteHost
     {
@@ -180,7 +180,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Test-only (see SiteHost): signs in behind the licence check, sets the captcha word, reloads settings.
+    /// Test-only (see SiteHost): signs in behind the licence check, sets the captcha word, reloads settings and teams.
     /// </summary>
     public class SessionHandler : IHttpHandler, IRequiresSessionState
     {
@@ -193,6 +193,7 @@ namespace Tests
             if (v_Guid != null) p_Context.Session.Add("userState", new UserStateDTO(v_Guid));
             if (v_Captcha != null) p_Context.Session["CaptchaImageText"] = v_Captcha;
             if (p_Context.Request.QueryString["appstate"] != null) p_Context.Application["appState"] = new AppStateDTO();
+            if (p_Context.Request.QueryString["teams"] != null) new JALMETO.TEAMLINK.BUS.Teams().LoadAllTeams();
         }
     }
 

@@ -20,12 +20,12 @@ public class Home_Default : BasePage
 		}
 	}
 
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
     #region WebControls
 
     protected Telerik.WebControls.RadDockingManager RadDockingManager1;
 
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected global::App_Controls_ucHeader UcHeader1;
 
     protected Telerik.WebControls.RadDockableObject RadDockableObjNews;
 
@@ -57,7 +57,7 @@ public class Home_Default : BasePage
 
     #endregion
 
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
 
     protected System.Web.UI.HtmlControls.HtmlForm form1;
 

@@ -92,12 +92,14 @@ public partial class Home_Teams_Default : BasePage
         // MEMBER GRID
         RadGrid2.Skin = this.Page.Theme;     // skin the grid to the current theme.
         int MemPageSz = 10;
-        // A stored size that is missing or is not one of the list's values throws when assigned.
-        // The catch then falls back to the picker's default so the page still loads.
+        // A stored size that is missing or is not one of the list's values leaves the picker on
+        // its default, and the size is read back from the picker; a failing read falls back to
+        // the picker's default too, so the page still loads.
         try
         {
             MemPageSz = ConvertNull.ToInt32(_userPreferences.Get("TeamsDefault_MemPgSz"));
             cboMembersPerPage.SelectedValue = MemPageSz.ToString();
+            MemPageSz = Convert.ToInt32(cboMembersPerPage.SelectedValue);
         }
         catch
         {

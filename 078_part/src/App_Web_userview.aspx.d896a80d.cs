@@ -19,17 +19,17 @@ public class Home_Team_UserView : BasePage, System.Web.SessionState.IRequiresSes
     /// <summary>
     /// UcHeaderInclude1 control.
     /// </summary>
-    protected global::ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
     
     /// <summary>
     /// UcHeader1 control.
     /// </summary>
-    protected global::ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected global::App_Controls_ucHeader UcHeader1;
     
     /// <summary>
     /// UcBreadCrumb1 control.
     /// </summary>
-    protected global::ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
     
     /// <summary>
     /// lblPageTitle control.
@@ -304,7 +304,7 @@ public class Home_Team_UserView : BasePage, System.Web.SessionState.IRequiresSes
     /// <summary>
     /// UcFooter1 control.
     /// </summary>
-    protected global::ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected global::App_UserControls_ucFooter UcFooter1;
     
     /// <summary>
     /// form1 control.

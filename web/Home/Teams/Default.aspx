@@ -1,13 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true"
-    Theme="ThemeDefault" Inherits="Home_Teams_Default" CodeFile="Default.aspx.cs" %>
+    Theme="ThemeDefault" Inherits="Home_Teams_Default" %>
 
 <%@ Register Src="../../App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude" TagPrefix="uc2" %>
 <%@ Register Src="../../App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc3" %>
 <%@ Register Src="../../App_UserControls/ucBreadCrumb.ascx" TagName="ucBreadCrumb"
     TagPrefix="uc6" %>
 <%@ Register Src="../../App_UserControls/ucFooter.ascx" TagName="ucFooter" TagPrefix="uc4" %>
-<%@ Register Assembly="RadGrid.Net2" Namespace="Telerik.WebControls" TagPrefix="radG" %>
-<%@ Register Assembly="RadMenu.Net2" Namespace="Telerik.WebControls" TagPrefix="radM" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radG" %>
+<%@ Register Assembly="Telerik.WebControls" Namespace="Telerik.WebControls" TagPrefix="radM" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
@@ -120,7 +120,7 @@
                                                                         <ClientEvents OnRowSelected="Grid1RowSelected" OnRowMouseOver="RowMouseOver" OnRowMouseOut="RowMouseOut" />
                                                                 </ClientSettings>
                                                                 <MasterTableView AllowSorting="False" Width="758px" DataKeyNames="TeamID" HeaderStyle-Height="21px">
-                                                                    <NoRecordsTemplate><%=Constants.CONSTZERO_RESULTS%></NoRecordsTemplate>
+                                                                    <NoRecordsTemplate>No records found.</NoRecordsTemplate>
                                                                     <PagerStyle Mode="NextPrevAndNumeric" />
                                                                     <Columns>
                                                                         <radG:GridBoundColumn DataField="TeamID" Display="false" HeaderText="TeamID" UniqueName="TeamID">
@@ -212,7 +212,7 @@
                                                         <ClientEvents OnRowSelected="Grid2RowSelected" OnRowMouseOver="RowMouseOver" OnRowMouseOut="RowMouseOut" />
                                                 </ClientSettings>
                                                 <MasterTableView AllowSorting="False" Width="758px" DataKeyNames="UserID" HeaderStyle-Height="21px">
-                                                    <NoRecordsTemplate><%=Constants.CONSTZERO_RESULTS%></NoRecordsTemplate>
+                                                    <NoRecordsTemplate>No records found.</NoRecordsTemplate>
                                                     <PagerStyle Mode="NextPrevAndNumeric" />
                                                     <Columns>
                                                         <radG:GridBoundColumn DataField="UserID" Display="false" HeaderText="UserID" UniqueName="UserID">
