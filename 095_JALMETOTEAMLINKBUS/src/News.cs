@@ -100,7 +100,7 @@ namespace JALMETO.TEAMLINK.BUS
 			
 			if(_userState == null) return dtData;
 			if(p_Month < 1 || p_Month > 12) return null;
-			if(p_Year < 2006 || p_Year > DateTime.Now.Year + 1) return null;
+			if(p_Year < 2006 || p_Year > 2030) return null;
 
 			int		daysInMonth =  DateTime.DaysInMonth(p_Year, p_Month);
 			DateTime startDate = new DateTime(p_Year, p_Month, 1);
@@ -452,7 +452,7 @@ namespace JALMETO.TEAMLINK.BUS
 			
 			if(_userState == null) return dtData;
 			if(p_Month < 1 || p_Month > 12) return null;
-			if(p_Year < 2006 || p_Year > DateTime.Now.Year + 1) return null;
+			if(p_Year < 2006 || p_Year > 2030) return null;
 
 			int		daysInMonth =  DateTime.DaysInMonth(p_Year, p_Month);
 			DateTime startDate = new DateTime(p_Year, p_Month, 1);

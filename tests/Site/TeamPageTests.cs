@@ -60,10 +60,7 @@ namespace Tests.Site
         private static string Href(string p_Html, string p_Pattern)
         {
             string v_Href = HttpUtility.HtmlDecode(Regex.Match(p_Html, "href=\"([^\"]*" + p_Pattern + "[^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value);
-            // Links name pages in lower case; the served site finds them whatever the case, the
-            // in-process host only by their own case.
-            v_Href = Regex.Replace(v_Href, "^https?://[^/]+/home/", "/Home/");
-            return Regex.Replace(v_Href, "teams/default.aspx", "Teams/Default.aspx", RegexOptions.IgnoreCase);
+            return Regex.Replace(v_Href, "^https?://[^/]+", "");
         }
 
         [Fact]
