@@ -69,6 +69,8 @@ namespace Tests.Site
             Browser v_Browser = Admin();
             string v_News = Unique("Picnic");
             AddNews(1, v_News, "Bring a basket", DateTime.Today, DateTime.Today.AddDays(2));
+            string v_OtherNews = Unique("Raffle");
+            AddNews(1, v_OtherNews, "Tickets at the door", DateTime.Today, DateTime.Today);
             string v_Event = Unique("Standup");
             SiteHost.Sql("master", "INSERT INTO Events (StartUtcDt, EndUtcDt, EventType, EventViewType, HomePageFlag, EventTitle, EventDesc, Location, Reminder) VALUES ('"
                 + DateTime.UtcNow.Date.AddHours(12).ToString("yyyy-MM-dd HH:mm:ss") + "', '" + DateTime.UtcNow.Date.AddHours(13).ToString("yyyy-MM-dd HH:mm:ss")
@@ -87,6 +89,10 @@ namespace Tests.Site
             Assert.Contains(v_News, v_Home);
             Assert.Contains(v_Event, v_Home);
             Assert.DoesNotContain(v_TeamNews, v_Home);
+            string v_Story = Regex.Match(v_Home, v_News + ".*?(news/default.aspx\\?nID=[^\"#]*)").Groups[1].Value;
+            string v_StoryPage = v_Browser.Get("/Home/" + HttpUtility.HtmlDecode(v_Story)).Text;
+            Assert.Contains("Bring a basket", v_StoryPage);
+            Assert.DoesNotContain(v_OtherNews, v_StoryPage);
 
             string v_Link = Href(v_Home, "teams/default.aspx\\?tID=" + v_TeamID + "&");
             Assert.Contains("Successfully changed your Team", v_Browser.Get("/Home/" + v_Link).Text);
