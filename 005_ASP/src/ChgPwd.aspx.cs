@@ -18,16 +18,16 @@ namespace ASP {
     /// reset permission resets another member's, except where the "admin" login or a super account
     /// blocks it.
     /// </summary>
-    public class Home_Admin_User_ChgPwd : JALMETO.TEAMLINK.BUS.BasePage, IRequiresSessionState
+    public class Home_Admin_User_ChgPwd : BasePage, IRequiresSessionState
     {
         
-        protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+        protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
         
-        protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
+        protected App_Controls_ucHeader UcHeader1;
         
-        protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
+        protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
         
-        protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+        protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
         
         protected Literal lblPageTitle;
         
@@ -59,7 +59,7 @@ namespace ASP {
         
         protected Button btnSubmit;
         
-        protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+        protected App_UserControls_ucFooter UcFooter1;
         
         protected HtmlInputHidden txtUserCID;
         

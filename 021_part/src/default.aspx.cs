@@ -46,12 +46,13 @@ public partial class Home_Admin_User_Default : BasePage
             //-- Start with the number of User Pageable Rows.
             var maxRows = 10;
             // A missing or unparseable stored preference falls back to whatever the dropdown has
-            // selected by default. Setting SelectedValue to a value not in the list also throws
-            // and lands here.
+            // selected by default. Setting SelectedValue to a value not in the list throws and lands
+            // here under .NET; Mono keeps the default selected, so the page size is read back from it.
             try
             {
                 maxRows = JALMETO.TEAMLINK.COMMON.ConvertNull.ToInt32(_userPreferences.Get("A_UserDefault_MemPgSz"));
                 cboMembersPerPage.SelectedValue = maxRows.ToString();
+                maxRows = Convert.ToInt32(cboMembersPerPage.SelectedValue);
             }
             catch
             {

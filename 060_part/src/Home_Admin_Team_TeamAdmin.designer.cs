@@ -3,10 +3,10 @@ using System.Web.UI.WebControls;
 
 public partial class Home_Admin_Team_TeamAdmin
 {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -35,7 +35,7 @@ public partial class Home_Admin_Team_TeamAdmin
     protected Button btnSubmit;
     protected Button btnReset;
     protected Panel pnlSubmitButtons;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlInputHidden txtTeamCID;
     protected HtmlInputHidden txtTeamGuid;
     protected HtmlForm form1;

@@ -1,12 +1,12 @@
-public class Home_Admin_Team_TeamDelete : JALMETO.TEAMLINK.BUS.BasePage {
+public class Home_Admin_Team_TeamDelete : BasePage {
     
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
     
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
+    protected App_Controls_ucHeader UcHeader1;
     
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
     
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     
@@ -44,7 +44,7 @@ public class Home_Admin_Team_TeamDelete : JALMETO.TEAMLINK.BUS.BasePage {
     
     protected System.Web.UI.WebControls.Panel pnlSubmitButtons;
     
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtTeamCID;
     

@@ -1,8 +1,8 @@
 public class Home_Admin_User_UserAdmin : BasePage, System.Web.SessionState.IRequiresSessionState {
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected System.Web.UI.WebControls.Literal lblPageTitle;
     protected System.Web.UI.WebControls.Panel PnlTitle;
     protected System.Web.UI.WebControls.Literal lblPageTitleDesc;
@@ -136,7 +136,7 @@ public class Home_Admin_User_UserAdmin : BasePage, System.Web.SessionState.IRequ
     protected System.Web.UI.WebControls.Panel PnlCompany;
     protected System.Web.UI.WebControls.Button btnSubmit;
     protected System.Web.UI.WebControls.Button btnReset;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtUserCID;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtUserDetailsCID;
     protected System.Web.UI.HtmlControls.HtmlInputHidden txtUserGuid;

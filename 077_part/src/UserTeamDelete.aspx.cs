@@ -12,10 +12,10 @@ public partial class Home_Admin_AppUser_UserTeamDelete : BasePage
 {
     #region "Controls"
 
-    protected ASP.app_usercontrols_ucheaderinclude_ascx UcHeaderInclude1;
-    protected ASP.app_usercontrols_ucheader_ascx UcHeader1;
-    protected ASP.app_usercontrols_ucleftnavadmin_ascx UcLeftNavAdmin1;
-    protected ASP.app_usercontrols_ucbreadcrumb_ascx UcBreadCrumb1;
+    protected App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected App_Controls_ucHeader UcHeader1;
+    protected App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected App_UserControls_ucBreadCrumb UcBreadCrumb1;
     protected Literal lblPageTitle;
     protected Panel PnlTitle;
     protected Literal lblPageTitleDesc;
@@ -27,7 +27,7 @@ public partial class Home_Admin_AppUser_UserTeamDelete : BasePage
     protected Button btnSubmit;
     protected Panel Panel2;
     protected Panel PnlDeleteSuccess;
-    protected ASP.app_usercontrols_ucfooter_ascx UcFooter1;
+    protected App_UserControls_ucFooter UcFooter1;
     protected HtmlInputHidden txtUID;
     protected HtmlInputHidden txtTID;
     protected HtmlForm form1;

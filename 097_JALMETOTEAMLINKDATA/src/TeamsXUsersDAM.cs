@@ -433,8 +433,9 @@ namespace JALMETO.TEAMLINK.DATA
 				_sb.Append("Roles.RoleNm ");
 				_sb.Append("FROM TeamsXUsers INNER JOIN ");
 				_sb.Append("Roles ON TeamsXUsers.RoleID = Roles.RoleID ");
-				// Sorted by team and then role, so all rows of one team arrive together.
-				_sb.Append("ORDER BY TeamID, RoleID ");
+				// Sorted by team and then role, so all rows of one team arrive together. The columns are
+				// named with their table: SQLite finds a bare RoleID in both tables.
+				_sb.Append("ORDER BY TeamsXUsers.TeamID, TeamsXUsers.RoleID ");
 				_sb.Append(";");
 				DataSet ds = new DataSet();
 				result = _vdb.DatasetSelect(_sb.ToString(), "Roles", ref ds);

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="TeamDelete.aspx.cs" Inherits="Home_Admin_Team_TeamDelete" Theme="ThemeDefault" %>
+<%@ Page Language="C#" Inherits="Home_Admin_Team_TeamDelete" Theme="ThemeDefault" %>
 <%@ Register Src="~/App_UserControls/ucHeaderInclude.ascx" TagName="HeaderInclude" TagPrefix="UC" %>
 <%@ Register Src="~/App_UserControls/ucHeader.ascx" TagName="Header" TagPrefix="UC" %>
 <%@ Register Src="~/App_UserControls/ucLeftNavAdmin.ascx" TagName="LeftNavAdmin" TagPrefix="UC" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ChgPwd.aspx.cs" Inherits="Home_Admin_User_ChgPwd" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ASP.Home_Admin_User_ChgPwd" Theme="ThemeDefault" %>
 <%@ Register TagPrefix="uch" TagName="UcHeaderInclude" Src="~/App_UserControls/ucHeaderInclude.ascx" %>
 <%@ Register TagPrefix="uch" TagName="UcHeader" Src="~/App_UserControls/ucHeader.ascx" %>
 <%@ Register TagPrefix="ucbc" TagName="UcBreadCrumb" Src="~/App_UserControls/ucBreadCrumb.ascx" %>

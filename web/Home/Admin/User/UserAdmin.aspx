@@ -1,5 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="UserAdmin.aspx.cs"
-    Inherits="Home_Admin_User_UserAdmin" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Admin_User_UserAdmin" Theme="ThemeDefault" %>
 <%@ Register Src="../../../App_UserControls/ucHeaderInclude.ascx" TagName="ucHeaderInclude"
     TagPrefix="uc4" %>
 <%@ Register Src="../../../App_UserControls/ucHeader.ascx" TagName="ucHeader" TagPrefix="uc1" %>
@@ -12,7 +11,7 @@
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 
 <html xmlns="http://www.w3.org/1999/xhtml" >
-<head>
+<head runat="server">
     <title>Untitled Page</title>
     <uc4:ucHeaderInclude ID="UcHeaderInclude1" runat="server" />
 </head>

@@ -1,5 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Default.aspx.cs"
-    Inherits="Home_Admin_AppUser_Default" Theme="ThemeDefault" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Home_Admin_AppUser_Default" Theme="ThemeDefault" %>
 
 <%@ Register TagPrefix="ucHeaderInclude" TagName="HeaderInclude" Src="~/App_UserControls/ucHeaderInclude.ascx" %>
 <%@ Register TagPrefix="ucBreadCrumb" TagName="BreadCrumb" Src="~/App_UserControls/ucBreadCrumb.ascx" %>

@@ -1,0 +1,23 @@
+public partial class Home_Admin_App_SetupCheck
+{
+    protected global::App_UserControls_ucHeaderInclude UcHeaderInclude1;
+    protected global::App_Controls_ucHeader UcHeader1;
+    protected global::App_UserControls_ucLeftNavAdmin UcLeftNavAdmin1;
+    protected global::App_UserControls_ucBreadCrumb UcBreadCrumb1;
+    protected global::App_UserControls_ucFooter UcFooter1;
+    protected global::System.Web.UI.WebControls.Panel PnlTitle;
+    protected global::System.Web.UI.WebControls.Panel PnlDesc;
+    protected global::System.Web.UI.WebControls.Literal lblPageTitle;
+    protected global::System.Web.UI.WebControls.Literal lblPageTitleDesc;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.Literal litLibWrite;
+    protected global::System.Web.UI.WebControls.Literal litLibDelete;
+    protected global::System.Web.UI.WebControls.Literal litUnzipWrite;
+    protected global::System.Web.UI.WebControls.Literal litUnzipDelete;
+    protected global::System.Web.UI.WebControls.Literal litUploadWrite;
+    protected global::System.Web.UI.WebControls.Literal litUploadDelete;
+    protected global::System.Web.UI.WebControls.Literal litMemberImagesWrite;
+    protected global::System.Web.UI.WebControls.Literal litMemberImagesDelete;
+    protected global::System.Web.UI.WebControls.Literal litStateMachine;
+    protected global::System.Web.UI.WebControls.Button btnSubmit;
+}
