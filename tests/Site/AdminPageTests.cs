@@ -257,5 +257,45 @@ namespace Tests.Site
             }
             Assert.Equal(1L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Teams WHERE TeamNm = '" + v_Team + "'"));
         }
+        [Fact]
+        public void ATeamTakenOffAUserMailsTheQuitTemplate()
+        {
+            using (SmtpSink v_Sink = new SmtpSink())
+            {
+                SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
+                new Browser().Get("/test-session.axd?appstate=reload");
+                Browser v_Browser = Admin();
+                string v_Login = Unique("k");
+                string v_Team = Unique("Quit");
+                AddUser(v_Browser, v_Login, "Keeper" + v_Login, "secret12");
+                AddTeam(v_Browser, v_Team);
+                SiteHost.Sql("master", "INSERT INTO TeamsXUsers (TeamID, UserID, RoleID) VALUES (" + TeamID(v_Team) + ", " + UserID(v_Login) + ", 6)");
+
+                string v_Url = Link(v_Browser.Get("/Home/Admin/AppUser/Default.aspx"), "/home/admin/appuser/default\\.aspx\\?f=k");
+                Response v_Page = v_Browser.Get(v_Url);
+                int v_Row = Regex.Matches(v_Page.Text.Substring(0, v_Page.Text.IndexOf("Keeper" + v_Login, StringComparison.Ordinal)), "Select\\$").Count - 1;
+                v_Page = v_Browser.Post(v_Url, "__EVENTTARGET", "RadGridUsers", "__EVENTARGUMENT", "Select$" + v_Row);
+                string v_Remove = "/Home/Admin/AppUser/" + Link(v_Page, "UserTeamDelete\\.aspx\\?tID=" + TeamID(v_Team) + "&");
+                Assert.Equal(v_Team, Value(v_Browser.Get(v_Remove).Text, "txtTeamNm"));
+                v_Page = v_Browser.Post(v_Remove, "btnSubmit", "Remove Team");
+                Assert.Contains("Successfully removed this Team", v_Page.Text);
+                Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM TeamsXUsers WHERE UserID = " + UserID(v_Login) + " AND TeamID = " + TeamID(v_Team)));
+                Assert.True(TestSite.WaitFor(() => v_Sink.Messages.Count == 1, 10));
+                Assert.Contains(v_Login + "@teamsite.local", string.Join(",", v_Sink.Messages[0].To.ToArray()));
+            }
+        }
+
+        [Fact]
+        public void AMemberDeletedIsNoLongerListed()
+        {
+            Browser v_Browser = Admin();
+            string v_Login = Unique("d");
+            AddUser(v_Browser, v_Login, "Dropped" + v_Login, "secret12");
+            string v_Letter = Link(v_Browser.Get("/Home/Admin/User/Default.aspx"), "/home/admin/user/default\\.aspx\\?f=d");
+            string v_Delete = "/Home/Admin/User/" + Link(v_Browser.Get(v_Letter), "userDelete\\.aspx\\?uID=" + UserID(v_Login) + "&");
+            Assert.Equal("Dropped" + v_Login, Value(v_Browser.Get(v_Delete).Text, "txtLastName"));
+            Assert.Contains("Successfully deleted this User.", v_Browser.Post(v_Delete, "BtnDelete", "Delete").Text);
+            Assert.DoesNotContain("Dropped" + v_Login, v_Browser.Get(v_Letter).Text);
+        }
     }
 }
