@@ -151,7 +151,7 @@ namespace Tests.Site
             AddMember("Cy", "Zed" + v_Tag, "cy" + v_Tag + "@teamsite.local", "Hull");
 
             string v_All = v_Browser.Get("/Home/Teams/Default.aspx").Text;
-            Assert.Contains("Zed" + v_Tag, v_All);
+            Assert.Contains("Zed" + v_Tag, v_Browser.Get(Href(v_All, "f=z&")).Text);
             string v_Page = v_Browser.Get(Href(v_All, "f=q&")).Text;
             Assert.Contains("Quill" + v_Tag, v_Page);
             Assert.Contains("Quarry" + v_Tag, v_Page);
