@@ -38,7 +38,9 @@ namespace Tests
         private static HostProxy Start()
         {
             string v_Web = Path.Combine(TestSite.Repo, "web");
-            if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
+            // Folders of earlier test processes that have ended go first.
+            foreach (string v_Old in Directory.GetDirectories(TestSite.Root, "site-*"))
+                if (!Directory.Exists("/proc/" + Path.GetFileName(v_Old).Substring(5))) Directory.Delete(v_Old, true);
             Copy(v_Web, Dir);
             foreach (string v_File in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
                 File.Copy(v_File, Dir + "bin/" + Path.GetFileName(v_File), true);
