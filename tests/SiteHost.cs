@@ -234,6 +234,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// Signs in on Login.aspx as a person does, reading the captcha word from the image.
+        /// </summary>
+        public Response LogIn(string p_LoginID, string p_Password)
+        {
+            Get("/Login.aspx");
+            ReadCaptcha("ridge");
+            return Post("/Login.aspx", "txtLoginID", p_LoginID, "txtPWD", p_Password, "txtCaptcha", "ridge", "BtnLogin", "Login");
+        }
+
+        /// <summary>
+        /// The admin behind the licence check; the admin's first login attempt makes its Users row.
+        /// </summary>
+        public static Browser Admin()
+        {
+            new Browser().LogIn("admin", "yourteamlink");
+            return new Browser().SignIn(TestSite.AdminGuid);
+        }
+
+        /// <summary>
         /// Sets the captcha word the last page drew, as a person reads it from the image.
         /// </summary>
         public void ReadCaptcha(string p_Word)

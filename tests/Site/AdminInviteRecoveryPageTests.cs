@@ -15,19 +15,6 @@ namespace Tests.Site
         private const string Admin = "87946074-b785-4b0c-828d-527ac6bda6b2";
         private const string Invite = "/Home/Admin/Invite/";
 
-        private static Response LogIn(Browser p_Browser, string p_LoginID, string p_Password)
-        {
-            p_Browser.Get("/Login.aspx");
-            p_Browser.ReadCaptcha("ridge");
-            return p_Browser.Post("/Login.aspx", "txtLoginID", p_LoginID, "txtPWD", p_Password, "txtCaptcha", "ridge", "BtnLogin", "Login");
-        }
-
-        private static Browser SignInAdmin()
-        {
-            LogIn(new Browser(), "admin", "yourteamlink");
-            return new Browser().SignIn(TestSite.AdminGuid);
-        }
-
         private static SmtpSink Sink()
         {
             SmtpSink v_Sink = new SmtpSink();
@@ -75,7 +62,7 @@ namespace Tests.Site
         {
             using (SmtpSink v_Sink = Sink())
             {
-                Browser v_Admin = SignInAdmin();
+                Browser v_Admin = Browser.Admin();
                 string v_Last = Unique("Inv");
                 Assert.Contains("Invitation has been sent successfully", InviteThroughAdd(v_Admin, v_Last, v_Last.ToLower()).Text);
                 Assert.True(TestSite.WaitFor(() => v_Sink.Messages.Count == 1, 10));
@@ -93,7 +80,7 @@ namespace Tests.Site
         [Fact]
         public void InviteAddRefusesALoginIDAlreadyInUse()
         {
-            Browser v_Admin = SignInAdmin();
+            Browser v_Admin = Browser.Admin();
             v_Admin.Get(Invite + "InviteAdd.aspx");
             Response v_Page = PostEditor(v_Admin, Invite + "InviteAdd.aspx", "txtFirstName", "Ann", "txtLastName", "Taken", "txtLoginID", "admin",
                 "txtEmail", "taken@example.org", "Btn_Preview", "Preview Email and Send Invitation");
@@ -107,7 +94,7 @@ namespace Tests.Site
             using (SmtpSink v_Sink = Sink())
             {
                 string v_Login = Unique("join").ToLower();
-                InviteThroughAdd(SignInAdmin(), "Joiner", v_Login);
+                InviteThroughAdd(Browser.Admin(), "Joiner", v_Login);
                 Assert.True(TestSite.WaitFor(() => v_Sink.Messages.Count == 1, 10));
                 string v_Link = "/" + Regex.Match(Mail.Body(v_Sink.Messages[0]), "InvitedUserOTL.aspx\\?LinkID=[0-9a-f-]+").Value;
 
@@ -120,7 +107,7 @@ namespace Tests.Site
 
                 Assert.Equal(1L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Users u JOIN TeamsXUsers t ON t.UserID = u.UserID WHERE u.LoginID = '" + v_Login + "' AND t.TeamID = 1"));
                 Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM UsersInvited WHERE LoginID = '" + v_Login + "'"));
-                Assert.Contains("License Exception", LogIn(new Browser(), v_Login, "secret12").Text);
+                Assert.Contains("License Exception", new Browser().LogIn(v_Login, "secret12").Text);
                 Assert.Contains("ErrDefault.aspx", new Browser().Get(v_Link).Location);
             }
         }
@@ -130,7 +117,7 @@ namespace Tests.Site
         {
             using (SmtpSink v_Sink = Sink())
             {
-                Browser v_Admin = SignInAdmin();
+                Browser v_Admin = Browser.Admin();
                 string v_Last = Unique("Mod");
                 InviteThroughAdd(v_Admin, v_Last, v_Last.ToLower());
                 Assert.True(TestSite.WaitFor(() => v_Sink.Messages.Count == 1, 10));
@@ -151,7 +138,7 @@ namespace Tests.Site
         {
             using (SmtpSink v_Sink = Sink())
             {
-                Browser v_Admin = SignInAdmin();
+                Browser v_Admin = Browser.Admin();
                 string v_Last = Unique("Del");
                 InviteThroughAdd(v_Admin, v_Last, v_Last.ToLower());
 
@@ -184,7 +171,7 @@ namespace Tests.Site
             SiteHost.Sql("master", v_Post);
             string v_Deleted = "SELECT DeleteFlag FROM ForumPosts WHERE MsgText = '" + v_Msg + "'";
 
-            Browser v_Admin = SignInAdmin();
+            Browser v_Admin = Browser.Admin();
             const string Url = "/Home/Admin/Forum/Default.aspx";
             v_Admin.Get(Url);
             Assert.Contains("Successfully recovered selected post(s) from deletion.", Apply(v_Admin, Url, v_Msg, "chkPostSet", "RecoverForum").Text);
@@ -207,7 +194,7 @@ namespace Tests.Site
             SiteHost.Sql("master", "UPDATE FileInfo SET MasterFileInfoID = FileInfoID WHERE FileNm = '" + v_File + "'");
             string v_Deleted = "SELECT DeleteFlag FROM FileInfo WHERE FileNm = '" + v_File + "'";
 
-            Browser v_Admin = SignInAdmin();
+            Browser v_Admin = Browser.Admin();
             const string Url = "/Home/Admin/Files/Default.aspx";
             v_Admin.Get(Url);
             Assert.Contains("Successfully recovered selected file(s) from deletion.", Apply(v_Admin, Url, v_File, "chkFileSet", "RecoverFile").Text);

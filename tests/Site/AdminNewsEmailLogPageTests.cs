@@ -12,16 +12,6 @@ namespace Tests.Site
     [Collection("Site")]
     public class AdminNewsEmailLogPageTests
     {
-        private static Browser Admin()
-        {
-            // The admin's Users row is made by the first login attempt.
-            Browser v_Login = new Browser();
-            v_Login.Get("/Login.aspx");
-            v_Login.ReadCaptcha("ridge");
-            v_Login.Post("/Login.aspx", "txtLoginID", "admin", "txtPWD", "yourteamlink", "txtCaptcha", "ridge", "BtnLogin", "Login");
-            return new Browser().SignIn(TestSite.AdminGuid);
-        }
-
         private static string Unique(string p_Prefix)
         {
             return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -85,7 +75,7 @@ namespace Tests.Site
         [Fact]
         public void NewsItemAddedIsListedForItsDatesAndNotAfterItsEnd()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Title = Unique("Picnic ");
             Assert.Contains("Successfully Added News", AddNews(v_Browser, v_Title, "<p>Bring <b>food</b></p>").Text);
 
@@ -101,7 +91,7 @@ namespace Tests.Site
         [Fact]
         public void NewsItemEditedKeepsItsNewTitle()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Title = Unique("Meeting ");
             AddNews(v_Browser, v_Title, "<p>Room 4</p>");
             string v_Edit = Link(NewsByMonth(v_Browser, DateTime.Today), NewsFolder, "NewsAdmin.aspx\\?Action=edit&(?:amp;)?nID=" + NewsID(v_Title) + "&");
@@ -118,7 +108,7 @@ namespace Tests.Site
         [Fact]
         public void NewsItemSharedWithASecondTeamIsLinkedToIt()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Team = Unique("Sharing Team ");
             SiteHost.Sql("master", "INSERT INTO Teams (TeamNm, TeamDesc, TeamGuid, FunctionFiles, FunctionProjects, FunctionForum, FunctionEmail, FunctionEvents, FunctionNews, ConcurrencyID) "
                 + "VALUES ('" + v_Team + "', 'x', '" + Guid.NewGuid() + "', 1, 1, 1, 1, 1, 1, 1)");
@@ -140,7 +130,7 @@ namespace Tests.Site
         [Fact]
         public void NewsItemDeletedIsGone()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Title = Unique("Cancelled ");
             AddNews(v_Browser, v_Title, "<p>Soon gone</p>");
             long v_NewsID = NewsID(v_Title);
@@ -184,7 +174,7 @@ namespace Tests.Site
         [Fact]
         public void TemplateAddedAndModifiedShowsItsNewSubject()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Desc = Unique("Welcome note ");
             Assert.Contains("Successfully created new Email Template.", AddTemplate(v_Browser, "4", v_Desc, "Hello").Text);
             long v_ID = TemplateID(v_Desc);
@@ -203,7 +193,7 @@ namespace Tests.Site
         [Fact]
         public void TemplateMissingARequiredPlaceholderIsRefused()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             long v_ID = (long)SiteHost.Scalar("master", "SELECT EmailTemplateID FROM EmailTemplates WHERE TemplateType = 9");
             object v_Body = SiteHost.Scalar("master", "SELECT TemplateBodyHtml FROM EmailTemplates WHERE EmailTemplateID = " + v_ID);
             string v_Modify = TemplateLink(v_Browser, "EmailTemplateModify.aspx", v_ID);
@@ -216,7 +206,7 @@ namespace Tests.Site
         [Fact]
         public void TemplateDeletedIsGone()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Desc = Unique("Old note ");
             AddTemplate(v_Browser, "5", v_Desc, "Old");
             long v_ID = TemplateID(v_Desc);
@@ -231,7 +221,7 @@ namespace Tests.Site
         [Fact]
         public void FailedActionIsLoggedListedWithDetailsAndDeleted()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             // A description without any text fails in the business layer, which logs it.
             Response v_Failed = AddNews(v_Browser, Unique("Empty "), "<p></p>");
             Assert.Contains("News Insert Failed. [Description] is required.", v_Failed.Text);

@@ -12,19 +12,6 @@ namespace Tests.Site
     [Collection("Site")]
     public class AdminPageTests
     {
-        private static Response LogIn(Browser p_Browser, string p_LoginID, string p_Password)
-        {
-            p_Browser.Get("/Login.aspx");
-            p_Browser.ReadCaptcha("ridge");
-            return p_Browser.Post("/Login.aspx", "txtLoginID", p_LoginID, "txtPWD", p_Password, "txtCaptcha", "ridge", "BtnLogin", "Login");
-        }
-
-        private static Browser Admin()
-        {
-            LogIn(new Browser(), "admin", "yourteamlink");
-            return new Browser().SignIn(TestSite.AdminGuid);
-        }
-
         private static string Unique(string p_Prefix)
         {
             return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -87,7 +74,7 @@ namespace Tests.Site
         {
             using (SmtpSink v_Sink = new SmtpSink())
             {
-                Browser v_Browser = Admin();
+                Browser v_Browser = Browser.Admin();
                 v_Browser.Get("/Home/Admin/App/Default.aspx");
                 Response v_Page = v_Browser.Post("/Home/Admin/App/Default.aspx", "txtEmailSMTPServer", "127.0.0.1",
                     "txtEmailSMTPServerPort", v_Sink.Port.ToString(), "txtMaxTeamsAllowedApp", "60", "btnSubmit", "Submit");
@@ -111,7 +98,7 @@ namespace Tests.Site
         [Fact]
         public void SettingsRefuseAPortOutOfRangeAndKeepTheStoredOne()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Admin/App/Default.aspx");
             object v_Before = SiteHost.Scalar("master", "SELECT EmailSMTPServerPort FROM ApplicationState");
             Response v_Page = v_Browser.Post("/Home/Admin/App/Default.aspx", "txtEmailSMTPServerPort", "70000", "btnSubmit", "Submit");
@@ -122,7 +109,7 @@ namespace Tests.Site
         [Fact]
         public void SetupCheckReportsTheFoldersWritableAndTheStateMachineWorking()
         {
-            Response v_Page = Admin().Get("/Home/Admin/App/SetupCheck.aspx");
+            Response v_Page = Browser.Admin().Get("/Home/Admin/App/SetupCheck.aspx");
             Assert.Equal(9, Regex.Matches(v_Page.Text, "Color=\"Green\">Success").Count);
             Assert.Contains("State Machine Test: <Font style=\"font-weight:bold\" Color=\"Green\">Success", v_Page.Text);
             Assert.DoesNotContain("Failure", v_Page.Text);
@@ -131,7 +118,7 @@ namespace Tests.Site
         [Fact]
         public void UserAddedThroughUserAdminIsFoundByLetterAndViewed()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Login = Unique("q");
             Assert.Contains("Successfully Added User", AddUser(v_Browser, v_Login, "Quist" + v_Login, "secret12").Text);
 
@@ -150,16 +137,16 @@ namespace Tests.Site
         [Fact]
         public void UserAdminRefusesALoginIDInUse()
         {
-            Assert.Contains("[Login ID] is empty or already in use.", AddUser(Admin(), "admin", "Again", "secret12").Text);
+            Assert.Contains("[Login ID] is empty or already in use.", AddUser(Browser.Admin(), "admin", "Again", "secret12").Text);
         }
 
         [Fact]
         public void ChangedPasswordLetsLoginPastThePasswordCheckWithTheNewOneOnly()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Login = Unique("p");
             AddUser(v_Browser, v_Login, "Pwd" + v_Login, "oldpass1");
-            Assert.Contains("License Exception", LogIn(new Browser(), v_Login, "oldpass1").Text);
+            Assert.Contains("License Exception", new Browser().LogIn(v_Login, "oldpass1").Text);
 
             Response v_List = v_Browser.Get(Link(v_Browser.Get("/Home/Admin/User/Default.aspx"), "/home/admin/user/default\\.aspx\\?f=p"));
             Response v_Edit = v_Browser.Get("/Home/Admin/User/" + Link(v_List, "userAdmin\\.aspx\\?Action=edit&(amp;)?uID=" + UserID(v_Login) + "&"));
@@ -168,14 +155,14 @@ namespace Tests.Site
             Response v_Page = v_Browser.Post(v_Url, "txtPwd", "newpass1", "txtPwd2", "newpass1", "btnSubmit", "Submit");
             Assert.Contains("Successfully Changed Password", v_Page.Text);
 
-            Assert.Contains("License Exception", LogIn(new Browser(), v_Login, "newpass1").Text);
-            Assert.Contains("Login ID and/or Password is incorrect.", LogIn(new Browser(), v_Login, "oldpass1").Text);
+            Assert.Contains("License Exception", new Browser().LogIn(v_Login, "newpass1").Text);
+            Assert.Contains("Login ID and/or Password is incorrect.", new Browser().LogIn(v_Login, "oldpass1").Text);
         }
 
         [Fact]
         public void TeamAddedAppearsInTheListAndCanBeEdited()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Team = Unique("Team");
             Assert.Contains("Successfully Added Team", AddTeam(v_Browser, v_Team).Text);
 
@@ -201,7 +188,7 @@ namespace Tests.Site
             {
                 SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
                 new Browser().Get("/test-session.axd?appstate=reload");
-                Browser v_Browser = Admin();
+                Browser v_Browser = Browser.Admin();
                 string v_Login = Unique("j");
                 string v_Team = Unique("Join");
                 AddUser(v_Browser, v_Login, "Joiner" + v_Login, "secret12");
@@ -225,7 +212,7 @@ namespace Tests.Site
         [Fact]
         public void DeletingATeamRemovesIt()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Team = Unique("Gone");
             AddTeam(v_Browser, v_Team);
             long v_TeamID = TeamID(v_Team);
@@ -243,7 +230,7 @@ namespace Tests.Site
         public void ANonAdminMemberIsRefusedTheAdminPages()
         {
             string v_Login = Unique("m");
-            Browser v_Admin = Admin();
+            Browser v_Admin = Browser.Admin();
             AddUser(v_Admin, v_Login, "Member" + v_Login, "secret12");
             string v_Team = Unique("Kept");
             AddTeam(v_Admin, v_Team);
@@ -264,7 +251,7 @@ namespace Tests.Site
             {
                 SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
                 new Browser().Get("/test-session.axd?appstate=reload");
-                Browser v_Browser = Admin();
+                Browser v_Browser = Browser.Admin();
                 string v_Login = Unique("k");
                 string v_Team = Unique("Quit");
                 AddUser(v_Browser, v_Login, "Keeper" + v_Login, "secret12");
@@ -288,7 +275,7 @@ namespace Tests.Site
         [Fact]
         public void AMemberDeletedIsNoLongerListed()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Login = Unique("d");
             AddUser(v_Browser, v_Login, "Dropped" + v_Login, "secret12");
             string v_Letter = Link(v_Browser.Get("/Home/Admin/User/Default.aspx"), "/home/admin/user/default\\.aspx\\?f=d");

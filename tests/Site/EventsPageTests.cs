@@ -16,16 +16,6 @@ namespace Tests.Site
     {
         private const string Events = "/Home/Events/";
 
-        private static Browser SignedIn()
-        {
-            // The first login attempt makes the admin's Users row; the licence check then stops it.
-            Browser v_Login = new Browser();
-            v_Login.Get("/Login.aspx");
-            v_Login.ReadCaptcha("ridge");
-            v_Login.Post("/Login.aspx", "txtLoginID", "admin", "txtPWD", "yourteamlink", "txtCaptcha", "ridge", "BtnLogin", "Login");
-            return new Browser().SignIn(TestSite.AdminGuid);
-        }
-
         // Adds an event through EventAdd (dates as the picker shows them, MM/dd/yyyy; hours as hhmm).
         private static Response AddEvent(Browser p_Browser, string p_Title, string p_Start, string p_StartHr, string p_End, string p_EndHr,
             string p_Type = "3", string p_Reminder = "1")
@@ -90,7 +80,7 @@ namespace Tests.Site
         [Fact]
         public void AnAddedEventShowsInTheMonthViewOfItsMonthAndNotTheNext()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             Assert.Contains("Successfully added an Event.", AddEvent(v_Browser, "Kickoff meeting", NextMonth(11), "0900", NextMonth(11), "1000").Text);
 
             Assert.Contains("Kickoff meeting", MonthView(v_Browser, 1).Text);
@@ -100,7 +90,7 @@ namespace Tests.Site
         [Fact]
         public void ModifyingTheTitleShowsTheNewTitleInTheEventView()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             AddEvent(v_Browser, "Review meeting", NextMonth(6), "0200", NextMonth(6), "0300");
             string v_View = EventLink(v_Browser, "Review meeting");
 
@@ -118,7 +108,7 @@ namespace Tests.Site
         [Fact]
         public void DeletingAnEventRemovesItFromTheCalendar()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             AddEvent(v_Browser, "Retro meeting", NextMonth(17), "1000", NextMonth(17), "1100");
             string v_View = EventLink(v_Browser, "Retro meeting");
 
@@ -137,7 +127,7 @@ namespace Tests.Site
             {
                 SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
                 new Browser().Get("/test-session.axd?appstate=reload");
-                Browser v_Browser = SignedIn();
+                Browser v_Browser = Browser.Admin();
                 long v_Members = (long)SiteHost.Scalar("master", "SELECT COUNT(*) FROM TeamsXUsers x JOIN Users u ON u.UserID = x.UserID "
                     + "JOIN UserDetails d ON d.UserGuid = u.UserGuid WHERE x.TeamID = 1 AND u.ActiveFlag");
 
@@ -160,7 +150,7 @@ namespace Tests.Site
         [Fact]
         public void AnEndBeforeTheStartIsRefused()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             Response v_Page = AddEvent(v_Browser, "Backwards meeting", NextMonth(5), "1100", NextMonth(4), "1100");
             Assert.Contains("Error: Event Start [date and time] must be before End [date and time].", v_Page.Text);
             Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Events WHERE EventTitle = 'Backwards meeting'"));
@@ -168,7 +158,7 @@ namespace Tests.Site
         [Fact]
         public void ClickingFreeTimeOpensEventAddAtThatTimeAndClickingAnEventOpensItsView()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             Response v_Page = v_Browser.Get(Events + "Default.aspx");
             if (!v_Page.Text.Contains("<option selected=\"selected\" value=\"1\">"))
                 v_Browser.Post(Events + "Default.aspx", "cboEventDisplayView", "1", "__EVENTTARGET", "cboEventDisplayView");
@@ -193,11 +183,11 @@ namespace Tests.Site
         [Fact]
         public void TheChosenDisplayViewIsKeptForTheNextVisit()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get(Events + "Default.aspx");
             v_Browser.Post(Events + "Default.aspx", "cboEventDisplayView", "5", "__EVENTTARGET", "cboEventDisplayView");
 
-            Response v_Page = SignedIn().Get(Events + "Default.aspx");
+            Response v_Page = Browser.Admin().Get(Events + "Default.aspx");
             Assert.Contains("<option selected=\"selected\" value=\"5\">", v_Page.Text);
             Assert.Contains("<span>Members</span>", v_Page.Text);
         }

@@ -13,15 +13,6 @@ namespace Tests.Site
     [Collection("Site")]
     public class FilesPageTests
     {
-        internal static Browser SignedIn()
-        {
-            Browser v_Browser = new Browser();
-            v_Browser.Get("/Login.aspx");
-            v_Browser.ReadCaptcha("ridge");
-            v_Browser.Post("/Login.aspx", "txtLoginID", "admin", "txtPWD", "yourteamlink", "txtCaptcha", "ridge", "BtnLogin", "Login");
-            return v_Browser.SignIn(TestSite.AdminGuid);
-        }
-
         internal static string Local(string p_Location)
         {
             return HttpUtility.HtmlDecode(Regex.Replace(p_Location, "^https?://[^/]+", ""));
@@ -56,7 +47,7 @@ namespace Tests.Site
         [Fact]
         public void AFolderAddedAppearsInTheTree()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Files/Default.aspx");
             Response v_Add = v_Browser.Post("/Home/Files/Default.aspx", "btnAddFolder", "Add Folder");
             Assert.Contains("FolderAdd.aspx?nid=", v_Add.Location);
@@ -71,7 +62,7 @@ namespace Tests.Site
         [Fact]
         public void AnUploadedFileIsZippedIntoTheLibraryAndViewReturnsItsBytes()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Files/Default.aspx");
             string v_Name = Unique("notes");
             byte[] v_Bytes = Encoding.UTF8.GetBytes("The minutes of " + v_Name + "\r\n");
@@ -88,7 +79,7 @@ namespace Tests.Site
         [Fact]
         public void ASecondUploadThroughTheFilesLinkBecomesVersionTwo()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Files/Default.aspx");
             string v_Name = Unique("budget");
             int v_First = Upload(v_Browser, "/Home/Files/UploadFile.aspx", v_Name, Encoding.UTF8.GetBytes("first"), 1);
@@ -105,7 +96,7 @@ namespace Tests.Site
         [Fact]
         public void AFileWhoseExtensionIsNotAllowedIsRefused()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Files/UploadFile.aspx");
             string v_Name = Unique("tool");
             Response v_Page = v_Browser.PostFile("/Home/Files/UploadFile.aspx", "RadUpload1$file0", v_Name + ".exe", "application/octet-stream",
@@ -119,7 +110,7 @@ namespace Tests.Site
         [Fact]
         public void ALargeFileIsUnzippedToDiskWhileThePageWaitsAndViewFromDiskSendsIt()
         {
-            Browser v_Browser = SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Files/Default.aspx");
             string v_Name = Unique("video");
             byte[] v_Bytes = Encoding.UTF8.GetBytes("A large file " + v_Name);

@@ -14,16 +14,6 @@ namespace Tests.Site
     {
         private const string Dir = "/Home/Forum/";
 
-        private static Browser Admin()
-        {
-            // The first login attempt makes the admin's Users row; the licence check stops it.
-            Browser v_Login = new Browser();
-            v_Login.Get("/Login.aspx");
-            v_Login.ReadCaptcha("ridge");
-            v_Login.Post("/Login.aspx", "txtLoginID", "admin", "txtPWD", "yourteamlink", "txtCaptcha", "ridge", "BtnLogin", "Login");
-            return new Browser().SignIn(TestSite.AdminGuid);
-        }
-
         private static string Unique(string p_Name)
         {
             return p_Name + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -93,7 +83,7 @@ namespace Tests.Site
         [Fact]
         public void ForumAddedAppearsInTheList()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Name = Unique("Garden");
             Assert.Contains("Successfully created new Forum", AddForum(v_Browser, v_Name).Text);
             Response v_List = v_Browser.Get(Dir + "Default.aspx");
@@ -104,7 +94,7 @@ namespace Tests.Site
         [Fact]
         public void EmptyForumNameIsRefusedWithItsMessage()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get(Dir + "ForumAdd.aspx");
             Response v_Page = v_Browser.Post(Dir + "ForumAdd.aspx", "txtName", "", "txtDesc", "No name", "btnSubmit", "Submit");
             Assert.Contains("Must enter an forum name.", v_Page.Text);
@@ -115,7 +105,7 @@ namespace Tests.Site
         [Fact]
         public void ForumRenamedShowsItsNewNameAndAForumMarkedForDeleteNoLongerShows()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Name = Unique("Kitchen");
             AddForum(v_Browser, v_Name);
             // The list links each forum's pages with the same signed query string (fID).
@@ -137,7 +127,7 @@ namespace Tests.Site
         [Fact]
         public void ThreadStartedInAForumShowsItsFirstPostInThreadView()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Thread = Unique("Seeds");
             Response v_View = v_Browser.Get(StartThread(v_Browser, Unique("Garden"), v_Thread, "<p>Sow the beans in April.</p>"));
             Assert.Contains("The thread description: <b>" + v_Thread + "</b>", v_View.Text);
@@ -151,7 +141,7 @@ namespace Tests.Site
         [Fact]
         public void ReplyAppearsAfterTheFirstPost()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Thread = StartThread(v_Browser, Unique("Garden"), Unique("Peas"), "First: peas need sticks.");
             Reply(v_Browser, v_Thread, "Reply: hazel sticks work well.");
             Response v_View = v_Browser.Get(v_Thread);
@@ -163,7 +153,7 @@ namespace Tests.Site
         [Fact]
         public void ModifiedPostShowsItsNewText()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Thread = StartThread(v_Browser, Unique("Garden"), Unique("Leeks"), "Leeks in May.");
             string v_Modify = Link(v_Browser.Get(v_Thread), "PostModify.aspx");
             Assert.Contains("Leeks in May.", v_Browser.Get(v_Modify).Text);
@@ -176,7 +166,7 @@ namespace Tests.Site
         [Fact]
         public void ThreadModifiedShowsItsNewDescriptionAndFirstPost()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Forum = Unique("Garden");
             StartThread(v_Browser, v_Forum, Unique("Onions"), "Onion sets.");
             string v_ForumPage = ForumUrl(v_Browser, v_Forum);
@@ -192,7 +182,7 @@ namespace Tests.Site
         [Fact]
         public void DeletedPostAndThreadAreMarkedAndNoLongerShow()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Forum = Unique("Garden");
             string v_Thread = Unique("Slugs");
             string v_ThreadUrl = StartThread(v_Browser, v_Forum, v_Thread, "Slugs ate the lettuce.");
@@ -218,7 +208,7 @@ namespace Tests.Site
         [Fact]
         public void ThreadDeletePageShowsOnlyTheThreadToDelete()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Forum = Unique("Garden");
             string v_Kept = Unique("Kept");
             StartThread(v_Browser, v_Forum, v_Kept, "Stays.");
@@ -238,7 +228,7 @@ namespace Tests.Site
             {
                 SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
                 new Browser().Get("/test-session.axd?appstate=reload");
-                Browser v_Browser = Admin();
+                Browser v_Browser = Browser.Admin();
                 string v_Forum = Unique("Orchard");
                 string v_Thread = Unique("Pruning");
                 AddForum(v_Browser, v_Forum);
@@ -282,7 +272,7 @@ namespace Tests.Site
         [Fact]
         public void UnsubscribedForumMovesBackToTheAvailableList()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Forum = Unique("Meadow");
             AddForum(v_Browser, v_Forum);
             SiteHost.Sql("master", "INSERT INTO ForumsXUsers (UserID, ForumID, TeamID) SELECT u.UserID, f.ForumID, 1 FROM Users u, Forums f WHERE u.LoginID = 'admin' AND f.ForumNm = '" + v_Forum + "'");

@@ -81,7 +81,7 @@ namespace Tests.Site
         [Fact]
         public void AProjectWithAMilestoneAndATaskShowsBothInItsTree()
         {
-            Browser v_Browser = FilesPageTests.SignedIn();
+            Browser v_Browser = Browser.Admin();
             int v_ProjectID = AddProject(v_Browser, Unique("Launch"));
             string v_Milestone = Unique("Design done");
             string v_Task = Unique("Draw plans");
@@ -97,7 +97,7 @@ namespace Tests.Site
         [Fact]
         public void FilesAttachedToATaskAreListedAndARemovedOneIsTakenOff()
         {
-            Browser v_Browser = FilesPageTests.SignedIn();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Files/Default.aspx");
             string v_Kept = Unique("spec");
             string v_Removed = Unique("draft");
@@ -134,7 +134,7 @@ namespace Tests.Site
         [Fact]
         public void DeletingAMilestoneRemovesTheTasksUnderIt()
         {
-            Browser v_Browser = FilesPageTests.SignedIn();
+            Browser v_Browser = Browser.Admin();
             int v_ProjectID = AddProject(v_Browser, Unique("Move"));
             string v_Milestone = Unique("Pack");
             AddMilestone(v_Browser, v_ProjectID, v_Milestone);

@@ -14,16 +14,6 @@ namespace Tests.Site
     {
         private const string Who = "'00000000-0000-0000-0000-000000000000', '2024-01-01 00:00:00'";
 
-        // The admin, signed in on the main team (the first login attempt makes the admin's Users row).
-        private static Browser Admin()
-        {
-            Browser v_Visitor = new Browser();
-            v_Visitor.Get("/Login.aspx");
-            v_Visitor.ReadCaptcha("ridge");
-            v_Visitor.Post("/Login.aspx", "txtLoginID", "admin", "txtPWD", "yourteamlink", "txtCaptcha", "ridge", "BtnLogin", "Login");
-            return new Browser().SignIn(TestSite.AdminGuid);
-        }
-
         private static string Unique(string p_Prefix)
         {
             return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -66,7 +56,7 @@ namespace Tests.Site
         [Fact]
         public void DashboardShowsTodaysNewsAndEventsAndSwitchesTeam()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_News = Unique("Picnic");
             AddNews(1, v_News, "Bring a basket", DateTime.Today, DateTime.Today.AddDays(2));
             string v_OtherNews = Unique("Raffle");
@@ -104,7 +94,7 @@ namespace Tests.Site
         [Fact]
         public void DashboardLayoutIsSavedInThePreferencesAndCleared()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             v_Browser.Get("/Home/Default.aspx");
             v_Browser.Post("/Home/Default.aspx", "BtnEdit.x", "1", "BtnEdit.y", "1");
             Response v_Page = v_Browser.Post("/Home/Default.aspx", "RadDockingManager1$z$RadDockableObjWelcome", "RadDockingZone3",
@@ -124,7 +114,7 @@ namespace Tests.Site
         [Fact]
         public void NewsIsFoundByKeywordAndAMonthWithoutNewsShowsNone()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Title = Unique("Bakesale");
             AddNews(1, v_Title, "Cakes in the hall", DateTime.Today, DateTime.Today.AddDays(1));
 
@@ -144,7 +134,7 @@ namespace Tests.Site
         [Fact]
         public void MembersAreFilteredByTheFirstLetterOfTheLastName()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Tag = Unique("");
             AddMember("Ann", "Quill" + v_Tag, "ann" + v_Tag + "@teamsite.local", "Leeds");
             AddMember("Bob", "Quarry" + v_Tag, "bob" + v_Tag + "@teamsite.local", "York");
@@ -162,7 +152,7 @@ namespace Tests.Site
         [Fact]
         public void ChosenMemberShowsTheProfile()
         {
-            Browser v_Browser = Admin();
+            Browser v_Browser = Browser.Admin();
             string v_Tag = Unique("");
             long v_UserID = AddMember("Dora", "Xylo" + v_Tag, "dora" + v_Tag + "@teamsite.local", "Bristol");
 
@@ -177,7 +167,7 @@ namespace Tests.Site
         [Fact]
         public void MemberSeesAHomeAddressOnlyWhereItsOwnerAllowsIt()
         {
-            Admin();
+            Browser.Admin();
             string v_Tag = Unique(""), v_Guid;
             AddMember("Eve", "Viewer" + v_Tag, "eve" + v_Tag + "@teamsite.local", "Bath", 0, out v_Guid);
             long v_Open = AddMember("Fay", "Vale" + v_Tag, "fay" + v_Tag + "@teamsite.local", "Derby", 1);
@@ -211,7 +201,7 @@ namespace Tests.Site
             {
                 SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
                 new Browser().Get("/test-session.axd?appstate=reload");
-                Browser v_Browser = Admin();
+                Browser v_Browser = Browser.Admin();
                 string v_Tag = Unique("");
 
                 Response v_Page = v_Browser.Get("/Home/Email/Default.aspx");

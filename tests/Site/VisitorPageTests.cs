@@ -11,20 +11,13 @@ namespace Tests.Site
     [Collection("Site")]
     public class VisitorPageTests
     {
-        private static Response LogIn(Browser p_Browser, string p_LoginID, string p_Password)
-        {
-            p_Browser.Get("/Login.aspx");
-            p_Browser.ReadCaptcha("ridge");
-            return p_Browser.Post("/Login.aspx", "txtLoginID", p_LoginID, "txtPWD", p_Password, "txtCaptcha", "ridge", "BtnLogin", "Login");
-        }
-
         [Fact]
         public void LoginStopsAtTheLicenceCheckAndRefusesWrongOrMissingInput()
         {
             Browser v_Browser = new Browser();
-            Assert.Contains("License Exception", LogIn(v_Browser, "admin", "yourteamlink").Text);
-            Assert.Contains("Login ID and/or Password is incorrect.", LogIn(v_Browser, "admin", "wrong1").Text);
-            Assert.Contains("Must enter a Login ID before pressing Submit.", LogIn(v_Browser, "", "yourteamlink").Text);
+            Assert.Contains("License Exception", v_Browser.LogIn("admin", "yourteamlink").Text);
+            Assert.Contains("Login ID and/or Password is incorrect.", v_Browser.LogIn("admin", "wrong1").Text);
+            Assert.Contains("Must enter a Login ID before pressing Submit.", v_Browser.LogIn("", "yourteamlink").Text);
 
             v_Browser.Get("/Login.aspx");
             v_Browser.ReadCaptcha("ridge");
@@ -50,7 +43,7 @@ namespace Tests.Site
                 SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
                 new Browser().Get("/test-session.axd?appstate=reload");
                 Browser v_Browser = new Browser();
-                LogIn(v_Browser, "admin", "yourteamlink");
+                v_Browser.LogIn("admin", "yourteamlink");
                 v_Browser.Get("/ForgotPassword.aspx");
                 v_Browser.ReadCaptcha("ridge");
                 Response v_Page = v_Browser.Post("/ForgotPassword.aspx", "txtEmail", "admin@teamsite.local", "cboPasswordHint", "Favorite color",
@@ -61,8 +54,8 @@ namespace Tests.Site
                 string v_Link = Regex.Match(Mail.Body(v_Sink.Messages[0]), "PasswordResetOTL.aspx\\?[^\"'<\\s]+").Value;
                 v_Browser.Get("/" + HttpUtility.HtmlDecode(v_Link));
                 v_Browser.Post("/PasswordResetOTL.aspx", "txtLoginID", "admin", "txtPwd", "newpass1", "txtPwd2", "newpass1", "BtnSubmit", "Submit");
-                Assert.Contains("License Exception", LogIn(v_Browser, "admin", "newpass1").Text);
-                Assert.Contains("Login ID and/or Password is incorrect.", LogIn(v_Browser, "admin", "yourteamlink").Text);
+                Assert.Contains("License Exception", v_Browser.LogIn("admin", "newpass1").Text);
+                Assert.Contains("Login ID and/or Password is incorrect.", v_Browser.LogIn("admin", "yourteamlink").Text);
 
                 Assert.Contains("ErrDefault.aspx", v_Browser.Get("/" + HttpUtility.HtmlDecode(v_Link)).Location);
 
@@ -73,7 +66,7 @@ namespace Tests.Site
         [Fact]
         public void AgreementIsRecordedThenLogoffEndsTheSession()
         {
-            LogIn(new Browser(), "admin", "yourteamlink");
+            new Browser().LogIn("admin", "yourteamlink");
             Browser v_Browser = new Browser().SignIn(TestSite.AdminGuid);
             v_Browser.Get("/Home/USA.aspx");
             v_Browser.Post("/Home/USA.aspx", "chkAgree", "on", "__EVENTTARGET", "chkAgree");
