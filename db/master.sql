@@ -701,9 +701,10 @@ INSERT INTO DataEntry (OptionText, OptionValue, OptionType, SeqNum) VALUES
     ('90%', '90', 'PROJTASKPCTCOMP', 10),
     ('100%', '100', 'PROJTASKPCTCOMP', 11);
 INSERT INTO DataEntry (OptionText, OptionValue, OptionType, SeqNum) VALUES
-    ('High', '1', 'PROJTASKPRIORITY', 1),
+    ('Low', '1', 'PROJTASKPRIORITY', 1),
     ('Normal', '2', 'PROJTASKPRIORITY', 2),
-    ('Low', '3', 'PROJTASKPRIORITY', 3);
+    ('High', '3', 'PROJTASKPRIORITY', 3),
+    ('Urgent', '4', 'PROJTASKPRIORITY', 4);
 INSERT INTO DataEntry (OptionText, OptionValue, OptionType, SeqNum) VALUES
     ('Milestone', '1', 'PROJTASKTYPE', 1),
     ('Task', '2', 'PROJTASKTYPE', 2);

@@ -115,8 +115,8 @@ namespace JALMETO.TEAMLINK.Pages
 					thissharedcal.ID = "sharedDynamicCalendar";
 					thissharedcal.EnableMultiSelect=false;
 					thissharedcal.Skin=this.Page.Theme + "Popup";
-					// Dates outside 1980-01-01 to 2020-12-31 cannot be picked in the popup.
-					thissharedcal.RangeMaxDate=new DateTime(2020,12,31);
+					// Dates outside 1980-01-01 to 2030-12-31 cannot be picked in the popup.
+					thissharedcal.RangeMaxDate=new DateTime(2030,12,31);
 					thissharedcal.RangeMinDate=new DateTime(1980,01,01);
 					// Clearing first keeps a single control with ID "sharedDynamicCalendar";
 					// adding a second with the same ID would raise a duplicate ID error.
@@ -425,7 +425,7 @@ namespace JALMETO.TEAMLINK.Pages
 				thissharedcal.ID = "sharedDynamicCalendar";
 				thissharedcal.EnableMultiSelect=false;
 				thissharedcal.Skin=this.Page.Theme + "Popup";
-				thissharedcal.RangeMaxDate=new DateTime(2020,12,31);
+				thissharedcal.RangeMaxDate=new DateTime(2030,12,31);
 				thissharedcal.RangeMinDate=new DateTime(1980,01,01);
 				sharedCalendarPlaceHolder.Controls.Clear();			// make certain we don't duplicate this...
 				sharedCalendarPlaceHolder.Controls.Add(thissharedcal);

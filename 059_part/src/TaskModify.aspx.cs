@@ -221,14 +221,14 @@ public class Home_Projects_TaskModify : BasePage
             cboAssignedTo.DataBind();
 
             // One calendar is built here and shared by both date pickers, limiting choosable dates
-            // to 1980-01-01 through 2020-12-31. It is created only on first load, not on
+            // to 1980-01-01 through 2030-12-31. It is created only on first load, not on
             // postbacks.
             RadCalendar dynamicCalendar = new RadCalendar();
             dynamicCalendar.ID = "sharedDynamicCalendar";
             dynamicCalendar.EnableMultiSelect = false;
             dynamicCalendar.Skin = Page.Theme + "Popup";
 
-            dynamicCalendar.RangeMaxDate = new DateTime(2020, 12, 31);
+            dynamicCalendar.RangeMaxDate = new DateTime(2030, 12, 31);
             dynamicCalendar.RangeMinDate = new DateTime(1980, 1, 1);
             sharedCalendarPlaceHolder.Controls.Add(dynamicCalendar);
 

@@ -58,7 +58,7 @@ namespace JALMETO.TEAMLINK.DATA
                     return false;
                 m_PostID = Identity(cmd, "ForumPosts");
                 Exec(cmd, "UPDATE ForumThreads SET LastPostID = @PostID WHERE ThreadID = @ThreadID;", "@PostID", m_PostID, "@ThreadID", m_ThreadID);
-                if (Exec(cmd, "UPDATE Forums SET ThreadTot = ThreadTot + 1, PostTot = PostTot + 1, LastThreadID = @ThreadID, LastPostID = @PostID, LastPostWhoNm = @UserNm, " +
+                if (Exec(cmd, "UPDATE Forums SET ThreadTot = ThreadTot + 1, LastThreadID = @ThreadID, LastPostID = @PostID, LastPostWhoNm = @UserNm, " +
                     "LastPostWhoGuid = @UserGuid, LastPostWhen = @Now, LastPostThreadDesc = @ThreadDesc WHERE ForumID = @ForumID AND TeamID = @TeamID;",
                     "@ThreadID", m_ThreadID, "@PostID", m_PostID, "@UserNm", m_UserName, "@UserGuid", _UserGuid, "@Now", m_Now, "@ThreadDesc", p_ShortDesc,
                     "@ForumID", p_ForumID, "@TeamID", p_TeamID) != 1)

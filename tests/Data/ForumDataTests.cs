@@ -16,10 +16,10 @@ namespace Tests.Data
             int v_ThreadID, v_PostID;
             Assert.True(v_Dam.ForumThreadInsert(1, v_ForumID, "Kit list", "<p>Bring boots</p>", "Bring boots", out v_ThreadID, out v_PostID).Action);
 
-            // The ids read through @@Identity name the new rows, and the forum counts both.
+            // The ids read through @@Identity name the new rows; the forum counts the thread, and its post count holds replies only.
             Assert.Equal(v_PostID.ToString(), Master("SELECT LastPostID FROM ForumThreads WHERE ThreadID = " + v_ThreadID));
             Assert.Equal(v_ThreadID.ToString(), Master("SELECT ThreadID FROM ForumPosts WHERE PostID = " + v_PostID));
-            Assert.Equal("1 1 " + v_ThreadID + " " + v_PostID + " Site Administrator",
+            Assert.Equal("1 0 " + v_ThreadID + " " + v_PostID + " Site Administrator",
                 Master("SELECT ThreadTot || ' ' || PostTot || ' ' || LastThreadID || ' ' || LastPostID || ' ' || LastPostWhoNm FROM Forums WHERE ForumID = " + v_ForumID));
 
             // On a forum that doesn't exist the last step fails and the thread and post are rolled back.

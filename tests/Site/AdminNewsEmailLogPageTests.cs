@@ -86,6 +86,7 @@ namespace Tests.Site
             Response v_List = NewsByMonth(v_Browser, DateTime.Today);
             string v_View = Link(v_List, NewsFolder, "NewsAdmin.aspx\\?Action=view&(?:amp;)?nID=" + NewsID(v_Title) + "&");
             Assert.Contains("Bring <b>food</b>", v_Browser.Get(v_View).Text);
+            Assert.Contains("Bring <b>food</b>", v_Browser.Get("/Home/News/Default.aspx").Text);
         }
 
         [Fact]

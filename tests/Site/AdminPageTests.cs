@@ -34,7 +34,7 @@ namespace Tests.Site
             string v_Url = "/Home/Admin/User/" + v_AddUrl.Substring(v_AddUrl.IndexOf("UserAdmin.aspx", StringComparison.Ordinal));
             p_Admin.Get(v_Url);
             return p_Admin.Post(v_Url, "txtFirstName", "Pat", "txtLastName", p_LastName, "txtEmail", p_LoginID + "@teamsite.local",
-                "txtLoginID", p_LoginID, "txtPwd", p_Password, "txtPasswordHintAnswer", "Blue", "btnSubmit", "Submit");
+                "txtLoginID", p_LoginID, "txtPwd", p_Password, "txtPasswordHintAnswer", "Blue", "txtMaxTotFileSizeUpload", "250", "btnSubmit", "Submit");
         }
 
         // The value of the input of this name on the page.
@@ -132,6 +132,7 @@ namespace Tests.Site
             Response v_Page = v_Browser.Get("/Home/Admin/User/" + HttpUtility.HtmlDecode(v_View));
             Assert.Equal("Quist" + v_Login, Value(v_Page.Text, "txtLastName"));
             Assert.Equal(v_Login + "@teamsite.local", Value(v_Page.Text, "txtEmail"));
+            Assert.Equal("250", Value(v_Page.Text, "txtMaxTotFileSizeUpload"));
         }
 
         [Fact]

@@ -95,10 +95,16 @@ namespace Tests.Site
             string v_View = EventLink(v_Browser, "Review meeting");
 
             v_Browser.Get(v_View);
+            object v_Times = SiteHost.Scalar("master", "SELECT StartUtcDt || ' ' || EndUtcDt FROM Events WHERE EventTitle = 'Review meeting'");
             string v_Modify = v_Browser.Post(v_View, "btnModify", "Modify").Location;
             v_Browser.Get(v_Modify);
+            // The start date's popup offers the days of next month.
+            Assert.Matches("RadDatePickerStartDate\\$calendar\\$cal','\\d+'\\)\"[^>]*>6<",
+                v_Browser.Post(v_Modify, "__EVENTTARGET", "RadDatePickerStartDate$popupButton").Text);
             Response v_Page = v_Browser.Post(v_Modify, "txtEventTitle", "Design review", "btnSubmit", "Submit");
             Assert.Contains("Successfully updated this Event.", v_Page.Text);
+            // The AM times, not touched, are kept.
+            Assert.Equal(v_Times, SiteHost.Scalar("master", "SELECT StartUtcDt || ' ' || EndUtcDt FROM Events WHERE EventTitle = 'Design review'"));
 
             Response v_Shown = v_Browser.Get(v_View);
             Assert.Contains("value=\"Design review\"", v_Shown.Text);
@@ -162,15 +168,15 @@ namespace Tests.Site
             Response v_Page = v_Browser.Get(Events + "Default.aspx");
             if (!v_Page.Text.Contains("<option selected=\"selected\" value=\"1\">"))
                 v_Browser.Post(Events + "Default.aspx", "cboEventDisplayView", "1", "__EVENTTARGET", "cboEventDisplayView");
-            string v_Slot = DateTime.Today.ToString("yyyy-MM-dd") + "T14:30:00";
+            string v_Slot = DateTime.Today.ToString("yyyy-MM-dd") + "T09:30:00";
             string v_Add = v_Browser.Post(Events + "Default.aspx", "__EVENTTARGET", "DayPilotCalendar1", "__EVENTARGUMENT", "F:" + v_Slot).Location;
             Assert.Contains("EventAdd.aspx?", v_Add);
 
             v_Page = v_Browser.Get(v_Add.Substring(v_Add.IndexOf("/Home/", StringComparison.Ordinal)));
             Assert.Contains("value=\"" + DateTime.Today.ToString("MM/dd/yyyy") + "\" name=\"RadDatePickerStartDate$dateInput\"", v_Page.Text);
-            Assert.Contains("<option selected=\"selected\" value=\"0230\">", Select(v_Page, "cboStartHr"));
-            Assert.Contains("<option selected=\"selected\" value=\"0300\">", Select(v_Page, "cboEndHr"));
-            Assert.Contains("<option selected=\"selected\" value=\"2\">", Select(v_Page, "cboStartAMPM"));
+            Assert.Contains("<option selected=\"selected\" value=\"0930\">", Select(v_Page, "cboStartHr"));
+            Assert.Contains("<option selected=\"selected\" value=\"1000\">", Select(v_Page, "cboEndHr"));
+            Assert.Contains("<option selected=\"selected\" value=\"1\">", Select(v_Page, "cboStartAMPM"));
 
             v_Browser.Post(v_Add.Substring(v_Add.IndexOf("/Home/", StringComparison.Ordinal)), "txtEventTitle", "Standup call", "btnSubmit", "Submit");
             v_Browser.Get(Events + "Default.aspx");

@@ -203,6 +203,8 @@ namespace Tests.Site
             Assert.Contains("Successfully marked entire Thread for deletion.", v_Browser.Post(v_ThreadDelete, "btnSubmit", "Yes").Text);
             Assert.DoesNotContain(v_Thread, v_Browser.Get(v_ForumPage).Text);
             Assert.Equal(1L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM ForumThreads WHERE DeleteFlag = 1 AND ThreadDesc = '" + v_Thread + "'"));
+            // The forum's figures count live threads and their replies: none are left.
+            Assert.Equal("0 0", SiteHost.Scalar("master", "SELECT ThreadTot || ' ' || PostTot FROM Forums WHERE ForumNm = '" + v_Forum + "'"));
         }
 
         [Fact]

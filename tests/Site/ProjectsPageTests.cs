@@ -57,7 +57,9 @@ namespace Tests.Site
         {
             string v_Url = OpenTaskAdd(p_Browser, p_ProjectID);
             p_Browser.Post(v_Url, "__EVENTTARGET", "cboTaskType", "cboTaskType", "2");
-            Assert.Contains("Successfully Added Task.", p_Browser.Post(v_Url, "cboMilestone", p_UnderTaskID.ToString(), "txtTaskName", p_Name, "btnSubmit", "Submit").Text);
+            string v_High = Regex.Match(p_Browser.Last.Text, "<option value=\"(\\d+)\">High<").Groups[1].Value;
+            Assert.Contains("Successfully Added Task.", p_Browser.Post(v_Url, "cboMilestone", p_UnderTaskID.ToString(), "cboPriority", v_High,
+                "txtTaskName", p_Name, "btnSubmit", "Submit").Text);
         }
 
         private static string Link(string p_Html, string p_Page, int p_ProjectID, int p_TaskID)
@@ -92,6 +94,8 @@ namespace Tests.Site
             Assert.Contains(v_Milestone, v_Tree);
             Assert.Contains(v_Task, v_Tree);
             Assert.True(v_Tree.IndexOf(v_Milestone) < v_Tree.IndexOf(v_Task));
+            // The task entered as High shows the high icon.
+            Assert.Contains("icon_priority_high.gif", v_Tree);
         }
 
         [Fact]

@@ -87,9 +87,9 @@
                                 <ItemTemplate>
                                     <div class="NewsTitle"><%# Eval("Title") %></div>
                                     <div class="NewsDate"><%# Eval("StartDt") %> - <%# Eval("EndDt") %></div>
-                                    <div class="NewsDesc"><%# Eval("DescHtml") %></div>
-                                    <div class="NewsLocation"><%# Eval("LocationHtml") %></div>
-                                    <div class="NewsContact"><%# Eval("ContactHtml") %></div>
+                                    <div class="NewsDesc"><%# HttpUtility.HtmlDecode((string)Eval("DescHtml")) %></div>
+                                    <div class="NewsLocation"><%# HttpUtility.HtmlDecode((string)Eval("LocationHtml")) %></div>
+                                    <div class="NewsContact"><%# HttpUtility.HtmlDecode((string)Eval("ContactHtml")) %></div>
                                 </ItemTemplate>
                             </asp:TemplateField>
                         </Columns>

@@ -95,14 +95,14 @@
                                                             </tr>
                                                             <tr>
                                                                 <td valign="top">
-                                                                    <radCln:RadDatePicker ID="RadDatePickerStartDate" runat="server" DateInput-DateFormat="MM/dd/yyyy" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2020-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
-                                                                        <Calendar ID="CalStartDate" RangeMinDate="1980-01-01" RangeMaxDate="2020-12-31" EnableMultiSelect="False"></Calendar>
+                                                                    <radCln:RadDatePicker ID="RadDatePickerStartDate" runat="server" DateInput-DateFormat="MM/dd/yyyy" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2030-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
+                                                                        <Calendar ID="CalStartDate" RangeMinDate="1980-01-01" RangeMaxDate="2030-12-31" EnableMultiSelect="False"></Calendar>
                                                                         <DateInput ID="DateInputStartDate" ReadOnly="True"></DateInput>
                                                                     </radCln:RadDatePicker></td>
                                                                 <td></td>
                                                                 <td valign="top">
-                                                                    <radCln:RadDatePicker ID="RadDatePickerEndDate" runat="server" DateInput-DateFormat="MM/dd/yyyy" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2020-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
-                                                                        <Calendar ID="CalEndDate" RangeMinDate="1980-01-01" RangeMaxDate="2020-12-31" EnableMultiSelect="False"></Calendar>
+                                                                    <radCln:RadDatePicker ID="RadDatePickerEndDate" runat="server" DateInput-DateFormat="MM/dd/yyyy" AllowEmpty="False" MinDate="1980-01-01" MaxDate="2030-12-31" DateInput-Width="80px" DateInput-ReadOnly="True">
+                                                                        <Calendar ID="CalEndDate" RangeMinDate="1980-01-01" RangeMaxDate="2030-12-31" EnableMultiSelect="False"></Calendar>
                                                                         <DateInput ID="DateInputEndDate" ReadOnly="True"></DateInput>
                                                                     </radCln:RadDatePicker></td>
                                                             </tr>

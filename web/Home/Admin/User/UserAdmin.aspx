@@ -254,7 +254,7 @@
                                                                         <asp:TextBox ID="txtMaxTotFileSizeUpload" runat="server" MaxLength="50" CssClass="Fld" Width="220"></asp:TextBox>                                            
                                                                         <asp:RequiredFieldValidator ID="rfvMaxTotFileSizeUpload" runat="server" ControlToValidate="txtMaxTotFileSizeUpload"
                                                                             Display="None" />
-                                                                        <asp:RangeValidator ID="rvMaxTotFileSizeUpload" runat="server" ControlToValidate="txtMaxTotFileSizeUpload" />
+                                                                        <asp:RangeValidator ID="rvMaxTotFileSizeUpload" runat="server" ControlToValidate="txtMaxTotFileSizeUpload" Type="Integer" />
                                                                     </td>
                                                                     <td></td>
                                                                     <td></td>
