@@ -44,19 +44,33 @@ namespace Tests.Site
             return "/Home/Files/" + HttpUtility.HtmlDecode(v_Link.Value);
         }
 
+        // Adds a folder under Root through the Add Folder button; returns the link of its node in the tree,
+        // where it must appear.
+        private static string AddFolder(Browser p_Browser, string p_Name)
+        {
+            p_Browser.Get("/Home/Files/Default.aspx");
+            Response v_Add = p_Browser.Post("/Home/Files/Default.aspx", "btnAddFolder", "Add Folder");
+            Assert.Contains("FolderAdd.aspx?nid=", v_Add.Location);
+            p_Browser.Get(Local(v_Add.Location));
+            Response v_Saved = p_Browser.Post(Local(v_Add.Location), "txtFolder", p_Name, "btnSubmit", "Submit");
+            Assert.Contains("Successfully added folder.", p_Browser.Get(Local(v_Saved.Location)).Text);
+            object v_ID = SiteHost.Scalar("master", "SELECT FolderID FROM FolderStructure WHERE FolderNm = '" + p_Name + "'");
+            Match v_Link = Regex.Match(p_Browser.Get("/Home/Files/Default.aspx").Text, "default.aspx\\?nid=" + v_ID + "&(amp;)?chk=[0-9a-fA-F]+");
+            Assert.True(v_Link.Success, p_Name + " not in the tree");
+            return "/Home/Files/" + HttpUtility.HtmlDecode(v_Link.Value);
+        }
+
         [Fact]
-        public void AFolderAddedAppearsInTheTree()
+        public void AnEmptyFolderIsDeletedOnTheDeleteFolderPage()
         {
             Browser v_Browser = Browser.Admin();
-            v_Browser.Get("/Home/Files/Default.aspx");
-            Response v_Add = v_Browser.Post("/Home/Files/Default.aspx", "btnAddFolder", "Add Folder");
-            Assert.Contains("FolderAdd.aspx?nid=", v_Add.Location);
-            string v_Name = Unique("Plans");
-            v_Browser.Get(Local(v_Add.Location));
-            Response v_Saved = v_Browser.Post(Local(v_Add.Location), "txtFolder", v_Name, "btnSubmit", "Submit");
-            Assert.Contains("Successfully added folder.", v_Browser.Get(Local(v_Saved.Location)).Text);
-
-            Assert.Contains(v_Name, v_Browser.Get("/Home/Files/Default.aspx").Text);
+            string v_Name = Unique("Old");
+            string v_Folder = AddFolder(v_Browser, v_Name);
+            v_Browser.Get(v_Folder);
+            string v_Delete = Local(v_Browser.Post(v_Folder, "btnDeletFolder", "Delete Folder").Location);
+            Assert.Contains("[" + v_Name + "]", v_Browser.Get(v_Delete).Text);
+            Assert.Contains("default.aspx", v_Browser.Post(v_Delete, "btnSubmit", "Yes").Location);
+            Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM FolderStructure WHERE FolderNm = '" + v_Name + "'"));
         }
 
         [Fact]
