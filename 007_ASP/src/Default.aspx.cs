@@ -217,6 +217,7 @@ public partial class Home_Files_Default : BasePage
 					{
 						RootNode.Selected = true;
 						_FolderID = RootNode.Value;
+						_filesBus.FolderChanged(intParentFolderID);
 					}
 				}
 				else
@@ -254,6 +255,7 @@ public partial class Home_Files_Default : BasePage
 				{
 					trnTempRadTreeNode.Selected = true;
 					_FolderID = trnTempRadTreeNode.Value;
+					_filesBus.FolderChanged(intFolderID);
 				}
 				p_parentNode.Nodes.Add(trnTempRadTreeNode);
 

@@ -36,9 +36,9 @@ namespace Tests.Site
             return Convert.ToInt32(SiteHost.Scalar("master", "SELECT FileInfoID FROM FileInfo WHERE FileNm = '" + p_Name + "' AND VersionNum = " + p_Version));
         }
 
-        private static string LinkTo(Browser p_Browser, string p_Page, int p_FileInfoID)
+        private static string LinkTo(Browser p_Browser, string p_Page, int p_FileInfoID, string p_Folder = "/Home/Files/Default.aspx")
         {
-            string v_Html = p_Browser.Get("/Home/Files/Default.aspx").Text;
+            string v_Html = p_Browser.Get(p_Folder).Text;
             Match v_Link = Regex.Match(v_Html, p_Page + "\\?fID=" + p_FileInfoID + "&(amp;)?chk=[0-9a-fA-F]+");
             Assert.True(v_Link.Success, p_Page + " link for file " + p_FileInfoID + " not on the files page");
             return "/Home/Files/" + HttpUtility.HtmlDecode(v_Link.Value);
@@ -74,10 +74,11 @@ namespace Tests.Site
         }
 
         [Fact]
-        public void AnUploadedFileIsZippedIntoTheLibraryAndViewReturnsItsBytes()
+        public void AnUploadedFileIsZippedIntoTheOpenFolderAndViewReturnsItsBytes()
         {
             Browser v_Browser = Browser.Admin();
-            v_Browser.Get("/Home/Files/Default.aspx");
+            string v_Folder = AddFolder(v_Browser, Unique("Minutes"));
+            v_Browser.Get(v_Folder);
             string v_Name = Unique("notes");
             byte[] v_Bytes = Encoding.UTF8.GetBytes("The minutes of " + v_Name + "\r\n");
             int v_FileID = Upload(v_Browser, "/Home/Files/UploadFile.aspx", v_Name, v_Bytes, 1);
@@ -86,7 +87,8 @@ namespace Tests.Site
             Assert.True(File.Exists(SiteHost.Dir + "App_Data/library/" + v_Stored + ".zip"));
             Assert.False(File.Exists(SiteHost.Dir + "App_Data/upload/" + v_Name + ".txt"));
 
-            Response v_File = v_Browser.Get(LinkTo(v_Browser, "View.aspx", v_FileID));
+            // Listed in the folder that was open when it was uploaded.
+            Response v_File = v_Browser.Get(LinkTo(v_Browser, "View.aspx", v_FileID, v_Folder));
             Assert.Equal(v_Bytes, v_File.Body);
         }
 
