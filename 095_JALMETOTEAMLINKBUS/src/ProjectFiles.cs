@@ -328,11 +328,11 @@ namespace JALMETO.TEAMLINK.BUS
             // exactly that size goes to View.aspx.
             if (Dbr.getDouble(p_drFiles, p_RowIdx, "FileSz") > _appState.MaxFileSizeMemory)
             {
-                p_drGrid["FileViewURL"] = "UnzipFile.aspx?" + tamperProof.HashQueryString("fID=" + Dbr.getInt32(p_drFiles, p_RowIdx, "FileInfoID"));
+                p_drGrid["FileViewURL"] = "../Files/UnzipFile.aspx?" + tamperProof.HashQueryString("fID=" + Dbr.getInt32(p_drFiles, p_RowIdx, "FileInfoID"));
             }
             else
             {
-                p_drGrid["FileViewURL"] = "View.aspx?" + tamperProof.HashQueryString("fID=" + Dbr.getInt32(p_drFiles, p_RowIdx, "FileInfoID"));
+                p_drGrid["FileViewURL"] = "../Files/View.aspx?" + tamperProof.HashQueryString("fID=" + Dbr.getInt32(p_drFiles, p_RowIdx, "FileInfoID"));
             }
 
             p_drGrid["FileSize"] = FormatText.FileSizeMB(Dbr.getDouble(p_drFiles, p_RowIdx, "FileSz"));

@@ -122,6 +122,7 @@ namespace Tests.Site
             string v_List = v_Browser.Get(v_Attached).Text;
             Assert.Contains(v_Kept, v_List);
             Assert.Contains(v_Removed, v_List);
+            Assert.Contains("href=\"../Files/View.aspx?fID=", v_List);
 
             v_Page = v_Browser.Get(v_Modify).Text;
             Assert.Contains("Successfully removed the marked attached Files.",
