@@ -718,7 +718,7 @@ namespace JALMETO.TEAMLINK.BUS
 						return false;
 					}
 
-					if (VerifyEmailTeamTemplateDeletePermissions == true && Db.getInt32(dtEmailTemplates, 0, 
+					if (VerifyEmailAppTemplateDeletePermissions == false && Db.getInt32(dtEmailTemplates, 0, 
 						"TemplateType") == 4)
 					{
 						p_Msg = "Error: You can't delete this type of Email Template with your permissions!";

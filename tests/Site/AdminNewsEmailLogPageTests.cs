@@ -172,7 +172,7 @@ namespace Tests.Site
         }
 
         [Fact]
-        public void TemplateAddedAndModifiedShowsItsNewSubject()
+        public void ApplicationTemplateAddedModifiedAndDeletedByTheSuperAdmin()
         {
             Browser v_Browser = Browser.Admin();
             string v_Desc = Unique("Welcome note ");
@@ -188,6 +188,10 @@ namespace Tests.Site
             Response v_View = v_Browser.Get(TemplateLink(v_Browser, "EmailTemplateView.aspx", v_ID));
             Assert.Contains("value=\"Welcome aboard\"", v_View.Text);
             Assert.Contains("<p>Hi [Name]</p>", v_View.Text);
+
+            string v_Delete = TemplateLink(v_Browser, "EmailTemplateDelete.aspx", v_ID);
+            v_Browser.Get(v_Delete);
+            Assert.Contains("The Email Template was successfully deleted.", v_Browser.Post(v_Delete, "btnSubmit", "Yes").Text);
         }
 
         [Fact]
