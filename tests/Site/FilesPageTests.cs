@@ -36,34 +36,49 @@ namespace Tests.Site
             return Convert.ToInt32(SiteHost.Scalar("master", "SELECT FileInfoID FROM FileInfo WHERE FileNm = '" + p_Name + "' AND VersionNum = " + p_Version));
         }
 
-        private static string LinkTo(Browser p_Browser, string p_Page, int p_FileInfoID)
+        private static string LinkTo(Browser p_Browser, string p_Page, int p_FileInfoID, string p_Folder = "/Home/Files/Default.aspx")
         {
-            string v_Html = p_Browser.Get("/Home/Files/Default.aspx").Text;
+            string v_Html = p_Browser.Get(p_Folder).Text;
             Match v_Link = Regex.Match(v_Html, p_Page + "\\?fID=" + p_FileInfoID + "&(amp;)?chk=[0-9a-fA-F]+");
             Assert.True(v_Link.Success, p_Page + " link for file " + p_FileInfoID + " not on the files page");
             return "/Home/Files/" + HttpUtility.HtmlDecode(v_Link.Value);
         }
 
-        [Fact]
-        public void AFolderAddedAppearsInTheTree()
+        // Adds a folder under Root through the Add Folder button; returns the link of its node in the tree,
+        // where it must appear.
+        private static string AddFolder(Browser p_Browser, string p_Name)
         {
-            Browser v_Browser = Browser.Admin();
-            v_Browser.Get("/Home/Files/Default.aspx");
-            Response v_Add = v_Browser.Post("/Home/Files/Default.aspx", "btnAddFolder", "Add Folder");
+            p_Browser.Get("/Home/Files/Default.aspx");
+            Response v_Add = p_Browser.Post("/Home/Files/Default.aspx", "btnAddFolder", "Add Folder");
             Assert.Contains("FolderAdd.aspx?nid=", v_Add.Location);
-            string v_Name = Unique("Plans");
-            v_Browser.Get(Local(v_Add.Location));
-            Response v_Saved = v_Browser.Post(Local(v_Add.Location), "txtFolder", v_Name, "btnSubmit", "Submit");
-            Assert.Contains("Successfully added folder.", v_Browser.Get(Local(v_Saved.Location)).Text);
-
-            Assert.Contains(v_Name, v_Browser.Get("/Home/Files/Default.aspx").Text);
+            p_Browser.Get(Local(v_Add.Location));
+            Response v_Saved = p_Browser.Post(Local(v_Add.Location), "txtFolder", p_Name, "btnSubmit", "Submit");
+            Assert.Contains("Successfully added folder.", p_Browser.Get(Local(v_Saved.Location)).Text);
+            object v_ID = SiteHost.Scalar("master", "SELECT FolderID FROM FolderStructure WHERE FolderNm = '" + p_Name + "'");
+            Match v_Link = Regex.Match(p_Browser.Get("/Home/Files/Default.aspx").Text, "default.aspx\\?nid=" + v_ID + "&(amp;)?chk=[0-9a-fA-F]+");
+            Assert.True(v_Link.Success, p_Name + " not in the tree");
+            return "/Home/Files/" + HttpUtility.HtmlDecode(v_Link.Value);
         }
 
         [Fact]
-        public void AnUploadedFileIsZippedIntoTheLibraryAndViewReturnsItsBytes()
+        public void AnEmptyFolderIsDeletedOnTheDeleteFolderPage()
         {
             Browser v_Browser = Browser.Admin();
-            v_Browser.Get("/Home/Files/Default.aspx");
+            string v_Name = Unique("Old");
+            string v_Folder = AddFolder(v_Browser, v_Name);
+            v_Browser.Get(v_Folder);
+            string v_Delete = Local(v_Browser.Post(v_Folder, "btnDeletFolder", "Delete Folder").Location);
+            Assert.Contains("[" + v_Name + "]", v_Browser.Get(v_Delete).Text);
+            Assert.Contains("default.aspx", v_Browser.Post(v_Delete, "btnSubmit", "Yes").Location);
+            Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM FolderStructure WHERE FolderNm = '" + v_Name + "'"));
+        }
+
+        [Fact]
+        public void AnUploadedFileIsZippedIntoTheOpenFolderAndViewReturnsItsBytes()
+        {
+            Browser v_Browser = Browser.Admin();
+            string v_Folder = AddFolder(v_Browser, Unique("Minutes"));
+            v_Browser.Get(v_Folder);
             string v_Name = Unique("notes");
             byte[] v_Bytes = Encoding.UTF8.GetBytes("The minutes of " + v_Name + "\r\n");
             int v_FileID = Upload(v_Browser, "/Home/Files/UploadFile.aspx", v_Name, v_Bytes, 1);
@@ -72,7 +87,8 @@ namespace Tests.Site
             Assert.True(File.Exists(SiteHost.Dir + "App_Data/library/" + v_Stored + ".zip"));
             Assert.False(File.Exists(SiteHost.Dir + "App_Data/upload/" + v_Name + ".txt"));
 
-            Response v_File = v_Browser.Get(LinkTo(v_Browser, "View.aspx", v_FileID));
+            // Listed in the folder that was open when it was uploaded.
+            Response v_File = v_Browser.Get(LinkTo(v_Browser, "View.aspx", v_FileID, v_Folder));
             Assert.Equal(v_Bytes, v_File.Body);
         }
 
