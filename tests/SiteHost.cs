@@ -39,6 +39,7 @@ namespace Tests
         {
             string v_Web = Path.Combine(TestSite.Repo, "web");
             // Folders of earlier test processes that have ended go first.
+            Directory.CreateDirectory(TestSite.Root);
             foreach (string v_Old in Directory.GetDirectories(TestSite.Root, "site-*"))
                 if (!Directory.Exists("/proc/" + Path.GetFileName(v_Old).Substring(5))) Directory.Delete(v_Old, true);
             Copy(v_Web, Dir);
