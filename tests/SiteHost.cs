@@ -78,6 +78,14 @@ namespace Tests
             Proxy.ToString();
             return TestSite.Scalar(Dir + "App_Data/" + p_Db + ".db", p_Sql);
         }
+
+        /// <summary>
+        /// A name no earlier test used: the prefix with eight random hex digits.
+        /// </summary>
+        public static string Unique(string p_Prefix)
+        {
+            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Tests.SiteHost;
 
 namespace Tests.Site
 {
@@ -21,11 +22,6 @@ namespace Tests.Site
             SiteHost.Sql("master", "UPDATE ApplicationState SET EmailSMTPServer = '127.0.0.1', EmailSMTPServerPort = " + v_Sink.Port);
             new Browser().Get("/test-session.axd?appstate=reload");
             return v_Sink;
-        }
-
-        private static string Unique(string p_Prefix)
-        {
-            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Tests.SiteHost;
 
 namespace Tests.Site
 {
@@ -12,11 +13,6 @@ namespace Tests.Site
     [Collection("Site")]
     public class AdminNewsEmailLogPageTests
     {
-        private static string Unique(string p_Prefix)
-        {
-            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         // A link the page wrote (signed query string), made requestable from the page's folder.
         private static string Link(Response p_Page, string p_Folder, string p_Pattern)
         {

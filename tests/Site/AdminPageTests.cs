@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Tests.SiteHost;
 
 namespace Tests.Site
 {
@@ -12,11 +13,6 @@ namespace Tests.Site
     [Collection("Site")]
     public class AdminPageTests
     {
-        private static string Unique(string p_Prefix)
-        {
-            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         // The first link of the last page whose address matches the pattern, ready to request.
         private static string Link(Response p_Page, string p_Pattern)
         {

@@ -4,6 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Tests.SiteHost;
 
 namespace Tests.Site
 {
@@ -16,11 +17,6 @@ namespace Tests.Site
         internal static string Local(string p_Location)
         {
             return HttpUtility.HtmlDecode(Regex.Replace(p_Location, "^https?://[^/]+", ""));
-        }
-
-        private static string Unique(string p_Prefix)
-        {
-            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
         // Uploads a file from the upload page (a new file, or a new version through its grid link),

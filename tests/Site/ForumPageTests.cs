@@ -16,7 +16,7 @@ namespace Tests.Site
 
         private static string Unique(string p_Name)
         {
-            return p_Name + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            return SiteHost.Unique(p_Name + " ");
         }
 
         // The address of the first link to p_Page on the page (relative links of the forum folder).

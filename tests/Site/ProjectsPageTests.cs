@@ -3,6 +3,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Tests.SiteHost;
 
 namespace Tests.Site
 {
@@ -12,11 +13,6 @@ namespace Tests.Site
     [Collection("Site")]
     public class ProjectsPageTests
     {
-        private static string Unique(string p_Prefix)
-        {
-            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static int TaskID(int p_ProjectID, string p_Desc)
         {
             return Convert.ToInt32(SiteHost.Scalar("master", "SELECT TaskID FROM ProjectTasks WHERE ProjectID = " + p_ProjectID + " AND TaskDesc = '" + p_Desc + "'"));

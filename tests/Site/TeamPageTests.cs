@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Web;
 using Xunit;
+using static Tests.SiteHost;
 
 namespace Tests.Site
 {
@@ -13,11 +14,6 @@ namespace Tests.Site
     public class TeamPageTests
     {
         private const string Who = "'00000000-0000-0000-0000-000000000000', '2024-01-01 00:00:00'";
-
-        private static string Unique(string p_Prefix)
-        {
-            return p_Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         // A news story for the team, running from p_Start to p_End.
         private static void AddNews(int p_TeamID, string p_Title, string p_Text, DateTime p_Start, DateTime p_End)
