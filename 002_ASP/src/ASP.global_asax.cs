@@ -85,20 +85,18 @@ namespace ASP
             this.Application["totalUsers"] = (System.Convert.ToInt32(this.Application["totalUsers"]) - 1);
             this.Application.UnLock();
             
-            // Session_End is not tied to a request, so HttpContext.Current may be null here. Each
-            // level is checked before "userState" is read.
-            if (System.Web.HttpContext.Current != null)
+            // Session_End is not tied to a request, so HttpContext.Current may be null here. The
+            // ending session is read through this.Session, and each level is checked before
+            // "userState" is read.
+            if (this.Session != null)
             {
-                if (System.Web.HttpContext.Current.Session != null)
+                if (this.Session["userState"] != null)
                 {
-                    if (System.Web.HttpContext.Current.Session["userState"] != null)
+                    JALMETO.TEAMLINK.DATA.UserStateDTO userState =
+                            (JALMETO.TEAMLINK.DATA.UserStateDTO)this.Session["userState"];
+                    if ((userState != null))
                     {
-                        JALMETO.TEAMLINK.DATA.UserStateDTO userState =
-                                (JALMETO.TEAMLINK.DATA.UserStateDTO)System.Web.HttpContext.Current.Session["userState"];
-                        if ((userState != null))
-                        {
-                            userState.Save();
-                        }
+                        userState.Save();
                     }
                 }
             }
