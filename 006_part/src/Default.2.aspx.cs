@@ -154,7 +154,8 @@ public partial class Home_Admin_AppUser_Default : System.Web.UI.Page
                         body = body.Replace("[ACCOUNTNAME]", Session["AccountName"].ToString()).Replace("[TEAMNAME]", teamName);
                         body = body.Replace("[CLEARINGURL]", redirectUrl + "?teamid=" + bizteam.TeamID + "&userID=" + userid.Value + "&chk=" + hash);
                         body = body.Replace("[USERURL]", redirectUrl);
-                        biz_emailtemplate.SendMail("notify@mailhost.example", Session["UserEmail"].ToString(), subject, body);
+                        if (Session["UserEmail"] != null && Session["UserEmail"].ToString() != "")
+                            biz_emailtemplate.SendMail("notify@mailhost.example", Session["UserEmail"].ToString(), subject, body);
                     }
                 }
                 else if (Session["UserEmail"] != null && Session["UserEmail"].ToString() != "")
