@@ -374,7 +374,8 @@ public partial class Home_Admin_AppUser_Default : BasePage
     protected void RadGridTeams_OnPageIndexChanged(Object source, GridPageChangedEventArgs e)
     {
         RadGridTeams.CurrentPageIndex = e.NewPageIndex;
-        RadGridUsers_BindData();
+        _userID = ConvertNull.ToInt32( _cryptoBus.GetHidden( userid.Value ) );
+        RadGridTeams_DataBind();
     }
 
     protected void RadGridTeams_OnItemDataBound(object sender, GridItemEventArgs e)
