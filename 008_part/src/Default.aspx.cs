@@ -23,19 +23,27 @@ public partial class Home_Logoff_Default : BasePage
             if (userState != null)
             {
                 // Saved before Dispose, because the state is unusable once disposed.
-                userState.Save();
-                userState.Dispose();
-                userState = null;
-                // Removed so later requests in this session find no user state.
-                HttpContext.Current.Session.Remove("userState");
+                try
+                {
+                    userState.Save();
+                }
+                finally
+                {
+                    userState.Dispose();
+                    userState = null;
+                    // Removed so later requests in this session find no user state.
+                    HttpContext.Current.Session.Remove("userState");
+                }
             }
-
-            System.Web.Security.FormsAuthentication.SignOut();
         }
         catch (Exception ex)
         {
             // Errors are swallowed so the redirect below still happens.
             ActionReturn ar = new ActionReturn(false, "Error Logging Off", ex);
+        }
+        finally
+        {
+            System.Web.Security.FormsAuthentication.SignOut();
         }
 
         // Runs whether or not logoff succeeded, so the user always lands on the login page.
