@@ -131,7 +131,7 @@ partial class Home_Admin_App_Default : System.Web.UI.Page
 
         if (Page.IsValid)
         {
-            if (oUserSession.ENABLE_DISABLE_ADMIN_FCT)
+            if (oUserSession != null && oUserSession.ENABLE_DISABLE_ADMIN_FCT)
             {
                 if (!string.IsNullOrEmpty(txtAppID.Value))
                 {
@@ -221,10 +221,11 @@ partial class Home_Admin_App_Default : System.Web.UI.Page
     private void SetFunctionRights()
     {
 
-        btnSubmit.Enabled = oUserSession.ENABLE_DISABLE_ADMIN_FCT;
-        pnlLoggingInfo.Enabled = oUserSession.ENABLE_DISABLE_ADMIN_FCT;
-        pnlDefaultInfo.Enabled = oUserSession.ENABLE_DISABLE_ADMIN_FCT;
-        pnlEmailInfo.Enabled = oUserSession.ENABLE_DISABLE_ADMIN_FCT;
+        bool canMaintain = oUserSession != null && oUserSession.ENABLE_DISABLE_ADMIN_FCT;
+        btnSubmit.Enabled = canMaintain;
+        pnlLoggingInfo.Enabled = canMaintain;
+        pnlDefaultInfo.Enabled = canMaintain;
+        pnlEmailInfo.Enabled = canMaintain;
     
     }
 
