@@ -129,8 +129,7 @@ public partial class Home_Default : System.Web.UI.Page
                     MenuItem MemberMenu = new MenuItem("<b>Assigned Member</b>", "ASSIGNED-" + row.Id.ToString());
                     location.Items.Add(MemberMenu);
 
-                    // Every rollup row is added under every location, because location_id and
-                    // event_id are passed but not used to filter.
+                    // Only the rollup rows for this location and event are added under it.
                     if (ds.Rollup.Rows.Count > 0)
                     {
                         AddRollupMenus(MemberMenu, row.LocationId, row.EventId);
@@ -152,12 +151,13 @@ public partial class Home_Default : System.Web.UI.Page
     }
 
     /// <summary>
-    /// Adds one member node with name, e-mail, work and cell children for each row in ds.Rollup.
+    /// Adds one member node with name, e-mail, work and cell children for each row in ds.Rollup
+    /// that belongs to the given location and event.
     /// </summary>
     private void AddRollupMenus(MenuItem MemberMenu, int location_id, int event_id)
     {
         JALMETO.TEAMLINK.DATA.TeamLinkDS.RollupRow row;
-        foreach (DataRow dataRow in ds.Rollup.Rows)
+        foreach (DataRow dataRow in ds.Rollup.Select("LocationId = " + location_id.ToString() + " AND EventId = " + event_id.ToString()))
         {
             row = (JALMETO.TEAMLINK.DATA.TeamLinkDS.RollupRow)dataRow;
             MenuItem MemberFieldRepMenu;
