@@ -27,9 +27,9 @@ public partial class app_usercontrols_ucHeader : System.Web.UI.UserControl
                 // not only the login page.
                 if (Request.Url.AbsolutePath.ToLower().Contains("default.aspx") == false)
                 {
-                    // The false argument lets the request run on instead of ending the response,
-                    // so later page code still runs after the redirect.
-                    Page.Response.Redirect("~/default.aspx", false);
+                    // The true argument ends the response here,
+                    // so no later page code runs after the redirect.
+                    Page.Response.Redirect("~/default.aspx", true);
                 }
             }
         }
