@@ -39,6 +39,18 @@ public partial class Home_Events_Default : BasePage
             // applied only once.
             InitFlds();
         }
+        else
+        {
+            // Restores the dates kept across postbacks.
+            if (ViewState["RadCalendar1Selection"] != null)
+            {
+                _RadCalendar1Selection = (DateTime)ViewState["RadCalendar1Selection"];
+            }
+            if (ViewState["RadCalendarMonthlyMonth"] != null)
+            {
+                _RadCalendarMonthlyMonth = (DateTime)ViewState["RadCalendarMonthlyMonth"];
+            }
+        }
     }
     /// <summary>
     /// Releases the business and preference objects at the end of every request; they are recreated
@@ -56,6 +68,13 @@ public partial class Home_Events_Default : BasePage
             _userPreferences.Dispose();
             _userPreferences = null;
         }
+    }
+
+    protected override void OnPreRender(System.EventArgs e)
+    {
+        base.OnPreRender(e);
+        ViewState["RadCalendar1Selection"] = _RadCalendar1Selection;
+        ViewState["RadCalendarMonthlyMonth"] = _RadCalendarMonthlyMonth;
     }
 
     protected void InitFlds()
@@ -285,6 +304,7 @@ public partial class Home_Events_Default : BasePage
         // The new view's title becomes the selected date, which drives the start of the DayPilot
         // range on the next UpdateDisplayView.
         _RadCalendar1Selection = Convert.ToDateTime(e.NewView.TitleContent);
+        RadCalendar1.SelectedDate = _RadCalendar1Selection;
         UpdateDisplayView();
     }
     protected void RadCalendarMonthly_OnDefaultViewChanged(object sender, Telerik.WebControls.Base.Calendar.Events.DefaultViewChangedEventArgs e)
