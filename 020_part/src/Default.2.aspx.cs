@@ -71,7 +71,8 @@ public partial class Home_Teams_Default : PageBase
             RadGrid2.MasterTableView.PageSize = int.Parse(cboMembersPerPage.SelectedItem.Value);
             // GetData reads RadGrid1.SelectedItems[0], so RadGrid1 must be bound first and must
             // have a selected row.
-            GetData(); 
+            if (RadGrid1.SelectedItems.Count > 0)
+                GetData(); 
             
             // if user is not an member/admin/or owner of a team, hide the team members grid and filter sections. 
             if (RadGrid1.SelectedItems.Count == 0)
