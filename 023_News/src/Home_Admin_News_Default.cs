@@ -345,7 +345,7 @@ public partial class Home_Admin_News_Default : Common
 
 		strRedirect = Request.Url.ToString();
 
-		if (strRedirect.IndexOf("&PageSizeNews=") == -1)
+		if (strRedirect.IndexOf("PageSizeNews=") == -1)
 		{
 			if (strRedirect.IndexOf("&redirect=true") > -1)
 			{
@@ -355,7 +355,7 @@ public partial class Home_Admin_News_Default : Common
 			}
 			else
 			{
-				GoToURL(strRedirect + "&PageSizeNews=" + cboNewsPerPage.SelectedValue);
+				GoToURL(strRedirect + (strRedirect.IndexOf("?") == -1 ? "?" : "&") + "PageSizeNews=" + cboNewsPerPage.SelectedValue);
 			}
 		}
 		else
