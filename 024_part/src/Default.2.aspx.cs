@@ -160,9 +160,6 @@ public partial class Home_Admin_Invite_Default : PageBase {
                     strSortingDirection = "asc";
                     strSort = strSort + " " + strSortingDirection;
                 }
-                // Every load that goes through the single-argument overload passes "SORT", so it
-                // also starts again from the first page.
-                this.CurrentPageIndex = 0;
                 break;
         }
 
