@@ -644,7 +644,7 @@ using JALMETO.TEAMLINK.COMMON;
                 for (iCount = 0; iCount < RadGrid1.MasterTableView.Items.Count; iCount++)
                 {
                     var item = (RadGrid1.MasterTableView.Items[iCount]);
-                    var checkbox = item.Cells[0].Controls[0] as CheckBox;
+                    var checkbox = item.FindControl("chkEventLogSet") as CheckBox;
                     if (checkbox != null && checkbox.Enabled)
                     {
                         if (checkbox.Checked)
@@ -824,6 +824,35 @@ using JALMETO.TEAMLINK.COMMON;
         protected void cboEntriesPerPage_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             int iPageSize;
+            BusGeneral busGeneral = new BusGeneral();
+            SecUser secUser;
+
+            SecureApp.CheckSecureApp();
+            if (SecureApp.UserID == 0)
+            {
+                return;
+            }
+
+            if (SecureApp.CheckIPAddress())
+            {
+                return;
+            }
+
+            if (SecureApp.CheckDomain())
+            {
+                return;
+            }
+
+            if (SecureApp.CheckPageViewRights(503, 0))
+            {
+                return;
+            }
+
+            secUser = busGeneral.GetSecUserById(SecureApp.UserID, 0);
+            if (!(secUser.AppBinNum == 14))
+            {
+                return;
+            }
 
             // The value always comes from the fixed list of 10 to 1000 entries.
             iPageSize = utility.ConvertToInteger(cboEntriesPerPage.SelectedValue);
@@ -832,6 +861,7 @@ using JALMETO.TEAMLINK.COMMON;
             // Goes back to the first page, because the current index may be past the end with the
             // larger page size.
             RadGrid1.MasterTableView.CurrentPageIndex = 0;
+            LoadData();
             RadGrid1.DataBind();
 
         }
@@ -843,6 +873,36 @@ using JALMETO.TEAMLINK.COMMON;
 		///<param name="e"></param>
         protected void RadGrid1_OnPageIndexChanged(object source, GridPageChangedEventArgs e)
         {
+            BusGeneral busGeneral = new BusGeneral();
+            SecUser secUser;
+
+            SecureApp.CheckSecureApp();
+            if (SecureApp.UserID == 0)
+            {
+                return;
+            }
+
+            if (SecureApp.CheckIPAddress())
+            {
+                return;
+            }
+
+            if (SecureApp.CheckDomain())
+            {
+                return;
+            }
+
+            if (SecureApp.CheckPageViewRights(503, 0))
+            {
+                return;
+            }
+
+            secUser = busGeneral.GetSecUserById(SecureApp.UserID, 0);
+            if (!(secUser.AppBinNum == 14))
+            {
+                return;
+            }
+
             RadGrid1.DataSource = null;
             RadGrid1.Columns.Clear();
             RadGrid1.Visible = false;
