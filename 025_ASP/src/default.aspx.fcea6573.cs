@@ -194,11 +194,10 @@ public class Home_Admin_EventLog_Default : BasePage, System.Web.SessionState.IRe
     
     protected void cboEntriesPerPage_SelectedIndexChanged(object sender, System.EventArgs e) {
         // Changing the page size goes back to page 0 because the old page index may no longer
-        // exist. This always rebinds by month from the dropdowns, even when the grid was showing a
-        // day.
+        // exist. This rebinds whatever day or month was last shown.
         this.RadGrid1.PageSize = JALMETO.TEAMLINK.COMMON.ConvertNull.ToInt32(this.cboEntriesPerPage.SelectedValue);
         this.RadGrid1.CurrentPageIndex = 0;
-        this.BindDataEventLogByMonth();
+        this.RefreshGridByLastType();
     }
     
     /// <summary>
@@ -326,10 +325,8 @@ public class Home_Admin_EventLog_Default : BasePage, System.Web.SessionState.IRe
             if (((chkBx != null) 
                         && chkBx.Checked)) {
                 atLeastOneDeleted = true;
-                // The key is read by loop index i through Items[0].OwnerTableView, so
-                // DataKeyValues[i] must line up with Items[i]; this holds only while Items
-                // contains just this table's rows in display order.
-                this._eventLogBus.DeleteLogEntry(((int)(((System.Collections.Hashtable)(this.RadGrid1.Items[0].OwnerTableView.DataKeyValues[i]))["EventLogID"])));
+                // The key is read through the item's own table view at the item's own index.
+                this._eventLogBus.DeleteLogEntry(((int)(((System.Collections.Hashtable)(this.RadGrid1.Items[i].OwnerTableView.DataKeyValues[this.RadGrid1.Items[i].ItemIndex]))["EventLogID"])));
             }
         }
         // The grid is refreshed and the message shown only if at least one checked row was
