@@ -359,10 +359,9 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
 			// first bound entry.
 			if (StartDT != DateTime.MinValue)
 			{
-				// The AM/PM choice comes from the default DateTime.ToString() of the current
-				// culture. Value "1" is picked when the text ends in "AM", and "2" in every other
-				// case.
-				if (StartDT.ToString().EndsWith("AM"))
+				// The AM/PM choice comes from the hour of day. Value "1" is picked for hours
+				// before noon, and "2" in every other case.
+				if (StartDT.Hour < 12)
 				{
 					cboStartAMPM.SelectedValue = "1";
 				}
@@ -426,9 +425,9 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
 			cboEndAMPM.DataTextField = "OptionText";
 			cboEndAMPM.DataValueField = "OptionValue";
 
-			// This branch follows the same culture-dependent rule as the start time, but it has no
+			// This branch follows the same hour-based rule as the start time, but it has no
 			// MinValue guard.
-			if (EndDT.ToString().EndsWith("AM"))
+			if (EndDT.Hour < 12)
 			{
 				cboEndAMPM.SelectedValue = "1";
 			}
@@ -646,7 +645,8 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
 		catch (Exception Ex)
 		{
 			string err = Ex.Message;
-
+			lblMsg.Text = "Error updating this Event. Please try again or contact your Team Administrator.<br><br>";
+			btnReturn.Visible = true;
 		}
 
 	}
