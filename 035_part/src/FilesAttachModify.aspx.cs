@@ -66,7 +66,7 @@ public partial class Home_Projects_FilesAttachModify : BasePage, System.Web.Sess
         ProjectBus _oProject = new ProjectBus();
 
         lblMsgTitle.Text = "Additional Information";
-        lblMsgDesc.Text = "The Project name is: <b>" + _oProject.GetProjectNm(this._ProjectID) + "</b><br><br>The Task description is: <b>" + _oProject.GetTaskNm(this._TaskID) + "</b>";
+        lblMsgDesc.Text = "The Project name is: <b>" + HttpUtility.HtmlEncode(_oProject.GetProjectNm(this._ProjectID)) + "</b><br><br>The Task description is: <b>" + HttpUtility.HtmlEncode(_oProject.GetTaskNm(this._TaskID)) + "</b>";
 
         // Rollovers
         BtnAdd.Attributes.Add("onMouseOver", "goLite(this.form.name,this.name)");
