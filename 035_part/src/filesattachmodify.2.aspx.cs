@@ -109,7 +109,7 @@ public partial class Home_Projects_FilesAttachModify : CalrimexFormPage
             if (znCategoryID == AppSettings.Project.ProjectRef_AD)
             {
                 znCategoryID = AppSettings.Project.ProjectRef_AD;
-                zsIsRightCritical = Request.QueryString["IsRightCritical"].ToString();
+                zsIsRightCritical = Request.QueryString["IsRightCritical"] ?? "";
             }
             else
             {
