@@ -84,7 +84,7 @@ public class Home_Admin_Invite_InviteDelete : BasePage
             //Replace lableded text in invitation email with actual values
             string _sEmailBody = System.Web.HttpUtility.HtmlDecode(Db.getString(_dt, 0, "TemplateBodyHtml"));
             _sEmailBody = _sEmailBody.Replace("[Invitor]", _invitedUsersBus.GetInvitor(_UserInvitedID));
-            _sEmailBody = _sEmailBody.Replace("[Invitie]", Db.getString(_dt, 0, "FirstNm") + " " + Db.getString(_dt, 0, "LastNm"));
+            _sEmailBody = _sEmailBody.Replace("[Invitie]", System.Web.HttpUtility.HtmlEncode(Db.getString(_dt, 0, "FirstNm") + " " + Db.getString(_dt, 0, "LastNm")));
             _sEmailBody = _sEmailBody.Replace("[TeamNm]", _invitedUsersBus.GetTeamNm(Db.getInt32(_dt, 0, "TeamID")));
             _sEmailBody = _sEmailBody.Replace("[LinkUrl]", _sHyperlink);
             litBodyHtml.Text = _sEmailBody;
