@@ -80,8 +80,8 @@ public partial class Home_Admin_Invite_InviteModify : System.Web.UI.Page
         UpdateControlUtil UtilData = new UpdateControlUtil();
 
 
-        Conn = UtilData.OpenConn();
-        Cmd = new SqlCommand(ProcName, Conn);
+        Conn = trans.Connection;
+        Cmd = new SqlCommand(ProcName, Conn, trans);
         Cmd.CommandType = CommandType.StoredProcedure;
         SqlParameter Param2 = Cmd.Parameters.Add("@Resource", SqlDbType.VarChar,255);
         Param2.Direction = ParameterDirection.Input; Param2.Value = ProcLockName;
@@ -96,11 +96,8 @@ public partial class Home_Admin_Invite_InviteModify : System.Web.UI.Page
         Cmd.ExecuteNonQuery();
         if (Convert.ToInt32(Param6.Value) == -1)
         {
-            trans.Rollback();
-            UtilData.CloseConn(Conn);
             throw new ArgumentException("Error Locking Process");
         }
-        UtilData.CloseConn(Conn);
     }
 
     private void SaveData()
@@ -128,9 +125,9 @@ public partial class Home_Admin_Invite_InviteModify : System.Web.UI.Page
             DateTime LastInviteDt = DateTime.Now;
             try
             {
-                LockProcess("TeamLinkAdminInviteModifyMain");
-
                 trans = IncludeObj.TravHierBaseConnection.BeginTransaction();
+
+                LockProcess("TeamLinkAdminInviteModifyMain");
 
                 CCID = Convert.ToInt32(txtCCID.Value.Trim());
                 InviteObj.UpdateUserInvite(CCID, hidetype.Value.Trim(), UserObj.FormatTime(txtCreateWhen.Value,"ADO").Trim(),UserObj.FormatTime(LastInviteDt.ToString(),"ADO").Trim());
@@ -166,9 +163,9 @@ public partial class Home_Admin_Invite_InviteModify : System.Web.UI.Page
             DateTime LastInviteDt = DateTime.Now;
             try
             {
-                LockProcess("TeamLinkAdminInviteModifyMain");
-
                 trans = IncludeObj.TravHierBaseConnection.BeginTransaction();
+
+                LockProcess("TeamLinkAdminInviteModifyMain");
 
                 CCID = Convert.ToInt32(txtUIID.Value.Trim());
                 FrUserGuid = UserObj.FormatGuid(txtUserGuid.Value.Trim(),"S").Trim();
@@ -380,9 +377,9 @@ public partial class Home_Admin_Invite_InviteModify : System.Web.UI.Page
         BaseInclude IncludeObj = new BaseInclude();
         try
         {
-            LockProcess("TeamLinkAdminInvitationInfoMain");
-
             trans = IncludeObj.TravHierBaseConnection.BeginTransaction();
+
+            LockProcess("TeamLinkAdminInvitationInfoMain");
 
             LogObj.scrNameKey = 125;
             LogObj.DatabaseAction = "INSERT";
