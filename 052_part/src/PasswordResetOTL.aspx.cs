@@ -125,6 +125,14 @@ public partial class PasswordResetOTL : BaseExtPage
             // requests and _LinkGuid is only set on the first load.
             string strLnkGuid = ConvertNull.ToGuidString(CBUS.GetHidden(txtLinkGuid.Value));
 
+            string strLinkUG = string.Empty;
+            if (!_forgotPwdBus.ValidateLinkID(strLnkGuid, out strLinkUG))
+            {
+                lblMsg.Text = "Error: this link is no longer valid.";
+                lblMsg.Visible = true;
+                return;
+            }
+
             bool IsSuccess = _forgotPwdBus.ChgPwd(txtLoginID.Text, strUG, txtPwd.Text, out strDesc);
 
             if (IsSuccess)
