@@ -86,6 +86,12 @@ public class Home_Projects_ProjectAdd : BasePage
 
     protected void btnSubmit_OnClick(object sender, EventArgs e)
     {
+        Page.Validate();
+        if (!Page.IsValid)
+        {
+            return;
+        }
+
         lblMsg.Visible = true;
         string ErrMsg;
         bool Ret = _ProjBus.ProjectAdd(txtProjectName.Text, out ErrMsg);
