@@ -82,8 +82,8 @@ namespace JALMETO.TEAMLINK.DAL
 
 				spaParam[1] = new SqlParameter("@TEAMLINK_ADVERTIDNew", SqlDbType.Int);
 				// The nullable int compares false against the sentinels when it has no value, so a
-				// C# null falls to the else branch and is passed as a null Value.
-				if (aiTEAMLINK_ADVERTIDNew == Constants.INT_NEGATIVE_ONE || aiTEAMLINK_ADVERTIDNew == Constants.INT_NEGATIVE_TWO)
+				// C# null is checked on its own and is also sent as SQL NULL.
+				if (!aiTEAMLINK_ADVERTIDNew.HasValue || aiTEAMLINK_ADVERTIDNew == Constants.INT_NEGATIVE_ONE || aiTEAMLINK_ADVERTIDNew == Constants.INT_NEGATIVE_TWO)
 				{
 					spaParam[1].Value = Convert.DBNull;
 				}
@@ -114,9 +114,9 @@ namespace JALMETO.TEAMLINK.DAL
 			{
 				foreach (DataRow drRow in dtTEAMLINK_ADVERT_PICTURE.Rows) 
 				{
-					// A DBNull advert id is turned into -1 so the update sends NULL; the URL cast
-					// fails on DBNull, since only strings cast to string.
-					tbTEAMLINK_ADVERT_PICTURE.UpdateTEAMLINK_ADVERT_PICTUREByTEAMLINK_ADVERT_PICTUREID((int) drRow.ItemArray.GetValue(0), !Convert.IsDBNull(drRow.ItemArray.GetValue(1)) ? (int) drRow.ItemArray.GetValue(1) : Constants.INT_NEGATIVE_ONE, (string) drRow.ItemArray.GetValue(2));
+					// A DBNull advert id is turned into -1 so the update sends NULL; a DBNull URL
+					// is likewise turned into Constants.STR_MINUS_ONE.
+					tbTEAMLINK_ADVERT_PICTURE.UpdateTEAMLINK_ADVERT_PICTUREByTEAMLINK_ADVERT_PICTUREID((int) drRow.ItemArray.GetValue(0), !Convert.IsDBNull(drRow.ItemArray.GetValue(1)) ? (int) drRow.ItemArray.GetValue(1) : Constants.INT_NEGATIVE_ONE, !Convert.IsDBNull(drRow.ItemArray.GetValue(2)) ? (string) drRow.ItemArray.GetValue(2) : Constants.STR_MINUS_ONE);
 				}
 			}
 		}
