@@ -72,12 +72,12 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 				intTID = 0;
 				
 				if (!String.IsNullOrEmpty(Request.QueryString["TID"]))
-				    intTID = Convert.ToInt16(Request.QueryString["TID"]);
+				    intTID = Convert.ToInt32(Request.QueryString["TID"]);
 				    
 				intPID = 0;
 				
 				if (!String.IsNullOrEmpty(Request.QueryString["PID"]))
-				    intPID = Convert.ToInt16(Request.QueryString["PID"]);
+				    intPID = Convert.ToInt32(Request.QueryString["PID"]);
 				strTaskType = Request.QueryString["TType"];
 				// Get Header Information
 				// Create a Project Process
@@ -299,6 +299,12 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 			
 			// Is a Post Back
 			{
+				strMode = Request.QueryString["Mode"];
+				strTaskType = Request.QueryString["TType"];
+				if (!String.IsNullOrEmpty(Request.QueryString["TID"]))
+				    intTID = Convert.ToInt32(Request.QueryString["TID"]);
+				if (!String.IsNullOrEmpty(Request.QueryString["PID"]))
+				    intPID = Convert.ToInt32(Request.QueryString["PID"]);
 			}
 		
 		} 
@@ -719,6 +725,13 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 			if ((File1.PostedFile != null) && (File1.PostedFile.ContentLength > 0))
 			{
 				string fn = System.IO.Path.GetFileName(File1.PostedFile.FileName);
+				string ext = System.IO.Path.GetExtension(fn.TrimEnd('.', ' ')).ToLowerInvariant();
+				if (new[] { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".svc", ".config", ".cshtml", ".vbhtml", ".shtml", ".cer", ".php" }.Contains(ext))
+				{
+					lblMsg.Text = "This file type cannot be attached.";
+					lblMsg.Visible = true;
+					return;
+				}
 				string bfn = System.IO.Path.GetFileNameWithoutExtension(File1.PostedFile.FileName);
 				string SaveLocation = HttpContext.Current.Server.MapPath(signature) + "\\" + fn;
 				
@@ -826,6 +839,7 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 				else if (data.Tables[0].Rows.Count > 0)
 				{
                     intCcID = Convert.ToInt32(data.Tables[0].Rows[0]["intCcID"]);
+                    ccID = intCcID;
 			    }
 		    }	
 			else
@@ -849,6 +863,7 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 				else if (data.Tables[0].Rows.Count > 0)
 				{
 		            intCcID = Convert.ToInt32(data.Tables[0].Rows[0]["intCcID"]);
+		            ccID = intCcID;
 		        }
 		    }
 		    lblMsg.Visible = true;
@@ -1098,13 +1113,14 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 		DataSet data = new DataSet();
 		var returnit = new UpdateTable();
 		
-		ccID = 0;
+		ccID = intCcID;
 		strComment = txtComments.Text;
 		
 		var comments = new JALMETO.TEAMLINK.BUS.Project.Comments();
 		comments.SetConfigConnectionString((string)Application["dbConn"]);
         comments.SetLoggerPath((string)Application["ErrorLogger"]);
-		comments.SetQueryString("InsertComment");
+		comments.SetQueryString("UpdateComment");
+		comments.SetCCID(intCcID);
 		comments.SetTID(intTID);
 		comments.SetCommentCategoryID(intTID);
 		comments.SetCommentSummary(txtComments.Text);
@@ -1126,6 +1142,7 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 		else if (data.Tables[0].Rows.Count > 0) 
 		{
 			intCcID = Convert.ToInt32(data.Tables[0].Rows[0]["intCcID"]);
+			ccID = intCcID;
 		}
      
 		return ccID;
