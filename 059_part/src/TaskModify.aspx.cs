@@ -112,7 +112,7 @@ public class Home_Projects_TaskModify : BasePage
 
         ProjectBus _Projbus = new ProjectBus();
         lblMsgTitle.Text = "Additional Information";
-        lblMsgDesc.Text = "The Project name is: " + "<b>" + _Projbus.GetProjectNm(_ProjectID) + "</b>";
+        lblMsgDesc.Text = "The Project name is: " + "<b>" + HttpUtility.HtmlEncode(_Projbus.GetProjectNm(_ProjectID)) + "</b>";
 
         imgReqPctComplete.ImageUrl = imagePath + "required.gif";
 
@@ -277,6 +277,10 @@ public class Home_Projects_TaskModify : BasePage
     /// </summary>
     protected void btnSubmit_OnClick(object sender, System.EventArgs e)
     {
+        if (!Page.IsValid)
+        {
+            return;
+        }
         string ErrMsg;
         // Both dates start as now; for a milestone they are never read from the pickers, so the
         // current time is sent to UpdateTask.
