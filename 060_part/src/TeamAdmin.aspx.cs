@@ -169,6 +169,7 @@ public partial class Home_Admin_Team_TeamAdmin : System.Web.UI.Page
     /// same team that was loaded.
     /// </summary>
     protected void OnSubmit(Object Sender, EventArgs e) {
+        if (!Page.IsValid) return;
 
         #region Declare Local Variables
 
