@@ -114,7 +114,7 @@ public partial class Home_Forum_ThreadView : BasePage
 		}
 
 		lblMsgTitle.Text = "Additional Information";
-		lblMsgDesc.Text = "The forum name: <b>" + _forumBus.GetForumNm(_ForumID) + "</b><br /><br />The thread description: <b>" + _forumBus.GetThreadDesc(_ForumID, _ThreadID) + "</b><br /><br />";
+		lblMsgDesc.Text = "The forum name: <b>" + HttpUtility.HtmlEncode(ConvertNull.ToString(_forumBus.GetForumNm(_ForumID))) + "</b><br /><br />The thread description: <b>" + HttpUtility.HtmlEncode(ConvertNull.ToString(_forumBus.GetThreadDesc(_ForumID, _ThreadID))) + "</b><br /><br />";
 
 		TimeZoneSource tzs = (TimeZoneSource)HttpContext.Current.Application["tzs"];
 
