@@ -68,7 +68,7 @@ public partial class Members_Files_UploadFile : System.Web.UI.Page
 
         /////////////Ctrl key + Enter Key to trigger Submit button as a default button.        
         sbb.Append("javascript:function onkeydown() " + "{ ");
-        sbb.Append("if(((window.event.ctrlKey) && (window.event.keyCode ==13))||(window.event.keyCode==object" + btnSubmit.ClientID + "))");
+        sbb.Append("if((window.event.ctrlKey) && (window.event.keyCode ==13))");
         // Changing the key code to 9 turns the Enter into a Tab press, so the browser does not
         // also submit the form by default.
         sbb.Append("{ window.event.keyCode=9;");
