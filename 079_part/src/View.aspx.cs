@@ -17,6 +17,8 @@ public partial class Home_Files_View : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
         JALMETO.TEAMLINK.BUS.FilesBus busFiles = new JALMETO.TEAMLINK.BUS.FilesBus();
+        try
+        {
         if (JALMETO.TEAMLINK.BUS.Qs.getInt32("fID") != 0)
         {
             _FileInfoID = JALMETO.TEAMLINK.BUS.Qs.getInt32("fID");
@@ -60,7 +62,11 @@ public partial class Home_Files_View : BasePage
             Response.End();
         }
 
-        if (busFiles != null) { busFiles.Dispose(); busFiles = null; }
+        }
+        finally
+        {
+            if (busFiles != null) { busFiles.Dispose(); busFiles = null; }
+        }
     }
 
 
