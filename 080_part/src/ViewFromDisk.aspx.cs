@@ -17,6 +17,8 @@ public partial class Home_Files_ViewFromDisk : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
         FileUnzipBus _bus = new FileUnzipBus();
+        try
+        {
         _FileInfoID = JALMETO.TEAMLINK.BUS.Qs.getInt32("fID");
 
         if (_FileInfoID != 0)
@@ -51,10 +53,14 @@ public partial class Home_Files_ViewFromDisk : BasePage
             Response.End();
         }
 
-        if (_bus != null)
+        }
+        finally
         {
-            _bus.Dispose();
-            _bus = null;
+            if (_bus != null)
+            {
+                _bus.Dispose();
+                _bus = null;
+            }
         }
          
         
