@@ -54,7 +54,7 @@ namespace ASP {
             @__ctrl = new global::Telerik.WebControls.EditorControls.Tab();
             @__ctrl.Image = "Dialogs/TabIcons/CellPropertiesTab1.gif";
             #line 3 "C:\Program Files (x86)\Telerik\RadEditor for ASPNET 2.0 Ajax Q1 2008 SP2\Editor\DialogTemplates\CellPropertiesTab.ascx"
-            ((global::System.Web.UI.TemplateBuilder)(@__ctrl)).Text = "<script>localization.showText(\'Tab1HeaderText\');</script>";
+            @__ctrl.Text = "<script>localization.showText(\'Tab1HeaderText\');</script>";
             
             #line default
             #line hidden
