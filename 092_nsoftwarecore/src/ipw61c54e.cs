@@ -16,6 +16,7 @@ namespace nsoftware.core
 				switch (av)
 				{
 					case 10201:
+					case 201:
 					{
 						aw = ipw61c54f.a("Unbalanced element tag.");
 						// Code 10201 is stored back as 201 once its message is built, so later
