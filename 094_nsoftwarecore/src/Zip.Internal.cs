@@ -518,6 +518,11 @@ private ipz72c31o addFileEntry(nsoftware.core.j2cs.ipz72c31a entryName, nsoftwar
 			catch (System.IO.IOException ex){
 				base.a(ex);
 			}
+			finally {
+				if (cg != 1){
+					cg = 0;
+				}
+			}
 		}
 		
 		public override void i(){
