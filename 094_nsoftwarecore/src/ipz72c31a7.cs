@@ -1061,12 +1061,12 @@ char last = path.b(path.b() - 1);
                 
                 // A pattern that has a folder part matches by file name only. This happens when
                 // the folders are equal, or, with db set, when the name lies below the pattern
-                // folder and contains wildcards.
+                // folder and the pattern contains wildcards.
                 patternName = s(pattern);
                 if (!patternName.c(nsoftware.core.j2cs.ipz72c31a.a(pattern)))
                 {
                     
-                    if (b(p(pattern), p(name)) || db && c(p(name), p(pattern)) && l(name))
+                    if (b(p(pattern), p(name)) || db && c(p(name), p(pattern)) && l(patternName))
                     {
                         fileName = s(name);
                         if (fileName.b() > 0 && d(fileName, patternName))
