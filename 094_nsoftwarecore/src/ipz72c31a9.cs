@@ -72,7 +72,7 @@ namespace nsoftware.core
                     {
                         // Reaching '>' or the end of the pattern without a hit means the set does
                         // not contain the character.
-                        if (pattern.b(patternIndex) == c || pattern.b() == patternIndex)
+                        if (pattern.b() == patternIndex || pattern.b(patternIndex) == c)
                         {
                             return false;
                         }
@@ -82,7 +82,7 @@ namespace nsoftware.core
                             break;
                         }
                         
-                        if (pattern.b(patternIndex + 1) == '-')
+                        if (pattern.b() > patternIndex + 1 && pattern.b(patternIndex + 1) == '-')
                         {
                             if (pattern.b() <= patternIndex + 2)
                             {
@@ -113,7 +113,7 @@ namespace nsoftware.core
                     // Skips to the closing '>'. For a set with no closing '>', the index is
                     // stepped back one so that the increment below lands exactly at the end of the
                     // pattern.
-                    for (; pattern.b(patternIndex) != c; patternIndex++)
+                    for (; pattern.b() == patternIndex || pattern.b(patternIndex) != c; patternIndex++)
                     {
                         if (pattern.b() == patternIndex)
                         {
