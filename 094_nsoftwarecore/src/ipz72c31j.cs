@@ -395,8 +395,9 @@ internal class ipz72c31j : ipz72c31bd
     {
       base.a( buffer, offset, count );
     }
-    // A CRC is computed only without a password; with one, the entry's preset CRC is used.
-    if ( du.Length == 0 )
+    // A CRC is computed only for entries written without encryption; encrypted ones use the
+    // entry's preset CRC.
+    if ( !( ( du.Length > 0 ) && currentEntry.q() ) )
     {
       crc.f( buffer, offset, count );
     }
