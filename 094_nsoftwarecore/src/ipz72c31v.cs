@@ -308,11 +308,13 @@ namespace nsoftware.core
       {
         nsoftware.core.j2cs.ipz72c31a[] archiveName = new nsoftware.core.j2cs.ipz72c31a[1];
         archiveName[0] = cq;
+        // Creates the archive's parent folder before the overwrite check opens the target.
+        m(cq);
         bool ok = a(archiveName, 0);
         cq = archiveName[0];
         if (ok)
         {
-          // Creates the archive's parent folder only once the overwrite check has passed.
+          // Creates the parent folder of the final name once the overwrite check has passed.
           m(cq);
         }
         return ok;
@@ -373,6 +375,8 @@ namespace nsoftware.core
       int count;
       // ch is set by ab(). It ends the copy after the current block, and the partial output is
       // removed below.
+      try
+      {
       while ((count = input.y(buffer, 0, buffer.Length)) > 0 && !ch)
       {
         if (input is ipz72c31l)
@@ -412,6 +416,22 @@ namespace nsoftware.core
         {
           a(nsoftware.core.j2cs.ipz72c31a.a("The CRC checksum is incorrect."), 1, index, fileName);
         }
+      }
+      }
+      catch (System.Exception )
+      {
+        if (output != null)
+        {
+          try
+          {
+            output.ac();
+            new nsoftware.core.j2cs.ipz72c31i(nsoftware.core.j2cs.ipz72c31a.a(fileName)).c();
+          }
+          catch (System.Exception )
+          {
+          }
+        }
+        throw;
       }
       if (!fileName.c(""))
       {
