@@ -820,6 +820,7 @@ internal class ipz72c31bo : ipz72c31bh, ipz72c31y {
   internal nsoftware.core.j2cs.ipz72c31g file = null;
   public ipz72c31bo(nsoftware.core.j2cs.ipz72c31a name, nsoftware.core.j2cs.ipz72c31a encoding, ipz72c31am am) : base(am) {
     this.encoding = encoding;
+    this.name = name;
     nsoftware.core.j2cs.ipz72c31i iFile = new nsoftware.core.j2cs.ipz72c31i(nsoftware.core.j2cs.ipz72c31a.a(name));
     if (!iFile.e()) {
       throw new System.IO.IOException(nsoftware.core.j2cs.ipz72c31a.a(nsoftware.core.j2cs.ipz72c31a.a(nsoftware.core.j2cs.ipz72c31a.a(nsoftware.core.j2cs.ipz72c31a.a("File "), name), nsoftware.core.j2cs.ipz72c31a.a(" does not exist or has been deleted."))));
