@@ -245,7 +245,7 @@ namespace nsoftware.IPWorksZip {
 					// GUI thread and this thread blocks until it finishes.
 					if (invoker != null && invoker.InvokeRequired) {
 						IAsyncResult iar = invoker.BeginInvoke(errorHandler, new object[]{this, e});
-						while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10);
+						lock (this) { while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10); }
 						invoker.EndInvoke(iar);
 					}
 					else errorHandler(this, e);
