@@ -880,7 +880,7 @@ namespace JALMETO.TEAMLINK.BUS
 
 			ActionReturn drReturn;
 
-			if (!_appRoles.IsSuper())
+			if (!_appRoles.IsSuperAdmin())
 			{
 				drReturn = new ActionReturn(false, "Error: User attempted to Downgrade a User from Super Team Admin but is not a Super Admin. AppUserBus.[RemoveUserSuperTeamAdmin]", true);
 				return false;
