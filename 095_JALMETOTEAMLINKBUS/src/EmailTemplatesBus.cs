@@ -347,6 +347,15 @@ namespace JALMETO.TEAMLINK.BUS
                 return false;
 			}
 
+            if (!VerifyEmailAppTemplateCreatePermissions &&
+                (p_SuperFlag || p_TeamID != _userState.TeamID || p_Type != (int)EmailTemplateTypes.TeamCustom))
+            {
+                actionReturn = new ActionReturn(false, "User attempted to " +
+                    "Create an Email Template outside of their team permissions. " +
+                    "[EmailTemplateBus.Create]", true);
+                return false;
+            }
+
 			if (DataValidation.Validate(p_Desc, DataValidation.ValidationStringTicks(), 1, 255) == false)
 			{
                 actionReturn = new ActionReturn(false, "Error: Bad Data passed to EmailTemplateBus.Create " +
@@ -549,6 +558,21 @@ namespace JALMETO.TEAMLINK.BUS
                 return false;
 			}
 
+            if (!VerifyEmailAppTemplateModifyPermissions)
+            {
+                DataTable dtExisting = new DataTable();
+                actionReturn = _damEmailTemplates.GetByID(p_EmailTemplateID, out dtExisting);
+                if (p_SuperFlag || p_TeamID != _userState.TeamID || actionReturn.Action == false ||
+                    dtExisting.Rows.Count == 0 || Db.getBoolean(dtExisting, 0, "SuperFlag") == true ||
+                    Db.getInt32(dtExisting, 0, "TeamID") != _userState.TeamID)
+                {
+                    actionReturn = new ActionReturn(false, "User attempted to " +
+                        "modify an Email Template outside of their team permissions. " +
+                        "[EmailTemplateBus.Update]", true);
+                    return false;
+                }
+            }
+
 			if (DataValidation.Validate(p_Desc, DataValidation.ValidationStringTicks(), 1, 255) == false)
 			{
                 actionReturn = new ActionReturn(false, "Error: Bad Data passed to EmailTemplateBus.Update " +
@@ -722,6 +746,13 @@ namespace JALMETO.TEAMLINK.BUS
 						"TemplateType") == 4)
 					{
 						p_Msg = "Error: You can't delete this type of Email Template with your permissions!";
+						return false;
+					}
+
+					if (!VerifyEmailAppTemplateDeletePermissions && (Db.getBoolean(dtEmailTemplates, 0, "SuperFlag") == true ||
+						Db.getInt32(dtEmailTemplates, 0, "TeamID") != _userState.TeamID))
+					{
+						p_Msg = "Error: You can't delete this Email Template with your permissions!";
 						return false;
 					}
 
