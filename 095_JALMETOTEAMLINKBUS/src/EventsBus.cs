@@ -939,7 +939,7 @@ namespace JALMETO.TEAMLINK.BUS
 
                             // This is going to start with Today and continue to loop until we've gotten
                             // up to our end point.
-                            dtSearch = p_DisplayStartDt;
+                            dtSearch = dtStart;
                             dtStartSearch = new DateTime(dtStart.Year, dtStart.Month, dtStart.Day,
                                                                           0, 0, 0);
                             dtEndSearch = new DateTime(dtStart.Year, dtStart.Month, dtStart.Day,
@@ -1419,6 +1419,11 @@ namespace JALMETO.TEAMLINK.BUS
             {
                 retActionReturn = new ActionReturn(false, "Error: Bad Data passed to EventBus.Modify [EventID].");
                 p_Msg = "Error: EventID contains bad data.";
+                return false;
+            }
+            if (GetEventForModify(p_EventID) == null)
+            {
+                retActionReturn = new ActionReturn(false, "User attempted to Modify an Event without rights to the stored Event. [EventBus.Modify]", true);
                 return false;
             }
             if (p_ConcurrencyID < 1)
@@ -2552,7 +2557,7 @@ namespace JALMETO.TEAMLINK.BUS
             UserPreferences userPref = new UserPreferences();
 
             int UserTimeZone = _userState.TimeZoneNum;
-            DateTime _Today = DateTime.UtcNow;
+            DateTime _Today = ((TimeZoneSourceCode.TimeZoneSource)HttpContext.Current.Application["tzs"]).ConvertUtcToLocal(UserTimeZone, DateTime.UtcNow);
 
             // change this value to change the number of days that page displays on the homeadmin page only
             int _DisplayNumOfDays = 1;
