@@ -1096,6 +1096,11 @@ namespace JALMETO.TEAMLINK.BUS
 				return false;
 			}
 
+			//Get the Files and validate that they belong to this user's team and folder
+			ret = this._fileInfo.GetByMasterFileInfoID(p_MasterFileInfoID, this._userState.TeamID, this._userState.FolderID, out dtMark);
+			if (!ret.Action || dtMark.Rows.Count < 1)
+			{ret = new ActionReturn(false, "User attempted to mark files for deletion that do not belong to his Team. Possible QueryString Tampering. [FileBus.MarkFilesForDelete], p_MasterFileInfoID=[" + p_MasterFileInfoID + "].", true); return false;}
+
 			//Mark the files
 			ret = this._fileInfo.MarkFilesForDelete(p_MasterFileInfoID);
 			if (ret.Action) 
