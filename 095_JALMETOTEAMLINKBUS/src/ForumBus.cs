@@ -35,7 +35,7 @@ namespace JALMETO.TEAMLINK.BUS
 
             TeamStateDTO _tsdto = (TeamStateDTO)HttpContext.Current.Application["Team" + this._userState.TeamID];
 
-            if (!_tsdto.FunctionForum)
+            if (_tsdto != null && !_tsdto.FunctionForum)
             {
                 ActionReturn a = new ActionReturn(false, "User attempted to use the Forum Functionality but this Teams Forums are disabled. Possible QueryString Tampering. [FileBus]", true);
             }
