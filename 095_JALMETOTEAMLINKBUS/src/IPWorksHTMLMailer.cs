@@ -163,11 +163,11 @@ namespace JALMETO.TEAMLINK.BUS
 
 
          // not required.
-         if(p_Cc != string.Empty) this.mail.Cc  = p_Cc;
+         this.mail.Cc  = p_Cc;
          // not required.
-         if(p_Bcc != string.Empty) this.mail.BCc  = p_Bcc;
+         this.mail.BCc  = p_Bcc;
          // not required.
-         if(p_Subject != string.Empty) this.mail.Subject = p_Subject;
+         this.mail.Subject = p_Subject;
          // required.
          this.mail.MessageHTML  = p_MessageHTML;
          // not required.
@@ -209,11 +209,11 @@ namespace JALMETO.TEAMLINK.BUS
 
 
          // not required.
-         if(p_Cc != string.Empty) this.mail.Cc  = p_Cc;
+         this.mail.Cc  = p_Cc;
          // not required.
-         if(p_Bcc != string.Empty) this.mail.BCc  = p_Bcc;
+         this.mail.BCc  = p_Bcc;
          // not required.
-         if(p_Subject != string.Empty) this.mail.Subject = p_Subject;
+         this.mail.Subject = p_Subject;
          // required.
          this.mail.MessageHTML  = p_MessageHTML;
          // not required.
