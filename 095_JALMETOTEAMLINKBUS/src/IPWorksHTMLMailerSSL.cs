@@ -143,16 +143,22 @@ namespace JALMETO.TEAMLINK.BUS
             mailSSL.SendTo = p_To;
             mailSSL.From = p_From;
 
-            // Cc, Bcc and Subject are assigned only when non-empty, while ReplyTo and Priority are
+            // Cc, Bcc and Subject are cleared when empty, while ReplyTo and Priority are
             // always assigned, even when empty.
             if (p_Cc != string.Empty)
                 mailSSL.Cc = p_Cc;
+            else
+                mailSSL.Cc = string.Empty;
 
             if (p_Bcc != string.Empty)
                 mailSSL.BCc = p_Bcc;
+            else
+                mailSSL.BCc = string.Empty;
 
             if (p_Subject != string.Empty)
                 mailSSL.Subject = p_Subject;
+            else
+                mailSSL.Subject = string.Empty;
 
             mailSSL.MessageHTML = p_MessageHTML;
 
@@ -194,12 +200,18 @@ namespace JALMETO.TEAMLINK.BUS
 
             if (p_Cc != string.Empty)
                 mailSSL.Cc = p_Cc;
+            else
+                mailSSL.Cc = string.Empty;
 
             if (p_Bcc != string.Empty)
                 mailSSL.BCc = p_Bcc;
+            else
+                mailSSL.BCc = string.Empty;
 
             if (p_Subject != string.Empty)
                 mailSSL.Subject = p_Subject;
+            else
+                mailSSL.Subject = string.Empty;
 
             mailSSL.MessageHTML = p_MessageHTML;
 
