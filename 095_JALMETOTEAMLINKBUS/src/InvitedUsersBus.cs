@@ -467,6 +467,12 @@ namespace JALMETO.TEAMLINK.BUS
                                          p_EmailAddress, p_TemplateSubject, p_TemplateBodyHtml,
                                          p_ReplyEmailAddress, p_UserGuid, _userState.TeamID);
 
+            if (r1.Action == false)
+            {
+                p_Msg = "Error saving the invitation.";
+                return false;
+            }
+
             return true;
         }
 
@@ -661,6 +667,19 @@ namespace JALMETO.TEAMLINK.BUS
                 r1 = new ActionReturn(false, "User attempted to send a Member invitation but doesn't have permissions. Possible QueryString Tampering. [InvitedUsersBus.Insert]", true);
                 return false;
             }
+
+            DataTable tInvite = Get(p_UserInvitedID);
+            if (tInvite == null || tInvite.Rows.Count == 0)
+            {
+                p_Msg = "Invitation could not be found.";
+                return false;
+            }
+            if (Db.getInt32(tInvite, 0, "TeamID") != _userState.TeamID && _appRoles.IsSuper() == false)
+            {
+                r1 = new ActionReturn(false, "User attempted to update an invited User but this invited user is for a different Team. [InvitedUsersBus.Update]", true);
+                return false;
+            }
+
             if (_emailTemplateValidation.ValidateEmailTemplate(p_TemplateBodyHtml, out p_Msg) == false)
             { return false; }
 
@@ -729,6 +748,11 @@ namespace JALMETO.TEAMLINK.BUS
             r1 = _damUsersInvited.Update(p_UserInvitedID, p_FirstNm, p_MI, p_LastNm,
                                          p_LoginID, p_EmailAddress, p_TemplateSubject,
                                          p_TemplateBodyHtml, p_UserGuid, p_ConcurrencyID);
+            if (r1.Action == false)
+            {
+                p_Msg = "Error updating the invitation.";
+                return false;
+            }
             return true;
         }
 
