@@ -188,6 +188,13 @@ namespace JALMETO.TEAMLINK.BUS
               p_RedirectUrl = ProcessLinkID(linkID);
             }
 
+            UsaBus usa = new UsaBus();
+            bool hasAgreedToUsa = usa.Exists(Db.getString(dt, 0, "UserGuid"));
+            if (!hasAgreedToUsa)
+            {
+              p_RedirectUrl = "Home/USA.aspx";
+            }
+
             // log successful login
             if (_appState.LogSuccessfulUserLogin)
             {
@@ -202,9 +209,6 @@ namespace JALMETO.TEAMLINK.BUS
               string browser = HttpContext.Current.Request.Browser.Browser.ToString();
               string version = HttpContext.Current.Request.Browser.Version.ToString();
 
-              UsaBus usa = new UsaBus();
-              bool hasAgreedToUsa = usa.Exists(Db.getString(dt, 0, "UserGuid"));
-
               if (hasAgreedToUsa)
               {
                 _eventLogger.WriteSuccessAudit(string.Format("User [{0}] - [{1}] successfully logged in. Browser [{2}] - Version [{3}]",
@@ -212,7 +216,6 @@ namespace JALMETO.TEAMLINK.BUS
               }
               else
               {
-                p_RedirectUrl = "Home/USA.aspx";
                 _eventLogger.WriteSuccessAudit(string.Format("User [{0}] - [{1}] successfully logged in but need to show Use of Services Agreement. Browser [{2}] - Version [{3}]", 
                                                             p_LoginID, sessionUserState.FirstName + " " + sessionUserState.LastName, browser, version));
               }
@@ -290,6 +293,13 @@ namespace JALMETO.TEAMLINK.BUS
                   p_RedirectUrl = ProcessLinkID(linkID);
                 }
 
+                UsaBus usa = new UsaBus();
+                bool hasAgreedToUsa = usa.Exists(Db.getString(dt, 0, "UserGuid"));
+                if (!hasAgreedToUsa)
+                {
+                  p_RedirectUrl = "Home/USA.aspx";
+                }
+
                 // log successful login
                 if (_appState.LogSuccessfulUserLogin)
                 {
@@ -304,9 +314,6 @@ namespace JALMETO.TEAMLINK.BUS
                   string browser = HttpContext.Current.Request.Browser.Browser.ToString();
                   string version = HttpContext.Current.Request.Browser.Version.ToString();
 
-                  UsaBus usa = new UsaBus();
-                  bool hasAgreedToUsa = usa.Exists(Db.getString(dt, 0, "UserGuid"));
-
                   if (hasAgreedToUsa)
                   {
                     _eventLogger.WriteSuccessAudit(string.Format("User [{0}] - [{1}] successfully logged in. Browser [{2}] - Version [{3}]",
@@ -314,7 +321,6 @@ namespace JALMETO.TEAMLINK.BUS
                   }
                   else
                   {
-                    p_RedirectUrl = "Home/USA.aspx";
                     _eventLogger.WriteSuccessAudit(string.Format("User [{0}] - [{1}] successfully logged in but need to show Use of Services Agreement. Browser [{2}] - Version [{3}]",
                                                                  p_LoginID, sessionUserState.FirstName + " " + sessionUserState.LastName, browser, version));
                   }
