@@ -380,9 +380,9 @@ namespace JALMETO.TEAMLINK.BUS
                 }
             }
 
-            // The popup shows CreateWhen converted from UTC to the given zone, but the visible
-            // label uses the unconverted date. Near midnight the two dates can differ.
-            p_drGrid["FileCreateWhen"] = GridUtility.CreateOverLib(_tzs.ConvertUtcToLocal(p_TimeZoneCode, Dbr.getDateTime(p_drFiles, p_RowIdx, "CreateWhen")).ToString(), "FILE CREATION DATE & TIME", "You are viewing the file creation date & time.", Dbr.getDateTime(p_drFiles, p_RowIdx, "CreateWhen").ToString("MM/dd/yyyy"));
+            // The popup and the visible label both show CreateWhen converted from UTC to the
+            // given zone.
+            p_drGrid["FileCreateWhen"] = GridUtility.CreateOverLib(_tzs.ConvertUtcToLocal(p_TimeZoneCode, Dbr.getDateTime(p_drFiles, p_RowIdx, "CreateWhen")).ToString(), "FILE CREATION DATE & TIME", "You are viewing the file creation date & time.", _tzs.ConvertUtcToLocal(p_TimeZoneCode, Dbr.getDateTime(p_drFiles, p_RowIdx, "CreateWhen")).ToString("MM/dd/yyyy"));
 
         }
 
