@@ -541,7 +541,7 @@ namespace JALMETO.TEAMLINK.BUS
             drRow["Subject"]  = sbIcon.ToString();
 
             // Populate Name From User Table - The Key in the TaskTable is the UserGuid, not the just the SecureUserID
-            DataRow[] drUserName = _dtUserDetails.Select("UserGuid = '" + ConvertNull.ToString(Dbr.getString(p_dr, p_rowNum, "AssignedTo")).Replace("'", "''") + "'");
+            DataRow[] drUserName = (_dtUserDetails == null) ? null : _dtUserDetails.Select("UserGuid = '" + ConvertNull.ToString(Dbr.getString(p_dr, p_rowNum, "AssignedTo")).Replace("'", "''") + "'");
             // Quotes in the key are doubled in the Select above so they read as literal text in
             // the filter expression. With no matching user the AssignedTo cell is left unset.
             if (drUserName != null)
