@@ -1154,12 +1154,12 @@ namespace JALMETO.TEAMLINK.BUS
 									}
 								}
 							}
-							//delete this user team record
+						}
+						//delete this user team record
 					
-							ar = damTU.DeleteAllByTeamID(p_TeamID, ref concurrencyID);
-							if(ar.Action == true)
-							{
-							}
+						ar = damTU.DeleteAllByTeamID(p_TeamID, ref concurrencyID);
+						if(ar.Action == true)
+						{
 						}
 					}
 				}
@@ -1417,7 +1417,7 @@ namespace JALMETO.TEAMLINK.BUS
 
 			if(ar.Action == true)
 				if (dt.Rows.Count > 0) { 
-					return Db.getInt32(dt, 0, "RoleID");
+					return Db.getInt32(dt, 0, "UserID");
 				}
 
 			if (damTU != null) {
