@@ -115,7 +115,7 @@ namespace JALMETO.TEAMLINK.COMMON
        
         protected internal string Encrypt(string DataIn)
         {
-            byte[] inputData = Encoding.ASCII.GetBytes(DataIn);
+            byte[] inputData = Encoding.UTF8.GetBytes(DataIn);
 
             MemoryStream encrypted = new MemoryStream();
             CryptoStream c = new CryptoStream(encrypted, encryptor, CryptoStreamMode.Write);
@@ -135,7 +135,7 @@ namespace JALMETO.TEAMLINK.COMMON
 
         protected internal byte[] EncryptToBytes(string DataIn)
         {
-            byte[] inputData = Encoding.ASCII.GetBytes(DataIn);
+            byte[] inputData = Encoding.UTF8.GetBytes(DataIn);
 
             MemoryStream encrypted = new MemoryStream();
             CryptoStream c = new CryptoStream(encrypted, encryptor, CryptoStreamMode.Write);
