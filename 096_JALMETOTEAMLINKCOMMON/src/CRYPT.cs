@@ -170,7 +170,7 @@ namespace JALMETO.TEAMLINK.COMMON
 			}
 			catch
 			{
-				return false;
+				throw new Exception("Config Decryption Failed!");
 			}
 
 			p_strXmlData = strDecrypted;
