@@ -404,6 +404,11 @@ namespace JALMETO.TEAMLINK.DATA
                     return ar;
                 }
 
+                if (rows == 0)
+                {
+                    return new ActionReturn(false);
+                }
+
                 // This swaps in a fresh success result, so anything else the ExecuteNonQuery
                 // result carried is dropped.
                 ar = new ActionReturn(true);
