@@ -156,6 +156,7 @@ namespace JALMETO.TEAMLINK.DATA
 				command.Parameters.Add("@TemplateBodyHtml", VistaDBType.Image);
 				command.Parameters.Add("@ReplyEmailAddress", VistaDBType.NVarChar);
 				command.Parameters.Add("@CreateWho", VistaDBType.NVarChar);
+				command.Parameters.Add("@CreateWhen", VistaDBType.DateTime);
 				
 				command.Parameters["@TeamID"].Value = p_TeamID;
 				command.Parameters["@SuperFlag"].Value = p_SuperFlag;
@@ -169,6 +170,7 @@ namespace JALMETO.TEAMLINK.DATA
 				// A null _UserGuid is stored as an empty string rather than as a null parameter
 				// value.
 				command.Parameters["@CreateWho"].Value = _UserGuid ?? String.Empty;
+				command.Parameters["@CreateWhen"].Value = System.DateTime.UtcNow;
 				
 				//armando el query
 				this.ClearSb();
@@ -193,14 +195,12 @@ namespace JALMETO.TEAMLINK.DATA
 				_sb.Append("@TemplateBodyHtml, ");//BLOB
 				_sb.Append("@ReplyEmailAddress, ");//STRING
 				_sb.Append("@CreateWho, ");//STRING
-				// CreateWhen is written as a quoted text literal from DateTime.ToString(), whose
-				// format follows the current thread culture. The database has to parse that
-				// format.
-				_sb.Append("'");
-				_sb.Append(System.DateTime.UtcNow.ToString());//DATETIME
+				// CreateWhen is bound as a DateTime parameter, so no culture-specific text is
+				// parsed by the database.
+				_sb.Append("@CreateWhen");//DATETIME
 				// Every new row starts at ConcurrencyID 1, the value Update must be given on the
 				// first edit.
-				_sb.Append("', 1);");
+				_sb.Append(", 1);");
 
                 conn = _vdb.GetConnection();
                 conn.Open();
@@ -296,6 +296,7 @@ namespace JALMETO.TEAMLINK.DATA
 				command.Parameters.Add("@TemplateBodyHtml", VistaDBType.Image);
 				command.Parameters.Add("@ReplyEmailAddress", VistaDBType.NVarChar);
 				command.Parameters.Add("@LastChangedWho", VistaDBType.NVarChar);
+				command.Parameters.Add("@LastChangedWhen", VistaDBType.DateTime);
 				
 				command.Parameters["@TeamID"].Value = p_TeamID;
 				command.Parameters["@SuperFlag"].Value = p_SuperFlag;
@@ -304,6 +305,7 @@ namespace JALMETO.TEAMLINK.DATA
 				command.Parameters["@TemplateBodyHtml"].Value = _ue.GetBytes(p_TemplateBodyHtml);
 				command.Parameters["@ReplyEmailAddress"].Value = p_ReplyEmailAddress;
 				command.Parameters["@LastChangedWho"].Value = _UserGuid ?? String.Empty;
+				command.Parameters["@LastChangedWhen"].Value = System.DateTime.UtcNow;
 				
 				//armando el query
 				this.ClearSb();
@@ -317,7 +319,7 @@ namespace JALMETO.TEAMLINK.DATA
 				_sb.Append("ReplyEmailAddress = @ReplyEmailAddress, ");//string
 				_sb.Append("LastChangedWho = @LastChangedWho");//string
 				_sb.Append(", LastChangedWhen = ");
-				_sb.Append("'" + System.DateTime.UtcNow.ToString() + "'"); //Datetime
+				_sb.Append("@LastChangedWhen"); //Datetime
 				_sb.Append(", ConcurrencyID = ");
 				// Optimistic concurrency: the row changes only if its ConcurrencyID still equals
 				// the caller's value, and that value is then increased by one. Example: a template
