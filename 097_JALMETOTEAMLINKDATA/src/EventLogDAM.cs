@@ -121,9 +121,8 @@ namespace JALMETO.TEAMLINK.DATA
                 _sb.Append(");");
                 sql = _sb.ToString();
 
-                // This uses the shared instance connection, and the finally block below closes and
-                // disposes it.
-                conn = _conn;
+                // This uses its own connection, and the finally block below closes and disposes it.
+                conn = new VistaDBConnection(DbConn.EventDbConnectionString);
                 conn.Open();
                 cmd.Connection = conn;
                 cmd.CommandText = sql;
