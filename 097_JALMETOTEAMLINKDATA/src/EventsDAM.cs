@@ -285,6 +285,10 @@ namespace JALMETO.TEAMLINK.DATA
                 {
                     return ar;
                 }
+                if (iRecSel == 0)
+                {
+                    return new ActionReturn(false);
+                }
                 ar = new ActionReturn(true);
             }
             catch(Exception ex)
@@ -940,6 +944,10 @@ namespace JALMETO.TEAMLINK.DATA
                 {
                     return ar;
                 }
+                if (iRecSel == 0)
+                {
+                    return new ActionReturn(false);
+                }
                 ar = new ActionReturn(true);
             }
             catch (Exception ex)
@@ -979,8 +987,9 @@ namespace JALMETO.TEAMLINK.DATA
 
 				int iRecUpd = 0;
 				iRecUpd = cmd.ExecuteNonQuery();
-				// Both deletes must affect at least one row. If the event row is missing, or the
-				// event has no link rows, the transaction is rolled back and false is returned.
+				// The event delete must affect at least one row. If the event row is missing, the
+				// transaction is rolled back and false is returned. An event with no link rows is
+				// still deleted.
 				if(iRecUpd > 0)
 				{
 					// Link rows are removed in the same transaction, so the event and its links
@@ -989,7 +998,7 @@ namespace JALMETO.TEAMLINK.DATA
 					cmd.Prepare();
 					iRecUpd = 0;
 					iRecUpd = cmd.ExecuteNonQuery();
-					if (iRecUpd > 0)
+					if (iRecUpd >= 0)
 					{
 						transaction.Commit();
 						ar = new ActionReturn(true);
