@@ -372,7 +372,7 @@ namespace JALMETO.TEAMLINK.DATA
                     return ar;
                 }
 
-                ar = new ActionReturn(true);
+                ar = new ActionReturn(rowCnt > 0);
             }
             catch (Exception ex)
             {
@@ -603,7 +603,7 @@ namespace JALMETO.TEAMLINK.DATA
                 _sb.Append(", ");
                 _sb.Append(SqlPrep.Str(p_FileNm));
                 _sb.Append(", ");
-                _sb.Append(p_FileSz);
+                _sb.Append(p_FileSz.ToString(CultureInfo.InvariantCulture));
                 _sb.Append(", ");
                 _sb.Append(SqlPrep.Str(p_FileExt));
                 _sb.Append(", ");
@@ -699,12 +699,18 @@ namespace JALMETO.TEAMLINK.DATA
                         rowCnt = Command.ExecuteNonQuery();
                     }
 
-                    // The commit depends on the count from the follow-up update, not from the
-                    // insert, because rowCnt was reset before that statement ran.
-                    if (rowCnt > 0)
+                    // For a first upload, the commit depends on the count from the follow-up
+                    // update, not from the insert, because rowCnt was reset before that statement
+                    // ran. A later version commits even when no older row still held LatestVersion.
+                    if (rowCnt > 0 || p_MasterFileInfoID != 0)
                     {
                         Transaction.Commit();
                         ar = new ActionReturn(true);
+                    }
+                    else
+                    {
+                        Transaction.Rollback();
+                        ar = new ActionReturn(false);
                     }
 
                 }
@@ -1321,7 +1327,7 @@ namespace JALMETO.TEAMLINK.DATA
                     return ar;
                 }
 
-                ar = new ActionReturn(true);
+                ar = new ActionReturn(rowCnt > 0);
             }
             catch (Exception ex)
             {
