@@ -271,6 +271,11 @@ namespace JALMETO.TEAMLINK.DATA
                     return ar;
                 }
 
+                if (rows == 0)
+                {
+                    return new ActionReturn(false);
+                }
+
                 ar = new ActionReturn(true);
             }
             catch (Exception e)
