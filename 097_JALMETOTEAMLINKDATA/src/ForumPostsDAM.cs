@@ -336,6 +336,8 @@ namespace JALMETO.TEAMLINK.DATA
                 // Check Return Code
                 if (ar.Action == false)
                     return ar;
+                if (rowsAffected != 1)
+                    return new ActionReturn(false, "Error: No Records Updated. [ForumPostsDAM.Update].");
 
                 // Set Default Return
                 ar = new ActionReturn(true);
@@ -1168,6 +1170,7 @@ namespace JALMETO.TEAMLINK.DATA
                 _sb.Append(" AND ");
                 _sb.Append("PostID = ");
                 _sb.Append(p_PostID);
+                _sb.Append(" AND DeleteFlag = False");
                 _sb.Append(";");
                 string sqlForumPostDelete = _sb.ToString();
 
