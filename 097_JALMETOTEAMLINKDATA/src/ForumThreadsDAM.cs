@@ -356,11 +356,16 @@ namespace JALMETO.TEAMLINK.DATA
 			            _sb.Append( " AND ConcurrencyID = " );
 			            _sb.Append( p_ConcurrencyID );
 
-			            // rowAffected is not looked at. When the provider call succeeds, the
-			            // result is success whatever the match count.
+			            // When the provider call succeeds but no row matches, for example after a
+			            // change by another user, the result is failure.
 			            ar = _vdb.ExecuteNonQuery( _sb.ToString(), out rowAffected );
 			            if( !ar.Action )
 			            {
+				            break;
+			            }
+			            if( rowAffected < 1 )
+			            {
+				            ar = new ActionReturn( false, "Error in Update" );
 				            break;
 			            }
 			            ar = new ActionReturn( true );
@@ -907,6 +912,7 @@ namespace JALMETO.TEAMLINK.DATA
 					_sb.Append( " AND " );
 					_sb.Append( "ThreadID = " );
 					_sb.Append( p_ThreadID ); 
+					_sb.Append( " AND DeleteFlag = False" );
 					_sb.Append( ";" );
 					string updThreadCnt = _sb.ToString();
 
@@ -1622,12 +1628,13 @@ namespace JALMETO.TEAMLINK.DATA
 					reader = cmd.ExecuteReader( CommandBehavior.SingleRow );
 					reader.Read();
 					
-					string lastPostWhoNm = ConvertNull.ToString( reader.GetString( 0 ) );
-					string lastPostWhoGuid = ConvertNull.ToString( reader.GetString( 1 ) );
-					DateTime lastPostWhen = ConvertNull.ToDateTime( reader.GetDateTime( 2 ) );
-					string lastPostThreadDesc = ConvertNull.ToString( reader.GetString( 3 ) );
-					int lastPostID = ConvertNull.ToInt32( reader.GetValue( 4 ) );
-					int lastThreadID = ConvertNull.ToInt32( reader.GetValue( 5 ) );
+					bool hasRow = reader.HasRows;
+					string lastPostWhoNm = ConvertNull.ToString( hasRow ? reader.GetValue( 0 ) : DBNull.Value );
+					string lastPostWhoGuid = ConvertNull.ToString( hasRow ? reader.GetValue( 1 ) : DBNull.Value );
+					DateTime lastPostWhen = ConvertNull.ToDateTime( hasRow ? reader.GetValue( 2 ) : DBNull.Value );
+					string lastPostThreadDesc = ConvertNull.ToString( hasRow ? reader.GetValue( 3 ) : DBNull.Value );
+					int lastPostID = ConvertNull.ToInt32( hasRow ? reader.GetValue( 4 ) : DBNull.Value );
+					int lastThreadID = ConvertNull.ToInt32( hasRow ? reader.GetValue( 5 ) : DBNull.Value );
 
 					if( reader.IsClosed == false )
 					{
