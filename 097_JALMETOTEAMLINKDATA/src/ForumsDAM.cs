@@ -223,6 +223,9 @@ namespace JALMETO.TEAMLINK.DATA {
                 if (!ar.Action) {
                     return ar;
                 }
+                if (ir < 1) {
+                    return new ActionReturn(false, "Error in Update2");
+                }
                 ar = new ActionReturn(true);
             }
             catch (Exception ue) {
@@ -833,6 +836,9 @@ namespace JALMETO.TEAMLINK.DATA {
                 ar = _vdb.ExecuteNonQuery(_sb.ToString(), out ir);
                 if (!ar.Action) {
                     return ar;
+                }
+                if (ir < 1) {
+                    return new ActionReturn(false, "Error in Update");
                 }
                 ar = new ActionReturn(true);
             }
