@@ -667,12 +667,21 @@ namespace JALMETO.TEAMLINK.DATA
                                 dbCmd.CommandText = this._sb.ToString();
                                 dbCmd.Prepare();
                                 dbRdr = dbCmd.ExecuteReader(CommandBehavior.Default);
+                                List<int> eventIDs = new List<int>();
+                                while (dbRdr.Read())
+                                {
+                                    eventIDs.Add(dbRdr.GetInt32(0));
+                                }
+                                if (!dbRdr.IsClosed)
+                                {
+                                    dbRdr.Close();
+                                }
 
                                 // With no matching events, the member is still created and
                                 // committed.
-                                if (dbRdr.HasRows == true)
+                                if (eventIDs.Count > 0)
                                 {
-                                    while (dbRdr.Read())
+                                    foreach (int eventID in eventIDs)
                                     {
                                         this.ClearSb();
                                         this._sb.Append("INSERT INTO EventsXUsers (");
@@ -686,7 +695,7 @@ namespace JALMETO.TEAMLINK.DATA
                                         this._sb.Append(", ");
                                         this._sb.Append(Db.getInt32(u, 0, "TeamID"));
                                         this._sb.Append(", ");
-                                        this._sb.Append(dbRdr.GetInt32(0));
+                                        this._sb.Append(eventID);
                                         this._sb.Append(", ");
                                         this._sb.Append(SqlPrep.Str(ConvertNull.ToGuidString(Db.getString(u, 0, "UserGuid"))));
                                         this._sb.Append(", ");
