@@ -925,6 +925,8 @@ namespace JALMETO.TEAMLINK.DATA
                 ret = _vdb.ExecuteNonQuery(_sb.ToString(), out rows);
                 if (ret.Action == false)
                     return ret;
+                if (rows < 1)
+                    return new ActionReturn(false);
 
                 ret = new ActionReturn(true);
             }
