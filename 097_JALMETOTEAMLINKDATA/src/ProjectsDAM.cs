@@ -189,6 +189,7 @@ namespace JALMETO.TEAMLINK.DATA
 				int iRows = 0;
 				ar = _vdb.ExecuteNonQuery(_sb.ToString(), out iRows);
 				if(! ar.Action) { return ar; }
+				if(iRows == 0) { return new ActionReturn(false); }
 
 				ar = new ActionReturn(true);
 			}
