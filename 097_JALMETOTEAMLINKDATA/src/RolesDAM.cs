@@ -123,8 +123,7 @@ namespace JALMETO.TEAMLINK.DATA
                 this._sb.Append("RoleNm");
                 this._sb.Append(")VALUES(");
                 this._sb.Append(SqlPrep.Str(p_RoleNm));
-                this._sb.Append(", ");
-                this._sb.Append(1 + ");");
+                this._sb.Append(");");
 
                 sSQL = this._sb.ToString();
 
