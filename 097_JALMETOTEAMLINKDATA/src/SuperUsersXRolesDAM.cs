@@ -672,6 +672,7 @@ namespace JALMETO.TEAMLINK.DATA
             VistaDBTransaction objVdbTransaction = null;
             VistaDBConnection objVdbConnection = null;
             VistaDBCommand objVdbCommand = null;
+            VistaDBCommand objVdbCommand1 = null;
             VistaDBDataReader objDR = null;
             
 
@@ -720,6 +721,8 @@ namespace JALMETO.TEAMLINK.DATA
                 objVdbCommand.CommandText = "SELECT TeamID FROM Teams;";
                 objVdbCommand.Prepare();
                 objDR = objVdbCommand.ExecuteReader(CommandBehavior.Default);
+                objVdbCommand1 = new VistaDBCommand();
+                objVdbCommand1.Connection = objVdbConnection;
                 // If Teams is empty, the loop never runs and the commit leaves the user with no
                 // team memberships at all.
                 while (objDR.Read())
@@ -744,11 +747,11 @@ namespace JALMETO.TEAMLINK.DATA
                     _sb.Append(SqlPrep.DateTime(DateTime.UtcNow));
                     _sb.Append(");");
 
-                    objVdbCommand.CommandText = _sb.ToString();
-                    objVdbCommand.Prepare();
+                    objVdbCommand1.CommandText = _sb.ToString();
+                    objVdbCommand1.Prepare();
 
                     numRecAffected = 0;
-                    numRecAffected = objVdbCommand.ExecuteNonQuery();
+                    numRecAffected = objVdbCommand1.ExecuteNonQuery();
                     // Exactly one row per team is required. Any other count rolls back the delete
                     // of the memberships and of the super role as well.
                     if (numRecAffected != 1)
@@ -790,6 +793,12 @@ namespace JALMETO.TEAMLINK.DATA
 
                     objDR.Dispose();
                     objDR = null;
+                }
+
+                if (objVdbCommand1 != null)
+                {
+                    objVdbCommand1.Dispose();
+                    objVdbCommand1 = null;
                 }
 
                 if (objVdbCommand != null)
