@@ -129,6 +129,13 @@ namespace JALMETO.TEAMLINK.DATA
             this.TeamGuid = info.GetString("TeamGuid");
             this.TeamName = info.GetString("TeamName");
             this.TeamDesc = info.GetString("TeamDesc");
+            this._FunctFiles = GetFlag(info, "FunctionFiles");
+            this._FunctProjects = GetFlag(info, "FunctionProjects");
+            this._FunctForum = GetFlag(info, "FunctionForum");
+            this._FunctEmail = GetFlag(info, "FunctionEmail");
+            this._FunctChat = GetFlag(info, "FunctionChat");
+            this._FunctEvents = GetFlag(info, "FunctionEvents");
+            this._FunctNews = GetFlag(info, "FunctionNews");
         }
 
         /// <summary>
@@ -143,6 +150,13 @@ namespace JALMETO.TEAMLINK.DATA
             info.AddValue("TeamGuid", this.TeamGuid);
             info.AddValue("TeamName", this.TeamName);
             info.AddValue("TeamDesc", this.TeamDesc);
+            info.AddValue("FunctionFiles", this._FunctFiles);
+            info.AddValue("FunctionProjects", this._FunctProjects);
+            info.AddValue("FunctionForum", this._FunctForum);
+            info.AddValue("FunctionEmail", this._FunctEmail);
+            info.AddValue("FunctionChat", this._FunctChat);
+            info.AddValue("FunctionEvents", this._FunctEvents);
+            info.AddValue("FunctionNews", this._FunctNews);
         }
 
         /// <summary>
@@ -156,6 +170,18 @@ namespace JALMETO.TEAMLINK.DATA
         }
 
         #region Private Methods
+
+        private static bool GetFlag(SerializationInfo info, String name)
+        {
+            foreach (SerializationEntry e in info)
+            {
+                if (e.Name == name)
+                {
+                    return (Convert.ToBoolean(e.Value));
+                }
+            }
+            return (false);
+        }
 
         private bool IsValidTeamID(int p_TeamID)
         {
