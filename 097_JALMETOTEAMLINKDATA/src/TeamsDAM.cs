@@ -939,6 +939,10 @@ namespace JALMETO.TEAMLINK.DATA
                 {
                     return ar;
                 }
+                if (rowsReturned == 0)
+                {
+                    return new ActionReturn(false, "No Teams row matched the TeamID and ConcurrencyID.");
+                }
                 ar = new ActionReturn(true);
             }
             catch (Exception e)
