@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using JALMETO.TEAMLINK.COMMON;
 using VistaDB.Provider;
 
@@ -533,9 +534,18 @@ namespace JALMETO.TEAMLINK.DATA
 						cmd.CommandText = _sb.ToString();
 						cmd.Prepare();
 						dR = cmd.ExecuteReader(CommandBehavior.Default);
-						if(dR.HasRows)
+						List<int> eventIDs = new List<int>();
+						while(dR.Read())
 						{
-							while(dR.Read())
+							eventIDs.Add(dR.GetInt32(0));
+						}
+						if(!dR.IsClosed)
+						{
+							dR.Close();
+						}
+						if(eventIDs.Count > 0)
+						{
+							foreach(int eventID in eventIDs)
 							{
 								ClearSb();
 								_sb.Append("INSERT INTO EventsXUsers (");
@@ -549,9 +559,9 @@ namespace JALMETO.TEAMLINK.DATA
 								_sb.Append(", ");
 								_sb.Append(p_TeamID);
 								_sb.Append(", ");
-								// Reads EventID from the event query, so the new member is tied to
+								// Uses the EventID read from the event query, so the new member is tied to
 								// the same events as the rest of the team.
-								_sb.Append(dR.GetInt32(0));
+								_sb.Append(eventID);
 								_sb.Append(", ");
 								_sb.Append(SqlPrep.Str(_UserGuid));
 								_sb.Append(", ");
@@ -672,6 +682,12 @@ namespace JALMETO.TEAMLINK.DATA
 							result = new ActionReturn(false, "An error occurred in TeamsXUsersDAM2.SmartUpdate.");
 						}
 					}
+				}
+				else
+				{
+					// The exact row is already stored, so there is nothing to change.
+					trans.Commit();
+					result = new ActionReturn(true);
 				}
 			}
 			catch(Exception ex)
@@ -823,7 +839,7 @@ namespace JALMETO.TEAMLINK.DATA
 				if(ProjectMgrID != 0 && ProjectOwner != string.Empty)
 				{
 					ClearSb();
-					_sb.Append("SELECT UserGuid FROM Users WHERE ActiveFlag = True AND ");
+					_sb.Append("SELECT UserGuid FROM Users WHERE ");
 					_sb.Append("UserID = ");
 					_sb.Append(p_UserID);
 					cmd.CommandText = _sb.ToString();
