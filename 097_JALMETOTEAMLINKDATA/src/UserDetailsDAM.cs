@@ -370,10 +370,11 @@ namespace JALMETO.TEAMLINK.DATA
                 _sb.Append(" AND ConcurrencyID = ");_sb.Append(p_ConcurrencyID);
 
                 int numRows = new int();
-                // The result below depends on ar.Action alone; numRows holds the affected count
-                // but is not part of the returned result.
+                // The result below depends on ar.Action and on numRows; no affected row means the
+                // ConcurrencyID no longer matched, reported as failure without an exception.
                 ar = _vdb.ExecuteNonQuery(_sb.ToString(), out numRows);
                 if (!ar.Action) return ar;
+                if (numRows == 0) return new ActionReturn(false);
 
                 //else
 
