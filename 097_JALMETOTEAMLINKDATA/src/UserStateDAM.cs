@@ -173,7 +173,7 @@ namespace JALMETO.TEAMLINK.DATA
                 m_ret = _vdb.ExecuteNonQuery(_sb.ToString(), out m_NumAffected);
                 if (!m_ret.Action) { return m_ret; }
 
-                m_ret = new ActionReturn(true);
+                m_ret = new ActionReturn(m_NumAffected > 0);
             }
             catch (Exception ex)
             {
@@ -340,7 +340,7 @@ namespace JALMETO.TEAMLINK.DATA
                 m_ret = _vdb.ExecuteNonQuery(_sb.ToString(), out m_NumAffected);
                 if (!m_ret.Action) { return m_ret; }
 
-                m_ret = new ActionReturn(true);
+                m_ret = new ActionReturn(m_NumAffected > 0);
             }
             catch (Exception ex)
             {
