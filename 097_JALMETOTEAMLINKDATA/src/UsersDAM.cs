@@ -265,7 +265,10 @@ namespace JALMETO.TEAMLINK.DATA
 					return l_ar;
 				}
 
-				l_ar = new ActionReturn(true);
+				if(l_Rows == 0)
+					l_ar = new ActionReturn(false);
+				else
+					l_ar = new ActionReturn(true);
 			}
 			catch (Exception exc)
 			{
@@ -331,7 +334,10 @@ namespace JALMETO.TEAMLINK.DATA
 					return l_ar;
 				}
 
-				l_ar = new ActionReturn(true);
+				if(l_Rows == 0)
+					l_ar = new ActionReturn(false);
+				else
+					l_ar = new ActionReturn(true);
 			}
 			catch (Exception exc)
 			{
@@ -396,7 +402,10 @@ namespace JALMETO.TEAMLINK.DATA
 					return l_ar;
 				}
 
-				l_ar = new ActionReturn(true);
+				if(l_Rows == 0)
+					l_ar = new ActionReturn(false);
+				else
+					l_ar = new ActionReturn(true);
 			}
 			catch (Exception exc)
 			{
