@@ -134,8 +134,12 @@ namespace JALMETO.TEAMLINK.DATA
         /// <returns></returns>
         public ActionReturn DatasetUpdate(string p_sqlSelect, string p_sqlInsert, string p_sqlUpdate, string p_sqlDelete, string p_tbl, ref DataSet p_ds)
         {
+            VistaDBConnection conn = GetConnection();
+
             try
             {
+                conn.Open();
+
                 //データアダプタを用意する。
                 VistaDBDataAdapter da = new VistaDBDataAdapter();
 
@@ -143,27 +147,30 @@ namespace JALMETO.TEAMLINK.DATA
                 VistaDBCommand cmdSelect = new VistaDBCommand();
                 cmdSelect.CommandType = CommandType.Text;
                 cmdSelect.CommandText = p_sqlSelect;
-                // The four commands are created without a connection, and da.Update is expected to
-                // bind them to one. This sequence only works if the provider accepts Prepare with
-                // no connection and Update can run with the commands given.
+                // The four commands share one connection, opened above and closed after
+                // da.Update, so Prepare and Update run against it.
+                cmdSelect.Connection = conn;
                 cmdSelect.Prepare();
 
                 //Command(Insert)を用意する
                 VistaDBCommand cmdInsert = new VistaDBCommand();
                 cmdInsert.CommandType = CommandType.Text;
                 cmdInsert.CommandText = p_sqlInsert;
+                cmdInsert.Connection = conn;
                 cmdInsert.Prepare();
 
                 //Command(Update)を用意する
                 VistaDBCommand cmdUpdate = new VistaDBCommand();
                 cmdUpdate.CommandType = CommandType.Text;
                 cmdUpdate.CommandText = p_sqlUpdate;
+                cmdUpdate.Connection = conn;
                 cmdUpdate.Prepare();
 
                 //Command(Delete)を用意する
                 VistaDBCommand cmdDelete = new VistaDBCommand();
                 cmdDelete.CommandType = CommandType.Text;
                 cmdDelete.CommandText = p_sqlDelete;
+                cmdDelete.Connection = conn;
                 cmdDelete.Prepare();
 
 
@@ -192,9 +199,15 @@ namespace JALMETO.TEAMLINK.DATA
                 da.Dispose();
                 da = null;
 
+                conn.Close();
+                conn.Dispose();
+
             }
             catch (Exception ex)
             {
+                conn.Close();
+                conn.Dispose();
+
                 StringBuilder sb = new StringBuilder();
                 sb.Append("Error in VistaDbHelper.DatasetUpdate. ");
                 sb.Append("SQLSelect = [");
