@@ -103,8 +103,9 @@ namespace JALMETO.TEAMLINK.DATA
                         {
                             if (sReturn.Length > 0)
                             {
-                                // At most 700 words fit. A 701st throws, is logged below, and
-                                // leaves sReturn holding the last word read.
+                                // The array grows when full, so every word read is kept.
+                                if (count == wordsReceived.Length)
+                                    Array.Resize(ref wordsReceived, count * 2);
                                 wordsReceived[count] = sReturn;
                                 count++;
                             }
