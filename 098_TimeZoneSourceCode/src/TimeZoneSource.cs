@@ -180,7 +180,7 @@ namespace TimeZoneSourceCode
 				else
 					onStandard = onStandard.AddDays(1);
 			}
-			onStandard = onStandard.AddDays(Convert.ToDouble(m_TZSClass.TimeZone_StandardDay) * 7);
+			onStandard = onStandard.AddDays((Convert.ToDouble(m_TZSClass.TimeZone_StandardDay) - 1) * 7);
 			if (onStandard.Month > int.Parse(m_TZSClass.TimeZone_StandardMonth))
 				onStandard = onStandard.AddDays(-7);
 
@@ -294,7 +294,7 @@ namespace TimeZoneSourceCode
 				else
 					onStandard = onStandard.AddDays(1);
 			}
-			onStandard = onStandard.AddDays(Convert.ToDouble(int.Parse(m_TZSClass.TimeZone_StandardDay) * 7));
+			onStandard = onStandard.AddDays(Convert.ToDouble((int.Parse(m_TZSClass.TimeZone_StandardDay) - 1) * 7));
 			if (onStandard.Month > int.Parse(m_TZSClass.TimeZone_StandardMonth))
 				onStandard = onStandard.AddDays(-7);
 
