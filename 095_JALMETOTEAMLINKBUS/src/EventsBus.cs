@@ -25,7 +25,7 @@ namespace JALMETO.TEAMLINK.BUS
             _damEvents = new EventsDAM();
 
             TeamStateDTO dtoTeamState = (TeamStateDTO)HttpContext.Current.Application["Team" + _userState.TeamID];
-            if (!dtoTeamState.FunctionEvents)
+            if (dtoTeamState != null && !dtoTeamState.FunctionEvents)
             {
                 ActionReturn retActionReturn = new ActionReturn(false, "User attempted to use the Events Functionality but this Teams Events are disabled. Possible QueryString Tampering. [FileBus]", true);
             }

@@ -48,7 +48,7 @@ namespace JALMETO.TEAMLINK.BUS
 
 			TeamStateDTO ts = (TeamStateDTO)HttpContext.Current.Application["Team" + _userState.TeamID];
 			ActionReturn ret;
-			if (!ts.FunctionFiles)
+			if (ts != null && !ts.FunctionFiles)
 			{
 				if (ts != null) {ts = null;}
 				ret = new ActionReturn(false,"User attempted to use the Files Functionality but this Teams Files are disabled. Possible QueryString Tampering. [FileBus]", true);

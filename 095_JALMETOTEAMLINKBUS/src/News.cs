@@ -30,7 +30,7 @@ namespace JALMETO.TEAMLINK.BUS
 			_damTeams = new TeamsDAM();
 			_damNewsXTeams = new NewsXTeamsDAM();
 			TeamStateDTO	t = (TeamStateDTO)HttpContext.Current.Application[("Team" + _userState.TeamID)];
-			if(!t.FunctionNews)
+			if(t != null && !t.FunctionNews)
 			{
 				ActionReturn actRet = new ActionReturn(false, "User attempted to use the News Functionality but this Teams News are disabled. Possible QueryString Tampering. [FileBus]",true);
 			}

@@ -43,7 +43,7 @@ namespace JALMETO.TEAMLINK.BUS
             _damUserDetails = new UserDetailsDAM();
 
             TeamStateDTO TSDTO = (TeamStateDTO)HttpContext.Current.Application["Team" + _userState.TeamID];
-            if (!TSDTO.FunctionProjects)
+            if (TSDTO != null && !TSDTO.FunctionProjects)
             {
                 if (TSDTO != null)
                 {
