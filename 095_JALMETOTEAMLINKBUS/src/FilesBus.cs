@@ -1165,6 +1165,11 @@ namespace JALMETO.TEAMLINK.BUS
 				return false;
 			}
 
+			//Get the Files and validate that they belong to this user's team
+			ret = this._fileInfo.GetByMasterFileInfoIDWithDeleteFlag(p_MasterFileInfoID, this._userState.TeamID, out dtMark);
+			if (!ret.Action || dtMark.Rows.Count < 1)
+			{ret = new ActionReturn(false, "User attempted to recover files that do not belong to his Team. Possible QueryString Tampering. [FileBus.RecoverMarkedFilesForDelete], p_MasterFileInfoID=[" + p_MasterFileInfoID + "].", true); return false;}
+
 			DataTable dt = this.GetRoot();
 			if (dt != null) 
 			{
