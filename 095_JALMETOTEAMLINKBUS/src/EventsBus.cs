@@ -2638,7 +2638,7 @@ namespace JALMETO.TEAMLINK.BUS
 
                             // This is going to start with Today and continue to loop until we've gotten
                             // up to our end point.
-                            dtStartSearch = _Today;
+                            dtStartSearch = dtStart;
                             dtEndSearch = new DateTime(dtStart.Year, dtStart.Month, dtStart.Day,
                                                                           0, 0, 0);
                             dtStopSearch = new DateTime(dtStart.Year, dtStart.Month, dtStart.Day,
