@@ -270,6 +270,10 @@ namespace JALMETO.TEAMLINK.DATA
                 {
                     return ar_ret;
                 }
+                if (i_rowsaffected == 0)
+                {
+                    return new ActionReturn(false);
+                }
                 ar_ret = new ActionReturn(true); // everthing went a-ok
             }
             catch (Exception exc) // other exception
@@ -782,6 +786,10 @@ namespace JALMETO.TEAMLINK.DATA
                 {
                     return ar_ret;
                 }
+                if (i_rowsaffected == 0)
+                {
+                    return new ActionReturn(false);
+                }
                 ar_ret = new ActionReturn(true); // everthing went a-ok
             }
             catch (Exception exc) // other exception
@@ -825,6 +833,10 @@ namespace JALMETO.TEAMLINK.DATA
                 if (!ar_ret.Action)
                 {
                     return ar_ret;
+                }
+                if (i_rowsaffected == 0)
+                {
+                    return new ActionReturn(false);
                 }
                 ar_ret = new ActionReturn(true); // everthing went a-ok
             }
