@@ -275,9 +275,8 @@ public partial class Home_Events_EventAdd : BasePage
             cboStartAMPM.DataValueField = "OptionValue";
             if (dt != DateTime.MinValue)
             {
-                // AM or PM is read from the end of dt's default string form. A value that doesn't
-                // end in "AM" selects "2".
-                if (dt.ToString().EndsWith("AM"))
+                // AM or PM is read from dt's hour of day. An hour from noon on selects "2".
+                if (dt.Hour < 12)
                 {
                     cboStartAMPM.SelectedValue = "1";
                 }
@@ -351,7 +350,7 @@ public partial class Home_Events_EventAdd : BasePage
             cboEndAMPM.DataValueField = "OptionValue";
             if (dt != DateTime.MinValue)
             {
-                if (dtAdd30.ToString().EndsWith("AM"))
+                if (dtAdd30.Hour < 12)
                 {
                     cboEndAMPM.SelectedValue = "1";
                 }
@@ -519,12 +518,15 @@ public partial class Home_Events_EventAdd : BasePage
                     lblMsg.Text = sRetMsg + "<br><br>";
                 }
             }
-            // The return panel shows after both success and failure, but not when Add throws.
+            // The return panel shows after both success and failure.
             pnlReturn.Visible = true;
         }
         catch (Exception eRR)
         {
             eRR.Message.ToString();
+            lblMsg.Visible = true;
+            lblMsg.Text = "Error adding Event. Please try again or contact your Team Administrator.<br><br>";
+            pnlReturn.Visible = true;
         }
     }
 
