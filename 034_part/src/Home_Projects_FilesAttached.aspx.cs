@@ -60,7 +60,7 @@ public partial class Home_Projects_FilesAttached : BasePage
 
         ProjectBus _oProject = new ProjectBus();
         lblMsgTitle.Text = "Additional Information";
-        lblMsgDesc.Text = "The Project name is: <b>" + _oProject.GetProjectNm(this._ProjectID) + "</b><br><br>The Task description is: <b>" + _oProject.GetTaskNm(this._TaskID) + "</b>";
+        lblMsgDesc.Text = "The Project name is: <b>" + HttpUtility.HtmlEncode(_oProject.GetProjectNm(this._ProjectID)) + "</b><br><br>The Task description is: <b>" + HttpUtility.HtmlEncode(_oProject.GetTaskNm(this._TaskID)) + "</b>";
         _oProject.Dispose();
 
         this.RadGridAttached.Skin = this.Page.Theme;

@@ -187,8 +187,8 @@ public partial class Home_Forum_Forum : BasePage
         if (dt.Rows.Count > 0)
         {
             lblMsgTitle.Text = "Additional Information";
-            lblMsgDesc.Text = "The forum name: <b>" + Db.getString(dt, 0, "ForumNm") + "</b>" +
-            "<br><br>The Forum Description: <b>" + Db.getString(dt, 0, "ForumDesc") + "</b>";
+            lblMsgDesc.Text = "The forum name: <b>" + HttpUtility.HtmlEncode(Db.getString(dt, 0, "ForumNm")) + "</b>" +
+            "<br><br>The Forum Description: <b>" + HttpUtility.HtmlEncode(Db.getString(dt, 0, "ForumDesc")) + "</b>";
         }
 
     } // InitFlds
