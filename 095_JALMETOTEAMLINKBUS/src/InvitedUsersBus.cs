@@ -539,7 +539,7 @@ namespace JALMETO.TEAMLINK.BUS
                            + p_UserGuid + "\">" + "CLICK HERE" + "</a>";
 
             string body = p_TemplateBodyHtml;
-            body = body.Replace("[Invitie]", p_FirstNm + " " + p_LastNm);
+            body = body.Replace("[Invitie]", HttpUtility.HtmlEncode(p_FirstNm + " " + p_LastNm));
             body = body.Replace("[Invitor]", _userState.FirstName + " " + _userState.LastName);
             body = body.Replace("[TeamNm]",  _userState.TeamName);
             body = body.Replace("[LinkUrl]", linkUrl);
