@@ -472,6 +472,10 @@ public class Home_Events_EventModify : BasePage, System.Web.SessionState.IRequir
         // The chosen time zone is saved as the user's preference before any checks run, so it
         // persists even when the save below is rejected.
         _userPreferences.Set("TimeZonePref" , cboTimeZone.SelectedValue);
+        if (!Page.IsValid)
+        {
+            return;
+        }
 
 		string errorMsg;
 

@@ -280,6 +280,10 @@ namespace JALMETO.TEAMLINK.Pages
 
 		protected void btnSubmit_OnClick(Object sender, EventArgs e)
 		{
+			if (!Page.IsValid)
+			{
+				return;
+			}
 
 			// Declare local variables			
 			string errStatus;

@@ -251,6 +251,9 @@ public partial class Members_Files_UploadFile : BasePage, IRequiresSessionState 
 	    }
     }
     protected void btnSubmit_Click(object sender, System.EventArgs e) {
+        if (!Page.IsValid) {
+            return;
+        }
         foreach (UploadedFile a in RadUpload1.UploadedFiles) {
 	        string theMessage = string.Empty;
 	        bool theResult = _filesBus.FileUploadStateMachine(_RevisedFileID, a.GetNameWithoutExtension(),
