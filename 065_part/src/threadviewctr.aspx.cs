@@ -22,17 +22,22 @@ public partial class Home_Forum_ThreadViewCtr : BasePage
         tID = Qs.getInt32("tID");
 
         ForumBus frmBus = new ForumBus();
-        // Each request to this page adds one view before the visitor is redirected.
-        frmBus.IncrementViews(fID, tID);
-        // The target query string is rebuilt from the parsed numbers, not the raw address, and
-        // passed through HashQueryString so the thread page receives the signed form.
-        Response.Redirect("ThreadView.aspx?" + tamperProof.HashQueryString("tID=" + tID + "&fID=" + fID), false);
-        Response.End();
-
-        if (frmBus != null)
+        try
         {
-            frmBus.Dispose();
-            frmBus = null;
+            // Each request to this page adds one view before the visitor is redirected.
+            frmBus.IncrementViews(fID, tID);
+            // The target query string is rebuilt from the parsed numbers, not the raw address, and
+            // passed through HashQueryString so the thread page receives the signed form.
+            Response.Redirect("ThreadView.aspx?" + tamperProof.HashQueryString("tID=" + tID + "&fID=" + fID), false);
+            Response.End();
+        }
+        finally
+        {
+            if (frmBus != null)
+            {
+                frmBus.Dispose();
+                frmBus = null;
+            }
         }
     }
 }
