@@ -276,7 +276,7 @@ namespace nsoftware.IPWorksZip {
 				try {
 					if (invoker != null && invoker.InvokeRequired) {
 						IAsyncResult iar = invoker.BeginInvoke(overwriteHandler, new object[]{this, e});
-						while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10);
+						lock (this) { while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10); }
 						invoker.EndInvoke(iar);
 					}
 					else overwriteHandler(this, e);
@@ -308,7 +308,7 @@ namespace nsoftware.IPWorksZip {
 				try {
 					if (invoker != null && invoker.InvokeRequired) {
 						IAsyncResult iar = invoker.BeginInvoke(progressHandler, new object[]{this, e});
-						while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10);
+						lock (this) { while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10); }
 						invoker.EndInvoke(iar);
 					}
 					else progressHandler(this, e);
@@ -333,7 +333,7 @@ namespace nsoftware.IPWorksZip {
 				try {
 					if (invoker != null && invoker.InvokeRequired) {
 						IAsyncResult iar = invoker.BeginInvoke(beginFileHandler, new object[]{this, e});
-						while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10);
+						lock (this) { while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10); }
 						invoker.EndInvoke(iar);
 					}
 					else beginFileHandler(this, e);
@@ -354,7 +354,7 @@ namespace nsoftware.IPWorksZip {
 				try {
 					if (invoker != null && invoker.InvokeRequired) {
 						IAsyncResult iar = invoker.BeginInvoke(endFileHandler, new object[]{this, e});
-						while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10);
+						lock (this) { while (!iar.IsCompleted) System.Threading.Monitor.Wait(this, 10); }
 						invoker.EndInvoke(iar);
 					}
 					else endFileHandler(this, e);
