@@ -198,7 +198,7 @@ using JALMETO.TEAMLINK.COMMON;
             for (iCount = 0; iCount < RadGrid1.MasterTableView.Items.Count; iCount++)
             {
                 var item = (RadGrid1.MasterTableView.Items[iCount]);
-                var checkbox = item.Cells[0].Controls[0] as CheckBox;
+                var checkbox = item.FindControl("chkEventLogSet") as CheckBox;
                 if (checkbox != null && checkbox.Enabled)
                 {
                     checkbox.Checked = false;
@@ -283,7 +283,7 @@ using JALMETO.TEAMLINK.COMMON;
                 for (iCount = 0; iCount < RadGrid1.MasterTableView.Items.Count; iCount++)
                 {
                     var item = (RadGrid1.MasterTableView.Items[iCount]);
-                    var checkbox = item.Cells[0].Controls[0] as CheckBox;
+                    var checkbox = item.FindControl("chkEventLogSet") as CheckBox;
                     if (checkbox != null && checkbox.Enabled)
                     {
                         checkbox.Checked = false;
