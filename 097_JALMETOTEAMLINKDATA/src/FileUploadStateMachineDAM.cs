@@ -71,7 +71,7 @@ namespace JALMETO.TEAMLINK.DATA
                 _sb.Append(", ");
                 _sb.Append(SqlPrep.Str(p_FileNm));
                 _sb.Append(", ");
-                _sb.Append(p_FileSz);
+                _sb.Append(p_FileSz.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 _sb.Append(", ");
                 _sb.Append(SqlPrep.Str(p_FileExt));
                 _sb.Append(", ");
@@ -163,7 +163,8 @@ namespace JALMETO.TEAMLINK.DATA
                         v_Rows = v_Cmd.ExecuteNonQuery();
                     }
 
-                    if (v_Rows >= 1)
+                    // A later version commits even when no older row still held LatestVersion.
+                    if (v_Rows >= 1 || p_MasterFileInfoID != 0)
                     {
                         v_Tx.Commit();
                         v_RetVal = true;
