@@ -18,6 +18,7 @@ namespace Tests.Common
             Assert.DoesNotContain("87946074", v_Hidden);
             Assert.Equal("{87946074-b785-4b0c-828d-527ac6bda6b2}", v_Crypt.Decrypt(v_Hidden));
             Assert.Equal("7", v_Crypt.Decrypt(v_Crypt.Encrypt("7")));
+            Assert.Equal("Café Zürich", v_Crypt.Decrypt(v_Crypt.Encrypt("Café Zürich")));
 
             byte[] v_Key = (byte[])HttpContext.Current.Application["EncKey"];
             Assert.Contains(v_Key, b => b != 0);

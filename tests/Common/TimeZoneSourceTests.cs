@@ -45,6 +45,9 @@ namespace Tests.Common
                 Assert.Equal(new DateTime(2020, 7, 1, 12, 0, 0), v_Tzs.ConvertUtcToLocal(35, new DateTime(2020, 7, 1, 16, 0, 0)));
                 Assert.Equal(new DateTime(2020, 1, 15, 17, 0, 0), v_Tzs.ConvertLocalToUtc(35, new DateTime(2020, 1, 15, 12, 0, 0)));
                 Assert.Equal(new DateTime(2020, 1, 15, 12, 0, 0), v_Tzs.ConvertUtcToLocal(35, new DateTime(2020, 1, 15, 17, 0, 0)));
+                // Standard time from the 1st Sunday of November (1 November 2020).
+                Assert.Equal(new DateTime(2020, 11, 5, 17, 0, 0), v_Tzs.ConvertLocalToUtc(35, new DateTime(2020, 11, 5, 12, 0, 0)));
+                Assert.Equal(new DateTime(2020, 11, 5, 12, 0, 0), v_Tzs.ConvertUtcToLocal(35, new DateTime(2020, 11, 5, 17, 0, 0)));
 
                 // The zone without a daylight rule keeps its bias all year.
                 Assert.Equal(new DateTime(2020, 7, 1, 19, 0, 0), v_Tzs.ConvertLocalToUtc(15, new DateTime(2020, 7, 1, 12, 0, 0)));

@@ -31,6 +31,19 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void AnEventUpdateWithAStaleConcurrencyIDIsRefused()
+        {
+            TestSite.Reset();
+            TestSite.SignedIn(TestSite.AdminGuid);
+            EventsDAM v_Dam = new EventsDAM();
+            int v_ID = AddEvent(v_Dam, "Standup", new DateTime(2024, 1, 8, 9, 0, 0), new DateTime(2024, 1, 8, 10, 0, 0));
+            DateTime v_Start = new DateTime(2024, 1, 9, 9, 0, 0);
+            Assert.True(v_Dam.Update(v_ID, v_Start, v_Start.AddHours(1), 3, 1, false, "Standup moved", "Desc", "Hall", 0, 1).Action);
+            Assert.False(v_Dam.Update(v_ID, v_Start, v_Start.AddHours(1), 3, 1, false, "Standup again", "Desc", "Hall", 0, 1).Action);
+            Assert.Equal("Standup moved", TestSite.Scalar("master", "SELECT EventTitle FROM Events WHERE EventID = " + v_ID));
+        }
+
+        [Fact]
         public void NewsCurrentOnADayAcrossTheYearsEnd()
         {
             TestSite.Reset();

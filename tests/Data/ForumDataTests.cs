@@ -69,6 +69,30 @@ namespace Tests.Data
             Assert.Equal(v_Post2 + " 2024-01-01 08:00:00", Master("SELECT LastPostID || ' ' || LastPostWhen FROM ForumThreads"));
         }
 
+        [Fact]
+        public void APostOrThreadMarkedDeletedTwiceIsTakenOffTheTotalsOnce()
+        {
+            int v_ForumID = NewForum();
+            int v_ThreadID, v_Post1, v_Post2, v_Post3;
+            new TransactionDAM().ForumThreadInsert(1, v_ForumID, "Kit list", "<p>Bring boots</p>", "Bring boots", out v_ThreadID, out v_Post1);
+            ForumPostsDAM v_Posts = new ForumPostsDAM();
+            v_Posts.ForumPostInsert(1, v_ForumID, v_ThreadID, "<p>Hat</p>", "Hat", out v_Post2);
+            v_Posts.ForumPostInsert(1, v_ForumID, v_ThreadID, "<p>Gloves</p>", "Gloves", out v_Post3);
+            string v_Totals = "SELECT f.PostTot || ' ' || t.ReplyTot FROM Forums f, ForumThreads t WHERE t.ForumID = f.ForumID AND f.ForumID = " + v_ForumID;
+
+            Assert.True(v_Posts.MarkPostDelete(v_ForumID, v_ThreadID, v_Post2).Action);
+            Assert.Equal("1 1", Master(v_Totals));
+            Assert.False(v_Posts.MarkPostDelete(v_ForumID, v_ThreadID, v_Post2).Action);
+            Assert.Equal("1 1", Master(v_Totals));
+
+            // With its only thread deleted the forum has no last post left to show.
+            ForumThreadsDAM v_Threads = new ForumThreadsDAM();
+            Assert.True(v_Threads.MarkWholeThreadDelete(v_ForumID, v_ThreadID).Action);
+            Assert.False(v_Threads.MarkWholeThreadDelete(v_ForumID, v_ThreadID).Action);
+            Assert.True(v_Threads.FixLastPost(v_ForumID).Action);
+            Assert.Equal("0 0", Master("SELECT ThreadTot || ' ' || LastThreadID FROM Forums WHERE ForumID = " + v_ForumID));
+        }
+
         /// <summary>
         /// A fresh site, the admin signed in, and a forum of team 1 made as ForumBus makes it.
         /// </summary>

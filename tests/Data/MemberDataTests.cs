@@ -49,6 +49,37 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void AVersionIsKeptWhenNoOlderRowIsStillTheLatestAndAStaleDescriptionEditIsRefused()
+        {
+            string v_OleGuid;
+            AddMember("ole", "Ole", "Lund", 6, out v_OleGuid);
+            FileUploadStateMachineDAM v_Upload = new FileUploadStateMachineDAM();
+            Assert.True(v_Upload.InsertUpload(0, 1, true, 1, 1, "report", 2048, ".pdf", "application/pdf", "h1", "s1", "First draft", v_OleGuid));
+            int v_MasterID = Convert.ToInt32(TestSite.Scalar("master", "SELECT MasterFileInfoID FROM FileInfo"));
+
+            TestSite.Sql("master", "UPDATE FileInfo SET LatestVersion = 0");
+            Assert.True(v_Upload.InsertUpload(v_MasterID, 2, true, 1, 1, "report", 4096, ".pdf", "application/pdf", "h2", "s2", "Second", v_OleGuid));
+            TestSite.Sql("master", "UPDATE FileInfo SET LatestVersion = 0");
+            Assert.True(new FileInfoDAM().InsertUpload(v_MasterID, 3, true, 1, 1, "report", 512, ".pdf", "application/pdf", "h3", "s3", "Third").Action);
+            Assert.Equal("3", Convert.ToString(TestSite.Scalar("master", "SELECT COUNT(*) FROM FileInfo WHERE MasterFileInfoID = " + v_MasterID)));
+
+            int v_FileID = Convert.ToInt32(TestSite.Scalar("master", "SELECT FileInfoID FROM FileInfo WHERE VersionNum = 3"));
+            int v_ConcurrencyID = Convert.ToInt32(TestSite.Scalar("master", "SELECT ConcurrencyID FROM FileInfo WHERE FileInfoID = " + v_FileID));
+            Assert.True(new FileInfoDAM().UpdateDesc(1, v_FileID, "Checked", v_ConcurrencyID).Action);
+            Assert.False(new FileInfoDAM().UpdateDesc(1, v_FileID, "Old page", v_ConcurrencyID).Action);
+            Assert.Equal("Checked", TestSite.Scalar("master", "SELECT FileDesc FROM FileInfo WHERE FileInfoID = " + v_FileID));
+        }
+
+        [Fact]
+        public void JoiningATeamTheMemberIsAlreadyOnSucceeds()
+        {
+            string v_MiaGuid;
+            int v_MiaID = AddMember("mia", "Mia", "Berg", 6, out v_MiaGuid);
+            Assert.True(new TeamsXUsersDAM().SmartUpdate(1, v_MiaID, 6).Action);
+            Assert.Equal("1", Convert.ToString(TestSite.Scalar("master", "SELECT COUNT(*) FROM TeamsXUsers WHERE UserID = " + v_MiaID)));
+        }
+
+        [Fact]
         public void PermFlagsFollowTheRoleOnTheCurrentTeam()
         {
             int v_CrewID;

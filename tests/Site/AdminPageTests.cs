@@ -213,6 +213,12 @@ namespace Tests.Site
             string v_Team = Unique("Gone");
             AddTeam(v_Browser, v_Team);
             long v_TeamID = TeamID(v_Team);
+            // Two members whose only team is this one go back to team 1.
+            string v_Ann = Unique("a"), v_Bob = Unique("b");
+            AddUser(v_Browser, v_Ann, "Ann" + v_Ann, "secret12");
+            AddUser(v_Browser, v_Bob, "Bob" + v_Bob, "secret12");
+            string v_Members = "UserID IN (" + UserID(v_Ann) + ", " + UserID(v_Bob) + ")";
+            SiteHost.Sql("master", "UPDATE TeamsXUsers SET TeamID = " + v_TeamID + " WHERE " + v_Members);
 
             string v_Url = "/Home/Admin/Team/" + Link(v_Browser.Get("/Home/Admin/Team/Default.aspx"), "TeamDelete\\.aspx\\?tID=" + v_TeamID + "&");
             Response v_Page = v_Browser.Get(v_Url);
@@ -221,6 +227,7 @@ namespace Tests.Site
             Assert.Contains("Successfully removed this Team.", v_Page.Text);
             Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Teams WHERE TeamNm = '" + v_Team + "'"));
             Assert.DoesNotContain(v_Team, v_Browser.Get("/Home/Admin/Team/Default.aspx").Text);
+            Assert.Equal("1 1 2", Convert.ToString(SiteHost.Scalar("master", "SELECT MIN(TeamID) || ' ' || MAX(TeamID) || ' ' || COUNT(*) FROM TeamsXUsers WHERE " + v_Members)));
         }
 
         [Fact]

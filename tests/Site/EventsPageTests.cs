@@ -88,6 +88,18 @@ namespace Tests.Site
         }
 
         [Fact]
+        public void AnEventOverThreeDaysShowsOnThoseDaysAndItsMonthStaysWhenTheTimeZoneChanges()
+        {
+            Browser v_Browser = Browser.Admin();
+            AddEvent(v_Browser, "Offsite", NextMonth(10), "0900", NextMonth(12), "1000");
+            Response v_Page = MonthView(v_Browser, 1);
+            Assert.Equal(3, Regex.Matches(v_Page.Text, "<br />Offsite<").Count);
+
+            string v_Zone = Regex.Match(Select(v_Page, "cboTimeZone"), "<option value=\"(\\d+)\">").Groups[1].Value;
+            Assert.Contains("Offsite", v_Browser.Post(Events + "Default.aspx", "cboTimeZone", v_Zone, "__EVENTTARGET", "cboTimeZone").Text);
+        }
+
+        [Fact]
         public void ModifyingTheTitleShowsTheNewTitleInTheEventView()
         {
             Browser v_Browser = Browser.Admin();

@@ -92,6 +92,11 @@ namespace Tests.Site
             Assert.True(v_Tree.IndexOf(v_Milestone) < v_Tree.IndexOf(v_Task));
             // The task entered as High shows the high icon.
             Assert.Contains("icon_priority_high.gif", v_Tree);
+
+            // A project needs a name.
+            v_Browser.Get("/Home/Projects/ProjectAdd.aspx");
+            Assert.DoesNotContain("Successfully created Project.", v_Browser.Post("/Home/Projects/ProjectAdd.aspx", "txtProjectName", "", "btnSubmit", "Submit").Text);
+            Assert.Equal(0L, SiteHost.Scalar("master", "SELECT COUNT(*) FROM Projects WHERE ProjectNm = ''"));
         }
 
         [Fact]
@@ -103,7 +108,8 @@ namespace Tests.Site
             string v_Removed = Unique("draft");
             FilesPageTests.Upload(v_Browser, "/Home/Files/UploadFile.aspx", v_Kept, Encoding.UTF8.GetBytes("spec"), 1);
             FilesPageTests.Upload(v_Browser, "/Home/Files/UploadFile.aspx", v_Removed, Encoding.UTF8.GetBytes("draft"), 1);
-            int v_ProjectID = AddProject(v_Browser, Unique("Site"));
+            string v_Project = Unique("R&D ");
+            int v_ProjectID = AddProject(v_Browser, v_Project);
             string v_Milestone = Unique("Review");
             AddMilestone(v_Browser, v_ProjectID, v_Milestone);
             string v_Task = Unique("Read spec");
@@ -115,11 +121,13 @@ namespace Tests.Site
             Response v_Attach = v_Browser.Post(v_TaskModify, "btnAttachFiles", "Attach Files");
             string v_Modify = FilesPageTests.Local(v_Attach.Location);
             string v_Page = v_Browser.Get(v_Modify).Text;
+            Assert.Contains("The Project name is: <b>" + HttpUtility.HtmlEncode(v_Project) + "</b>", v_Page);
             v_Page = v_Browser.Post(v_Modify, CheckBoxOf(v_Page, "RadGridAvailable", v_Kept), "on", CheckBoxOf(v_Page, "RadGridAvailable", v_Removed), "on", "BtnAdd", "x").Text;
             Assert.Contains("Successfully attached the marked Files.", v_Page);
 
             string v_Attached = Link(ShowProject(v_Browser, v_ProjectID), "FilesAttached.aspx", v_ProjectID, v_TaskID);
             string v_List = v_Browser.Get(v_Attached).Text;
+            Assert.Contains("The Project name is: <b>" + HttpUtility.HtmlEncode(v_Project) + "</b>", v_List);
             Assert.Contains(v_Kept, v_List);
             Assert.Contains(v_Removed, v_List);
             Assert.Contains("href=\"../Files/View.aspx?fID=", v_List);

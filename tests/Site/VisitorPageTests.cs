@@ -52,8 +52,11 @@ namespace Tests.Site
                 Assert.True(TestSite.WaitFor(() => v_Sink.Messages.Count == 1, 10));
 
                 string v_Link = Regex.Match(Mail.Body(v_Sink.Messages[0]), "PasswordResetOTL.aspx\\?[^\"'<\\s]+").Value;
-                v_Browser.Get("/" + HttpUtility.HtmlDecode(v_Link));
+                Response v_Form = v_Browser.Get("/" + HttpUtility.HtmlDecode(v_Link));
                 v_Browser.Post("/PasswordResetOTL.aspx", "txtLoginID", "admin", "txtPwd", "newpass1", "txtPwd2", "newpass1", "BtnSubmit", "Submit");
+                // The same form posted again after the link was used changes nothing.
+                v_Browser.Last = v_Form;
+                Assert.Contains("this link is no longer valid", v_Browser.Post("/PasswordResetOTL.aspx", "txtLoginID", "admin", "txtPwd", "newpass2", "txtPwd2", "newpass2", "BtnSubmit", "Submit").Text);
                 Assert.Contains("License Exception", v_Browser.LogIn("admin", "newpass1").Text);
                 Assert.Contains("Login ID and/or Password is incorrect.", v_Browser.LogIn("admin", "yourteamlink").Text);
 
