@@ -48,7 +48,7 @@ namespace JALMETO.TEAMLINK.BUS
 
 			TeamStateDTO ts = (TeamStateDTO)HttpContext.Current.Application["Team" + _userState.TeamID];
 			ActionReturn ret;
-			if (!ts.FunctionFiles)
+			if (ts != null && !ts.FunctionFiles)
 			{
 				if (ts != null) {ts = null;}
 				ret = new ActionReturn(false,"User attempted to use the Files Functionality but this Teams Files are disabled. Possible QueryString Tampering. [FileBus]", true);
@@ -1096,6 +1096,11 @@ namespace JALMETO.TEAMLINK.BUS
 				return false;
 			}
 
+			//Get the Files and validate that they belong to this user's team and folder
+			ret = this._fileInfo.GetByMasterFileInfoID(p_MasterFileInfoID, this._userState.TeamID, this._userState.FolderID, out dtMark);
+			if (!ret.Action || dtMark.Rows.Count < 1)
+			{ret = new ActionReturn(false, "User attempted to mark files for deletion that do not belong to his Team. Possible QueryString Tampering. [FileBus.MarkFilesForDelete], p_MasterFileInfoID=[" + p_MasterFileInfoID + "].", true); return false;}
+
 			//Mark the files
 			ret = this._fileInfo.MarkFilesForDelete(p_MasterFileInfoID);
 			if (ret.Action) 
@@ -1159,6 +1164,11 @@ namespace JALMETO.TEAMLINK.BUS
 				ret = new ActionReturn(false,sb.ToString(), true); 
 				return false;
 			}
+
+			//Get the Files and validate that they belong to this user's team
+			ret = this._fileInfo.GetByMasterFileInfoIDWithDeleteFlag(p_MasterFileInfoID, this._userState.TeamID, out dtMark);
+			if (!ret.Action || dtMark.Rows.Count < 1)
+			{ret = new ActionReturn(false, "User attempted to recover files that do not belong to his Team. Possible QueryString Tampering. [FileBus.RecoverMarkedFilesForDelete], p_MasterFileInfoID=[" + p_MasterFileInfoID + "].", true); return false;}
 
 			DataTable dt = this.GetRoot();
 			if (dt != null) 
