@@ -1,5 +1,5 @@
 // Stand-in for DayPilot.Web.Ui.DayPilotCalendar (the day/week event calendar): only the members
-// the events page (019) and its generated class use. It renders a System.Web Table with one column
+// the events page (Home/Events/Default) and its generated class use. It renders a System.Web Table with one column
 // per day from StartDate and one row per hour from BusinessBeginsHour to BusinessEndsHour; each
 // event of the bound data shows in the days it covers, at its starting hour. A click on an event
 // posts back EventClick with its DataValueField value; a click on a free cell posts back

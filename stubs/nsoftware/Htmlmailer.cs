@@ -14,7 +14,7 @@ namespace nsoftware.IPWorks
     {
         epNormal = 0,
         epUrgent = 1,
-        // Other names the callers use for a normal priority (ForumSecondState, InvitedUsersBus, page 018).
+        // Other names the callers use for a normal priority (ForumSecondState, InvitedUsersBus, the team e-mail page).
         mpNormal = epNormal,
         hpNormal = epNormal,
         hpxNormal = epNormal
