@@ -170,8 +170,8 @@ namespace JALMETO.TEAMLINK.BUS
                         //Delete
                         if (VerifyEmailAppTemplateDeletePermissions == true)
                         {
-                            if (Convert.ToInt32(Db.getInt32(dt, i, "TemplateType")) == 4 ||
-                                Db.getInt32(dt, i, "TemplateType") == 5)
+                            if (Db.getInt32(dt, i, "TemplateType") == (int)EmailTemplateTypes.AppCustom ||
+                                Db.getInt32(dt, i, "TemplateType") == (int)EmailTemplateTypes.TeamCustom)
                             {
                                 stringBuilder.Append("<a href=\"EmailTemplateDelete.aspx?");
                                 stringBuilder.Append(tamperProof.HashQueryString("eID=" +
@@ -312,8 +312,8 @@ namespace JALMETO.TEAMLINK.BUS
 
             for (int i = 0; i < dtDataEntry.Rows.Count; i++)
             {
-                if (Db.getInt32(dtDataEntry, i, "OptionValue") == 4 ||
-                    Db.getInt32(dtDataEntry, i, "OptionValue") == 5)
+                if (Db.getInt32(dtDataEntry, i, "OptionValue") == (int)EmailTemplateTypes.AppCustom ||
+                    Db.getInt32(dtDataEntry, i, "OptionValue") == (int)EmailTemplateTypes.TeamCustom)
                 {
                     DataRow drNew = dtReturn.NewRow();
                     drNew["OptionValue"] = Db.getInt32(dtDataEntry, i, "OptionValue");
@@ -735,15 +735,15 @@ namespace JALMETO.TEAMLINK.BUS
 			{
 				if (dtEmailTemplates.Rows.Count > 0)
 				{
-					if (Db.getInt32(dtEmailTemplates, 0, "TemplateType") != 4 &&
-						Db.getInt32(dtEmailTemplates, 0, "TemplateType") != 5)
+					if (Db.getInt32(dtEmailTemplates, 0, "TemplateType") != (int)EmailTemplateTypes.AppCustom &&
+						Db.getInt32(dtEmailTemplates, 0, "TemplateType") != (int)EmailTemplateTypes.TeamCustom)
 					{
 						p_Msg = "Error: You can't delete this type of Email Template!";
 						return false;
 					}
 
 					if (VerifyEmailAppTemplateDeletePermissions == false && Db.getInt32(dtEmailTemplates, 0, 
-						"TemplateType") == 4)
+						"TemplateType") == (int)EmailTemplateTypes.AppCustom)
 					{
 						p_Msg = "Error: You can't delete this type of Email Template with your permissions!";
 						return false;
@@ -786,8 +786,8 @@ namespace JALMETO.TEAMLINK.BUS
 				{
 					for (int i = 0; (i <= (dtEmailTemplates.Rows.Count - 1)); i++)
 					{
-						if (Db.getInt32(dtEmailTemplates, i, "TemplateType") == 4 ||
-							(Db.getInt32(dtEmailTemplates, i, "TemplateType") == 5 && 
+						if (Db.getInt32(dtEmailTemplates, i, "TemplateType") == (int)EmailTemplateTypes.AppCustom ||
+							(Db.getInt32(dtEmailTemplates, i, "TemplateType") == (int)EmailTemplateTypes.TeamCustom && 
 							Db.getInt32(dtEmailTemplates, i, "TeamID") == _userState.TeamID))
 						{
 							DataRow dr = dt.NewRow();
@@ -801,7 +801,7 @@ namespace JALMETO.TEAMLINK.BUS
 				{
 					for (int i = 0; (i <= (dtEmailTemplates.Rows.Count - 1)); i++)
 					{
-						if (Db.getInt32(dtEmailTemplates, i, "TemplateType") == 5 &&
+						if (Db.getInt32(dtEmailTemplates, i, "TemplateType") == (int)EmailTemplateTypes.TeamCustom &&
                             Db.getInt32(dtEmailTemplates, i, "TeamID") == _userState.TeamID)
 						{
 							DataRow dr = dt.NewRow();

@@ -148,7 +148,7 @@ public partial class Home_Admin_Email_EmailTemplateAdd : BasePage
             Int32 intTeamId = 0;
 
 			//=== Team Template
-			if (TemplateType == 5) 
+			if (TemplateType == (int)EmailTemplateTypes.TeamCustom) 
 			{
 				// Team templates take the chosen team id; for every other type the id stays 0 and
 				// the template is saved as an application template.

@@ -74,7 +74,7 @@ public partial class Home_Admin_Email_EmailTemplateDelete : BasePage
         if (dt != null && dt.Rows.Count > 0)
         {
             // Template type 5 is the one that shows the team panel; every other type hides it.
-            if (Db.getInt32(dt, 0, "TemplateType") == 5)
+            if (Db.getInt32(dt, 0, "TemplateType") == (int)EmailTemplateTypes.TeamCustom)
             {
                 pnlTeam.Visible = true;
             }

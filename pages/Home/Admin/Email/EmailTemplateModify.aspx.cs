@@ -101,7 +101,7 @@ public partial class Home_Admin_Email_EmailTemplateModify : BasePage
         
         if ((dt != null && dt.Rows.Count > 0))
         {
-            if ((Db.getInt32(dt, 0, "TemplateType") == 5))
+            if (Db.getInt32(dt, 0, "TemplateType") == (int)EmailTemplateTypes.TeamCustom)
             {
                 //Team Specific
                 pnlTeam.Visible = true;

@@ -90,7 +90,7 @@ public partial class Home_Admin_Email_EmailTemplateView : BasePage
 
         if (dt != null && dt.Rows.Count > 0)
         {            
-            if (Db.getInt32(dt, 0, "TemplateType") == 5)
+            if (Db.getInt32(dt, 0, "TemplateType") == (int)EmailTemplateTypes.TeamCustom)
             {
                 pnlTeam.Visible = true;
             }
