@@ -143,22 +143,12 @@ namespace JALMETO.TEAMLINK.BUS
             mailSSL.SendTo = p_To;
             mailSSL.From = p_From;
 
-            // Cc, Bcc and Subject are cleared when empty, while ReplyTo and Priority are
-            // always assigned, even when empty.
-            if (p_Cc != string.Empty)
-                mailSSL.Cc = p_Cc;
-            else
-                mailSSL.Cc = string.Empty;
+            // Cc, Bcc, Subject, ReplyTo and Priority are always assigned, even when empty.
+            mailSSL.Cc = p_Cc;
 
-            if (p_Bcc != string.Empty)
-                mailSSL.BCc = p_Bcc;
-            else
-                mailSSL.BCc = string.Empty;
+            mailSSL.BCc = p_Bcc;
 
-            if (p_Subject != string.Empty)
-                mailSSL.Subject = p_Subject;
-            else
-                mailSSL.Subject = string.Empty;
+            mailSSL.Subject = p_Subject;
 
             mailSSL.MessageHTML = p_MessageHTML;
 
@@ -198,20 +188,11 @@ namespace JALMETO.TEAMLINK.BUS
             mailSSL.SendTo = p_To;
             mailSSL.From = p_From;
 
-            if (p_Cc != string.Empty)
-                mailSSL.Cc = p_Cc;
-            else
-                mailSSL.Cc = string.Empty;
+            mailSSL.Cc = p_Cc;
 
-            if (p_Bcc != string.Empty)
-                mailSSL.BCc = p_Bcc;
-            else
-                mailSSL.BCc = string.Empty;
+            mailSSL.BCc = p_Bcc;
 
-            if (p_Subject != string.Empty)
-                mailSSL.Subject = p_Subject;
-            else
-                mailSSL.Subject = string.Empty;
+            mailSSL.Subject = p_Subject;
 
             mailSSL.MessageHTML = p_MessageHTML;
 
