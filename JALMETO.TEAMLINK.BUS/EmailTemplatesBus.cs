@@ -631,62 +631,62 @@ namespace JALMETO.TEAMLINK.BUS
 
 			switch(p_Type)
 			{
-				case 3:
+				case (int)EmailTemplateTypes.AppUserInvitation:
 					if (_emailTemplateValidation.ValidateEmailTemplate(p_BodyHtml, out p_Msg) == false)
 					{
 						return false;
 					}
 					break;
-				case 1:
+				case (int)EmailTemplateTypes.AppForumSubscriptionNewThread:
 					if (_emailTemplateValidation.ValidateAppForumSubscriptionNewThreadTemplate(p_BodyHtml, 
 						out p_Msg) == false)
 					{
 						return false;
 					}
 					break;
-				case 2:
+				case (int)EmailTemplateTypes.AppForumSubscriptionNewPost:
 					if (_emailTemplateValidation.ValidateAppForumSubscriptionNewPostTemplate
 						(p_BodyHtml, out p_Msg) == false)
 					{
 						return false;
 					}
 					break;
-                case 7:
+                case (int)EmailTemplateTypes.AppFileUploadFailure:
                     if (_emailTemplateValidation.ValidateAppFileUploadFailure
                         (p_BodyHtml, out p_Msg) == false)
                     {
                         return false;
                     }
                     break;
-                case 6:
+                case (int)EmailTemplateTypes.AppFileUploadSuccess:
                     if (_emailTemplateValidation.ValidateAppFileUploadSuccess
                         (p_BodyHtml, out p_Msg) == false)
                     {
                         return false;
                     }
                     break;
-                case 8:
+                case (int)EmailTemplateTypes.AppEventReminder:
                     if (_emailTemplateValidation.ValidateAppEventReminder
                         (p_BodyHtml, out p_Msg) == false)
                     {
                         return false;
                     }
                     break;
-                case 9:
+                case (int)EmailTemplateTypes.AppPasswordResetRequest:
                     if (_emailTemplateValidation.ValidateAppPwdResetRequest
                         (p_BodyHtml, out p_Msg) == false)
                     {
                         return false;
                     }
                     break;
-                case 10:
+                case (int)EmailTemplateTypes.AppUserJoinTeam:
                     if (_emailTemplateValidation.ValidateAppUserJoinsTeam
                         (p_BodyHtml, out p_Msg) == false)
                     {
                         return false;
                     }
                     break;
-                case 11:
+                case (int)EmailTemplateTypes.AppUserQuitTeam:
                     if (_emailTemplateValidation.ValidateAppUserQuitsTeam
                         (p_BodyHtml, out p_Msg) == false)
                     {

@@ -294,7 +294,7 @@ namespace JALMETO.TEAMLINK.BUS
                                                 DataTable dt_EmailTemplate;
                                                 string content;
 
-                                                dt_EmailTemplate = damEventReminderStateMachine.GetEmailTemplate(8);
+                                                dt_EmailTemplate = damEventReminderStateMachine.GetEmailTemplate((int)EmailTemplateTypes.AppEventReminder);
                                                 content = HttpUtility.HtmlDecode(Db.getStringFromByteArray(dt_EmailTemplate, 0, "TemplateBodyhtml"));
                                                 // Text fields are HTML-encoded before they replace
                                                 // their tags because the decoded template body is
