@@ -223,7 +223,7 @@ namespace JALMETO.TEAMLINK.BUS
           p_FileMimeType = Db.getString(dt, 0, "FileMimeType");
           p_UnzippedFileNm = Db.getString(dt, 0, "UnzippedFileNm");
 
-          dlDam.UpdateStatus(Db.getInt64(dt, 0, "DownloadID"), 4);
+          dlDam.UpdateStatus(Db.getInt64(dt, 0, "DownloadID"), (int)DownloadsStatus.DownloadStarted);
           retVal = true;
         }
       }

@@ -91,7 +91,7 @@ namespace JALMETO.TEAMLINK.BUS
             if (idDownload != 0)
             {
                 damDownloadStateMachine = Machine.damDownloadStateMachine;
-                damDownloadStateMachine.UpdateStatus(idDownload, 2);
+                damDownloadStateMachine.UpdateStatus(idDownload, (int)DownloadsStatus.Error);
                 
                 if (damDownloadStateMachine != null)
                 {
@@ -213,21 +213,21 @@ namespace JALMETO.TEAMLINK.BUS
                         // Verify that the file was actually moved and that file fileinfo was refreshed.
                         if (fileinfo.Exists)
                         {
-                            damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, 3);
+                            damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, (int)DownloadsStatus.UnzipCompleted);
                         }
                         else
                         {
-                            damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, 2);
+                            damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, (int)DownloadsStatus.Error);
                         }
                     }
                     else
                     {
-                        damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, 2);
+                        damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, (int)DownloadsStatus.Error);
                     }
                 }
                 else
                 {
-                    damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, 2);
+                    damDownloadStateMachine.UpdateStatus(Machine.NewDownloadID, (int)DownloadsStatus.Error);
                 }
 
                 if (ipWorksZip != null)
@@ -260,7 +260,7 @@ namespace JALMETO.TEAMLINK.BUS
             if (idDownload != 0)
             {
                 damDownloadStateMachine = Machine.damDownloadStateMachine;
-                damDownloadStateMachine.UpdateStatus(idDownload, 2);
+                damDownloadStateMachine.UpdateStatus(idDownload, (int)DownloadsStatus.Error);
 
                 if (damDownloadStateMachine != null)
                 {
@@ -304,7 +304,7 @@ namespace JALMETO.TEAMLINK.BUS
             if (idDownload != 0)
             {
                 damDownloadStateMachine = Machine.damDownloadStateMachine;
-                damDownloadStateMachine.UpdateStatus(idDownload, 2);
+                damDownloadStateMachine.UpdateStatus(idDownload, (int)DownloadsStatus.Error);
 
                 if (damDownloadStateMachine != null)
                 {

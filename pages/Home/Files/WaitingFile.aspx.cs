@@ -79,17 +79,17 @@ public partial class Home_Files_WaitingFile : BasePage
 			int _uzStat = _fileWaitBus.CheckUnzipStatus(_FileInfoID);
 			switch (_uzStat)
 			{
-				case 1:	// File was not zipped
+				case (int)DownloadsStatus.Started:	// File was not zipped
 						tblDownload.Visible	= false;
 						return;
-				case 2:	// Zip Had errors
+				case (int)DownloadsStatus.Error:	// Zip Had errors
 						Response.Write("An Error occurred. Please try again or contact an Administrator.");
 						BtnReturn2.Visible	= true;
 						// An error still marks the download complete, so the file is not treated
 						// as pending.
 						_fileWaitBus.UpdateDownloadCompleteStatus(_FileInfoID);
 						return;
-				case 3:	// Unzip completed
+				case (int)DownloadsStatus.UnzipCompleted:	// Unzip completed
 						if (tblDownload.Visible)
 						{
 							BtnReturn2.Visible	= true;
@@ -113,18 +113,18 @@ public partial class Home_Files_WaitingFile : BasePage
 							RadAjaxTimer1.Interval=1000;
 						}
 						return;
-				case 4:	// DOWNLOAD STATUS 
+				case (int)DownloadsStatus.DownloadStarted:	// DOWNLOAD STATUS 
 						tblDownload.Visible	= true;									
 						tblWait.Visible		= false;
 						RadAjaxTimer1.Interval=ConvertNull.ToInt32(ConfigurationManager.AppSettings["refreshFileDelayDownload"]);
 						_fileWaitBus.UpdateDownloadWaitStatus(_FileInfoID);
 						return;	
-				case 5:
+				case (int)DownloadsStatus.DownloadWait:
 						tblDownload.Visible	= true;									
 						tblWait.Visible		= false;
 						_fileWaitBus.UpdateDownloadCompleteStatus(_FileInfoID);
 						return;			
-				case 6:	// DELETE (expired) STATUS 
+				case (int)DownloadsStatus.DownloadCompleted:	// DELETE (expired) STATUS 
 						tblDownload.Visible	= true;									
 						tblWait.Visible		= false;
 						// Passing true ends the response here, so the following return is not
