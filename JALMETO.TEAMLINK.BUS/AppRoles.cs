@@ -153,7 +153,7 @@ namespace JALMETO.TEAMLINK.BUS
       {
         if (dt.Rows.Count > 0)
         {
-          if (Db.getInt32(dt, 0, "RoleID") == 1)  // super admin
+          if (Db.getInt32(dt, 0, "RoleID") == (int)AppRolesTypes.SuperAdmin)  // super admin
           {
             dt.Dispose();
             dt = null;
@@ -195,7 +195,7 @@ namespace JALMETO.TEAMLINK.BUS
       {
         if (dt.Rows.Count > 0)
         {
-          if (Db.getInt32(dt, 0, "RoleID") == 2) // super team admin
+          if (Db.getInt32(dt, 0, "RoleID") == (int)AppRolesTypes.SuperTeamAdmin) // super team admin
           {
             superUsersXRoles.Dispose();
             superUsersXRoles = null;
@@ -228,7 +228,7 @@ namespace JALMETO.TEAMLINK.BUS
     //*****************************************************************************
     public bool IsThisTeamAdmin()
     {
-      if (_userState.RoleID == 3)  
+      if (_userState.RoleID == (int)AppRolesTypes.TeamAdmin)  
       {
         return true;
       }

@@ -176,7 +176,7 @@ namespace JALMETO.TEAMLINK.BUS
 						if (_appRoles.IsSuperAdmin(UserID))
 						{
 							// This user is the Super Admin.
-							DataRow[] drRoles = dtRoles.Select("RoleID = " + 1);
+							DataRow[] drRoles = dtRoles.Select("RoleID = " + (int)AppRolesTypes.SuperAdmin);
 							
 							if (drRoles.Length > 0)
 							{
@@ -188,7 +188,7 @@ namespace JALMETO.TEAMLINK.BUS
 						else
 						{
 							// This user is a Super Team Admin.
-							DataRow[] drRoles = dtRoles.Select("RoleID = " + 2);
+							DataRow[] drRoles = dtRoles.Select("RoleID = " + (int)AppRolesTypes.SuperTeamAdmin);
 							
 							if (drRoles.Length > 0)
 							{
@@ -228,7 +228,7 @@ namespace JALMETO.TEAMLINK.BUS
 					{
 						if (dt.Rows.Count > 0)
 						{
-							if (Db.getInt32(dt, 0, "RoleID") == 3)
+							if (Db.getInt32(dt, 0, "RoleID") == (int)AppRolesTypes.TeamAdmin)
 							{
 								// OK, we've confirmed we're
 								// a team admin but not a super admin
@@ -395,7 +395,7 @@ namespace JALMETO.TEAMLINK.BUS
 							// their own record.
 							// If RoleID equals (1 or 2 or 3) then we have a non-editable display
 							// of data. Otherwise, put RoleID in a combobox.
-							if (RoleID == 1 || RoleID == 2 || RoleID == 3)
+							if (RoleID == (int)AppRolesTypes.SuperAdmin || RoleID == (int)AppRolesTypes.SuperTeamAdmin || RoleID == (int)AppRolesTypes.TeamAdmin)
 							{
 								DataRow[] drRoles = dtRoles.Select("RoleID = " + RoleID);
 								if(drRoles.Length > 0)
@@ -434,7 +434,7 @@ namespace JALMETO.TEAMLINK.BUS
 						{
 							sbRoleDropDown.Remove(0, sbRoleDropDown.Length);
 						}
-						if (RoleID != 1 && RoleID != 2)
+						if (RoleID != (int)AppRolesTypes.SuperAdmin && RoleID != (int)AppRolesTypes.SuperTeamAdmin)
 						{
 							sbRoleDropDown.Append(CreateRoleDropDown(dtRaw, dtTeamsXRoles, dtRoles, RoleID, p_UserID, i));
 						}
@@ -468,7 +468,7 @@ namespace JALMETO.TEAMLINK.BUS
 							// If so, we don't want A Team Admin removing
 							// these accounts from a team because it can
 							// lock a user out.
-							if (RoleID == 1 || RoleID == 2 || RoleID == 3)
+							if (RoleID == (int)AppRolesTypes.SuperAdmin || RoleID == (int)AppRolesTypes.SuperTeamAdmin || RoleID == (int)AppRolesTypes.TeamAdmin)
 							{
 								sbRoleDropDown.Append("<img src=\"");
 								sbRoleDropDown.Append(_imagePath);
@@ -509,7 +509,7 @@ namespace JALMETO.TEAMLINK.BUS
 							sbRoleDropDown.Remove(0, sbRoleDropDown.Length);
 						}
 						// If this is a super admin team
-						if (RoleID == 1)
+						if (RoleID == (int)AppRolesTypes.SuperAdmin)
 						{
 							sbRoleDropDown.Append("<img src=\"");
 							sbRoleDropDown.Append(_imagePath);
@@ -554,7 +554,7 @@ namespace JALMETO.TEAMLINK.BUS
 			{
 				// There can only be only 1 Team Admin per team.
 
-				if (p_RoleID == 3)
+				if (p_RoleID == (int)AppRolesTypes.TeamAdmin)
 				{
 					// Create a table that contains all team IDs and 
 					// roles.
@@ -564,7 +564,7 @@ namespace JALMETO.TEAMLINK.BUS
 					{
 						return;
 					}
-					DataRow[] drRoles = dtAllTeams.Select("TeamID = " + p_TeamID + " AND RoleID = " + 3);
+					DataRow[] drRoles = dtAllTeams.Select("TeamID = " + p_TeamID + " AND RoleID = " + (int)AppRolesTypes.TeamAdmin);
 					// Since the Users/Team page also uses this logic, this block is just
 					// to prevent a malicious user from downgrading roles and causing
 					// the system to misbehave.
@@ -938,9 +938,9 @@ namespace JALMETO.TEAMLINK.BUS
 			// equal 3, which means it's the same team they're working with.
 			// So, to make a long story short, we don't need to move this block
 			// inside the IsThisTeamAdmin method, we can just let it be here:
-			if (p_UserRoleID == 3)
+			if (p_UserRoleID == (int)AppRolesTypes.TeamAdmin)
 			{
-				DataRow[] drTeamRoles = p_dtRoles.Select("RoleID = " + 3);
+				DataRow[] drTeamRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.TeamAdmin);
 				if (drTeamRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 3 + "\" SELECTED>");
@@ -950,12 +950,12 @@ namespace JALMETO.TEAMLINK.BUS
 			}
 			else
 			{
-				DataRow[] drTeamRoles = p_dtTeamRoles.Select("TeamID = " + Db.getInt32(p_dtTeamsForThisUser, p_Idx, "TeamID") + " AND RoleID = " + 3);
+				DataRow[] drTeamRoles = p_dtTeamRoles.Select("TeamID = " + Db.getInt32(p_dtTeamsForThisUser, p_Idx, "TeamID") + " AND RoleID = " + (int)AppRolesTypes.TeamAdmin);
 				// Only offer the Team Admin role when this team
 				// doesn't have a Team Admin yet.
 				if (drTeamRoles.Length == 0)
 				{
-					DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 3);
+					DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.TeamAdmin);
 					if(drRoles.Length > 0)
 					{
 						sbMyDropDown.Append("<option value=\"" + 3 + "\">");
@@ -964,9 +964,9 @@ namespace JALMETO.TEAMLINK.BUS
 					}
 				}
 			}
-			if (p_UserRoleID == 4)
+			if (p_UserRoleID == (int)AppRolesTypes.TeamOfficer)
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 4);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.TeamOfficer);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 4 + "\" SELECTED>");
@@ -976,7 +976,7 @@ namespace JALMETO.TEAMLINK.BUS
 			}
 			else
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 4);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.TeamOfficer);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 4 + "\">");
@@ -984,9 +984,9 @@ namespace JALMETO.TEAMLINK.BUS
 					sbMyDropDown.Append("</option>");
 				}
 			}
-			if (p_UserRoleID == 5)
+			if (p_UserRoleID == (int)AppRolesTypes.TeamAssistant)
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 5);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.TeamAssistant);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 5 + "\" SELECTED>");
@@ -996,7 +996,7 @@ namespace JALMETO.TEAMLINK.BUS
 			}
 			else
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 5);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.TeamAssistant);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 5 + "\">");
@@ -1004,9 +1004,9 @@ namespace JALMETO.TEAMLINK.BUS
 					sbMyDropDown.Append("</option>");
 				}
 			}
-			if (p_UserRoleID == 6)
+			if (p_UserRoleID == (int)AppRolesTypes.Member)
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 6);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.Member);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 6 + "\" SELECTED>");
@@ -1016,7 +1016,7 @@ namespace JALMETO.TEAMLINK.BUS
 			}
 			else
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 6);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.Member);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 6 + "\">");
@@ -1024,9 +1024,9 @@ namespace JALMETO.TEAMLINK.BUS
 					sbMyDropDown.Append("</option>");
 				}
 			}
-			if (p_UserRoleID == 7)
+			if (p_UserRoleID == (int)AppRolesTypes.Guest)
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 7);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.Guest);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 7 + "\" SELECTED>");
@@ -1036,7 +1036,7 @@ namespace JALMETO.TEAMLINK.BUS
 			}
 			else
 			{
-				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + 7);
+				DataRow[] drRoles = p_dtRoles.Select("RoleID = " + (int)AppRolesTypes.Guest);
 				if(drRoles.Length > 0)
 				{
 					sbMyDropDown.Append("<option value=\"" + 7 + "\">");

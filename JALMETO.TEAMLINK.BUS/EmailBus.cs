@@ -167,7 +167,7 @@ namespace JALMETO.TEAMLINK.BUS
                     // holds only members whose RoleID is 3, 4, 5 or 6.
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        if (Db.getInt32(dt, i, "RoleID") > 2 && Db.getInt32(dt, i, "RoleID") < 7)
+                        if (Db.getInt32(dt, i, "RoleID") > (int)AppRolesTypes.SuperTeamAdmin && Db.getInt32(dt, i, "RoleID") < (int)AppRolesTypes.Guest)
                         {
                             emails.Append(Db.getString(dt, i, "EmailAddress"));
                             emails.Append(",");

@@ -257,7 +257,7 @@ public class Home_Admin_User_UserAdmin : BasePage, System.Web.SessionState.IRequ
                         if (!pnlPwdHint.Visible) {
                             txtPasswordHintAnswer.Text = string.Empty;
                         }
-                        if (_MyRoleID > 4 && !_userAdmin.IsSameUserID(_UserID)) {
+                        if (_MyRoleID > (int)JALMETO.TEAMLINK.BUS.AppRolesTypes.TeamOfficer && !_userAdmin.IsSameUserID(_UserID)) {
                             pnlSystemOn.Visible = false;
                         }
                         if (System.Web.SiteMap.CurrentNode != null) {
@@ -531,21 +531,21 @@ public class Home_Admin_User_UserAdmin : BasePage, System.Web.SessionState.IRequ
             cboRole.Items.Add(superAdminItem);
         }
         System.Web.UI.WebControls.ListItem teamAdminItem;
-        if (_teams.GetTeamAdminUserID() == 0 && _MyRoleID < 3) {
+        if (_teams.GetTeamAdminUserID() == 0 && _MyRoleID < (int)JALMETO.TEAMLINK.BUS.AppRolesTypes.TeamAdmin) {
             teamAdminItem = new System.Web.UI.WebControls.ListItem();
             teamAdminItem.Text = "Team Admin";
             teamAdminItem.Value = "3";
             cboRole.Items.Add(teamAdminItem);
         }
         System.Web.UI.WebControls.ListItem officerItem;
-        if (_MyRoleID < 4) {
+        if (_MyRoleID < (int)JALMETO.TEAMLINK.BUS.AppRolesTypes.TeamOfficer) {
             officerItem = new System.Web.UI.WebControls.ListItem();
             officerItem.Text = "Team Officer";
             officerItem.Value = "4";
             cboRole.Items.Add(officerItem);
         }
         System.Web.UI.WebControls.ListItem assistantItem;
-        if (_MyRoleID < 5) {
+        if (_MyRoleID < (int)JALMETO.TEAMLINK.BUS.AppRolesTypes.TeamAssistant) {
             assistantItem = new System.Web.UI.WebControls.ListItem();
             assistantItem.Text = "Team Assistant";
             assistantItem.Value = "5";
