@@ -918,7 +918,7 @@ namespace JALMETO.TEAMLINK.BUS
                             newRow["id"] = Db.getInt32(dtEvents, i, "EventID");
                             newRow["start"] = dtStart;
                             newRow["end"] = new DateTime(dtStart.Year, dtStart.Month, dtStart.Day, 23, 59, 59);
-                            if (Db.getInt32(dtEvents, i, "EventType") == 4)
+                            if (Db.getInt32(dtEvents, i, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                             {
                                 // Private Event, NAME IS OWNERS NAME IF USER HAS VIEWANYPRIVATE PERMISSIONS
                                 if (SeePrivate)
@@ -965,7 +965,7 @@ namespace JALMETO.TEAMLINK.BUS
                                     newRow["id"] = Db.getInt32(dtEvents, i, "EventID");
                                     newRow["start"] = dtStartSearch;
                                     newRow["end"] = dtEnd;
-                                    if (Db.getInt32(dtEvents, i, "EventType") == 4)
+                                    if (Db.getInt32(dtEvents, i, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                     {
                                         // Private Event, NAME IS OWNERS NAME IF USER HAS VIEWANYPRIVATE PERMISSIONS
                                         if (SeePrivate)
@@ -989,7 +989,7 @@ namespace JALMETO.TEAMLINK.BUS
                                 newRow["id"] = Db.getInt32(dtEvents, i, "EventID");
                                 newRow["start"] = dtStartSearch;
                                 newRow["end"] = dtEndSearch;
-                                if (Db.getInt32(dtEvents, i, "EventType") == 4)
+                                if (Db.getInt32(dtEvents, i, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                 {
                                     // Private Event, NAME IS OWNERS NAME IF USER HAS VIEWANYPRIVATE PERMISSIONS
                                     if (SeePrivate)
@@ -1043,7 +1043,7 @@ namespace JALMETO.TEAMLINK.BUS
                                     newRow["id"] = Db.getInt32(dtEvents, i, "EventID");
                                     newRow["start"] = dtStartSearch;
                                     newRow["end"] = dtEnd;
-                                    if (Db.getInt32(dtEvents, i, "EventType") == 4)
+                                    if (Db.getInt32(dtEvents, i, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                     {
                                         // Private Event, NAME IS OWNERS NAME IF USER HAS VIEWANYPRIVATE PERMISSIONS
                                         if (SeePrivate)
@@ -1067,7 +1067,7 @@ namespace JALMETO.TEAMLINK.BUS
                                 newRow["id"] = Db.getInt32(dtEvents, i, "EventID");
                                 newRow["start"] = dtStartSearch;
                                 newRow["end"] = dtEndSearch;
-                                if (Db.getInt32(dtEvents, i, "EventType") == 4)
+                                if (Db.getInt32(dtEvents, i, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                 {
                                     // Private Event, NAME IS OWNERS NAME IF USER HAS VIEWANYPRIVATE PERMISSIONS
                                     if (SeePrivate)
@@ -1103,7 +1103,7 @@ namespace JALMETO.TEAMLINK.BUS
                         newRow["id"] = Db.getInt32(dtEvents, i, "EventID");
                         newRow["start"] = dtStart;
                         newRow["end"] = dtEnd;
-                        if (Db.getInt32(dtEvents, i, "EventType") == 4)
+                        if (Db.getInt32(dtEvents, i, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                         {
                             // Private Event, NAME IS OWNERS NAME IF USER HAS VIEWANYPRIVATE PERMISSIONS
                             if (SeePrivate)
@@ -1234,7 +1234,7 @@ namespace JALMETO.TEAMLINK.BUS
                                     else
                                     {
                                         // Check permissions and get out if none
-                                        if (Db.getInt32(dtEvent, 0, "EventType") == 4)
+                                        if (Db.getInt32(dtEvent, 0, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                         {
                                             // PersonalPrivate
                                             if (!VerifyEventAnyPersonalPrivateModifyPermissions)
@@ -1326,7 +1326,7 @@ namespace JALMETO.TEAMLINK.BUS
 
             int _EventType = Db.getInt32(dtEvent, 0, "EventType");
 
-            if (_EventType != 3 && _EventType != 4)
+            if (_EventType != (int)EventTypes.PersonalPublicEvent && _EventType != (int)EventTypes.PersonalPrivateEvent)
             {
                 return string.Empty;
             }
@@ -1890,7 +1890,7 @@ namespace JALMETO.TEAMLINK.BUS
                                     }
                                     else
                                     {
-                                        if (Db.getInt32(dtEvent, 0, "EventType") == 4)
+                                        if (Db.getInt32(dtEvent, 0, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                         {
                                             // PersonalPrivate
                                             if (!VerifyEventAnyPersonalPrivateViewPermissions)
@@ -2127,7 +2127,7 @@ namespace JALMETO.TEAMLINK.BUS
                                     else
                                     {
                                         // Check permissions and get out if none
-                                        if (Db.getInt32(dtEvent, 0, "EventType") == 4)
+                                        if (Db.getInt32(dtEvent, 0, "EventType") == (int)EventTypes.PersonalPrivateEvent)
                                         {
                                             // PersonalPrivate
                                             if (!VerifyEventAnyPersonalPrivateDeletePermissions)

@@ -145,7 +145,7 @@ public class Home_Events_EventDelete : BasePage, System.Web.SessionState.IRequir
             txtEventType.Text = combo.GetEventTypeText(ConvertNull.ToString(Db.getInt32(eventTable, 0, "EventType")));
         } catch (Exception) {
         }
-        if (Db.getInt32(eventTable, 0, "EventType") == 4 || Db.getInt32(eventTable, 0, "EventType") == 3) {
+        if (Db.getInt32(eventTable, 0, "EventType") == (int)EventTypes.PersonalPrivateEvent || Db.getInt32(eventTable, 0, "EventType") == (int)EventTypes.PersonalPublicEvent) {
             pnlListTeamMembers.Visible = true;
             txtTeamMember.Text = _eventsBus.GetUserName(_eventID);
         } else {
