@@ -107,6 +107,7 @@ public partial class Home_Forum_ForumDelete : BasePage
         {
             if (Page.IsValid)
             {
+                FormSecurityCheck();
                 int numDel = 0;
                 sCurrentArr = txtFID.Value.Split(new char[] { ',' });
                 for (int i = 0; i < sCurrentArr.Length - 1; i++)
@@ -125,7 +126,6 @@ public partial class Home_Forum_ForumDelete : BasePage
                     }
                 }
 
-                FormSecurityCheck();
                 if (numDel > 0)
                 {
                     CategoryId = Global.FormatSQLInput(CategoryId);
