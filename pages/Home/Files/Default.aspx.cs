@@ -555,11 +555,11 @@ public partial class Home_Files_Default : BasePage
 
 	protected void RadGrid1_OnPageIndexChanged(object source, GridPageChangedEventArgs e)
 	{
-		// The grid is rebound first and the page index is set afterwards, so the requested page is
-		// kept.
-		CreateGrid();
+		// The page index is set first and the grid rebound afterwards, so the requested page is
+		// shown.
 		//need to reset current page index for new grid
 		RadGrid1.CurrentPageIndex = e.NewPageIndex;
+		CreateGrid();
 	}
 
 	protected void cboTimeZone_OnSelectedIndexChanged(object sender, EventArgs e)

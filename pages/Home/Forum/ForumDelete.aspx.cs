@@ -164,10 +164,10 @@ public class Home_Forum_ForumDelete : BasePage, System.Web.SessionState.IRequire
 
     protected void RadGridForum_OnPageIndexChanged(Object source, GridPageChangedEventArgs e)
     {
-        // The grid has no stored data source on postback, so it is reloaded before the new page
+        // The grid has no stored data source on postback, so it is reloaded after the new page
         // index is applied.
-        CreateGrid();
         RadGridForum.CurrentPageIndex = e.NewPageIndex;
+        CreateGrid();
     }
 
     protected void RadGridForum_OnDetailTableDataBind(Object sender, GridDetailTableDataBindEventArgs e)

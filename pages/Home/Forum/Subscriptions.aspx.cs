@@ -142,16 +142,16 @@ public partial class Home_Forum_Subscriptions : BasePage
   
   protected void RadGridSubscribed_OnPageIndexChanged(object source, GridPageChangedEventArgs e)
   {
-    CreateSubscribedGrid();
-    // The data is rebound first and the new page index set after it, so the grid shows the
+    // The new page index is set first and the data rebound after it, so the grid shows the
     // requested page of fresh data.
     RadGridSubscribed.CurrentPageIndex = e.NewPageIndex;
+    CreateSubscribedGrid();
   }
     
   protected void RadGridAvailable_OnPageIndexChanged(object source, GridPageChangedEventArgs e)
   {
-    CreateAvailableGrid();
     RadGridAvailable.CurrentPageIndex = e.NewPageIndex;
+    CreateAvailableGrid();
   }
     
   protected void BtnAdd_OnClick(Object sender, EventArgs e)

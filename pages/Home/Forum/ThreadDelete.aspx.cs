@@ -95,10 +95,10 @@ public partial class Home_Forum_ThreadDelete : BasePage
 
     protected void RadGridForum_OnPageIndexChanged(object source, GridPageChangedEventArgs e)
     {
-        CreateGrid();
-        // The grid is bound only on first load, so a page change must fetch and bind the data
-        // again before moving to the new page.
+        // The grid is bound only on first load, so a page change must move to the new page and
+        // then fetch and bind the data again.
         RadGridForum.CurrentPageIndex = e.NewPageIndex;
+        CreateGrid();
     }
 
     protected void BtnSubmit_OnClick(Object sender, EventArgs e)

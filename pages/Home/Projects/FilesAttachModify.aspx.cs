@@ -221,8 +221,8 @@ public partial class Home_Projects_FilesAttachModify : BasePage, System.Web.Sess
     }
     protected void RadGridAttached_OnPageIndexChanged(object source, Telerik.WebControls.GridPageChangedEventArgs e)
     {
-        CreateGridAttached();   // <-- Very important here!
         RadGridAttached.CurrentPageIndex = e.NewPageIndex;
+        CreateGridAttached();   // <-- Very important here!
     }
     #endregion
     #region AvailableGridEvents
@@ -236,8 +236,8 @@ public partial class Home_Projects_FilesAttachModify : BasePage, System.Web.Sess
     }
     protected void RadGridAvailable_OnPageIndexChanged(object source, Telerik.WebControls.GridPageChangedEventArgs e)
     {
-        CreateGridAvailable();  // <-- Very important here!
         RadGridAvailable.CurrentPageIndex = e.NewPageIndex;
+        CreateGridAvailable();  // <-- Very important here!
     }
     #endregion
     #region TimeZone

@@ -98,8 +98,8 @@ public partial class Home_Projects_FilesAttached : BasePage
 
     protected void RadGridAttached_OnPageIndexChanged(object source, GridPageChangedEventArgs e)
     {
-        CreateGridAttached();
         RadGridAttached.CurrentPageIndex = e.NewPageIndex;
+        CreateGridAttached();
     }
 
     protected void cboTimeZone_OnSelectedIndexChanged(object sender, EventArgs e)
