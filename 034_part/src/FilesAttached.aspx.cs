@@ -21,8 +21,8 @@ public partial class Home_Projects_FilesAttached : System.Web.UI.Page
             RadGridAttached.MasterTableView.NoMasterRecordsText = Resources.resource.DB_BUS_NoActivitiesCriteria;
             RadGridAttached.MasterTableView.NoDetailRecordsText = "*** No previous versions of this file found. ***";
             RadGridAttached.AutoGenerateColumns = false; // Manually create the columns remove So the files are not streamed to client
-            PageLoaded();
             cboTimeZone.SelectedValue = Resources.resource.Default_TimeZone;
+            PageLoaded();
 
         }
 	}
