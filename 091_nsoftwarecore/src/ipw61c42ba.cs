@@ -247,7 +247,7 @@ namespace nsoftware.core {
 					nf = j2cs.ipw61c42h.a(string.Concat(qfilename.a(0, qfilename.d(".")),
 						"_", n++));
 				}
-				fullfilename = j2cs.ipw61c42h.a(f.f());
+				fullfilename = j2cs.ipw61c42h.a(j2cs.ipw61c42h.a(nf, j2cs.ipw61c42h.a(".queued")));
 			}
 			return fullfilename;
 		}
