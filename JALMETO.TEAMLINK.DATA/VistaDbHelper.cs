@@ -254,11 +254,10 @@ namespace JALMETO.TEAMLINK.DATA
 
                 _cmd.Prepare();
 
-                // The reader is returned open on the shared _conn, and CommandBehavior.Default
-                // leaves that connection open after the reader is closed. The caller must close
-                // the reader and then call Dispose, or the next SelectDataReader call fails when
-                // it tries to open _conn again.
-                p_dr = _cmd.ExecuteReader(CommandBehavior.Default);
+                // The reader is returned open on the shared _conn; CommandBehavior.CloseConnection
+                // closes that connection when the caller closes the reader, so the next
+                // SelectDataReader call can open it again.
+                p_dr = _cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
