@@ -1000,6 +1000,11 @@ namespace JALMETO.TEAMLINK.DATA
                     v_cmd.Prepare();
                     v_reader = v_cmd.ExecuteReader();
                     bool OK = true;
+                    // Statements run while a reader is open on v_cmd (each child's delete, the
+                    // project's delete) go through a second command on this connection, so the
+                    // reader's command is not changed under it.
+                    VistaDBCommand v_cmd2 = new VistaDBCommand();
+                    v_cmd2.Connection = vconn;
                     // A task with no children skips the loop, and OK stays true.
                     if (v_reader.HasRows)
                     {
@@ -1007,7 +1012,7 @@ namespace JALMETO.TEAMLINK.DATA
                         // rollback below.
                         while (v_reader.Read() && OK)
                         {
-                            OK = this.RecursiveTaskDelete(ref v_cmd, p_ProjectID, p_TeamID, v_reader.GetInt32(0), v_reader.GetInt32(1));
+                            OK = this.RecursiveTaskDelete(ref v_cmd2, p_ProjectID, p_TeamID, v_reader.GetInt32(0), v_reader.GetInt32(1));
                         }
                     }
                     if (v_reader != null)
@@ -1052,10 +1057,10 @@ namespace JALMETO.TEAMLINK.DATA
                             _sb.Append("ProjectID = ");
                             _sb.Append(p_ProjectID);
 
-                            v_cmd.CommandText = _sb.ToString();
-                            v_cmd.Prepare();
+                            v_cmd2.CommandText = _sb.ToString();
+                            v_cmd2.Prepare();
                             i_rowsaffected = 0;
-                            i_rowsaffected = v_cmd.ExecuteNonQuery();
+                            i_rowsaffected = v_cmd2.ExecuteNonQuery();
                             // If no Projects row matches the team and project, the task deletes
                             // are rolled back as well and failure is returned.
                             if (i_rowsaffected < 1)
@@ -1136,10 +1141,11 @@ namespace JALMETO.TEAMLINK.DATA
         private bool RecursiveTaskDelete(ref VistaDBCommand p_cmd, int p_ProjectID, int p_TeamID, int p_TaskID, int p_TaskType)
         {
             // Deletes one task and, for a branch type, everything under it, depth first. It runs
-            // on the caller's command, so every statement stays on the caller's connection and
-            // transaction. It returns false only when the task row itself matched nothing. Counts
-            // from the dependent-row deletes are not checked, so a task with no notes or files
-            // still succeeds. Example: milestone 10 holding task 11 runs the XFiles delete and the
+            // on the given command, and each child on a new command on the same connection, so
+            // every statement stays in the caller's transaction and no reader's command is
+            // changed under it. It returns false only when the task row itself matched nothing.
+            // Counts from the dependent-row deletes are not checked, so a task with no notes or
+            // files still succeeds. Example: milestone 10 holding task 11 runs the XFiles delete and the
             // task delete for 11, then the ProjectMilestoneClosed delete and the task delete for
             // 10.
             VistaDBDataReader v_reader = null;
@@ -1175,12 +1181,14 @@ namespace JALMETO.TEAMLINK.DATA
 
                 v_reader = p_cmd.ExecuteReader();
                 bool OK = true;
+                VistaDBCommand v_childcmd = new VistaDBCommand();
+                v_childcmd.Connection = p_cmd.Connection;
 
                 if (v_reader.HasRows)
                 {
                     while (v_reader.Read() && OK)
                     {
-                        OK = this.RecursiveTaskDelete(ref p_cmd, p_ProjectID, p_TeamID, v_reader.GetInt32(0), v_reader.GetInt32(1));
+                        OK = this.RecursiveTaskDelete(ref v_childcmd, p_ProjectID, p_TeamID, v_reader.GetInt32(0), v_reader.GetInt32(1));
                     }
                 }
 
