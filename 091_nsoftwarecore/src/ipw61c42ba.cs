@@ -836,8 +836,8 @@ namespace nsoftware.core {
 			if (messageBytes == null) {
 				try {
 					messageBytes = ((ipw61c42a1) this).q.e(messageText);
-				} catch (ipw61c42e) {
-					messageBytes = ipw61c42a1.b;
+				} catch (ipw61c42e encodeError) {
+					throw encodeError;
 				}
 			}
 			byte[] r = messageBytes;
