@@ -317,8 +317,12 @@ internal class ipw61c54l : ipw61c54a
       try {
         i = int.Parse(A_1.a(n + 1, A_1.b() - 1)) - 1;
         if (n > 0) {
-          A_1 = nsoftware.core.j2cs.ipw61c54f.a(A_1.a(0, n));
-          A_0 = findChild(A_0, A_1, false);
+          // x[i] is the i-th child named x, counted among its same-named siblings.
+          string name = A_1.a(0, n);
+          for (int k = 0; k < A_0.a(); k++) {
+            if (A_0.a(k).c.c(name) && i-- == 0) {return A_0.a(k);}
+          }
+          return null;
         }
         return A_0.a(i);
       }
@@ -346,7 +350,7 @@ internal class ipw61c54l : ipw61c54a
       case 1:{m(text.b());break;}
       case 2:{int i=text.a();while (i>0) {if (!isSpace(text.c(--i))) {++i;break;}}
         if (i>0) {
-          nsoftware.core.j2cs.ipw61c54f tx = nsoftware.core.j2cs.ipw61c54f.a(text.b().a(0,i));i(tx);
+          nsoftware.core.j2cs.ipw61c54f tx = nsoftware.core.j2cs.ipw61c54f.a(text.b().a(0,i));this.i(tx);
           if (buildTree && bw != null) {bw.p.a(nsoftware.core.j2cs.ipw61c54f.a(tx));}
         }
         if (i<text.a()) {m(nsoftware.core.j2cs.ipw61c54f.a(text.b().a(i)));}
@@ -354,7 +358,7 @@ internal class ipw61c54l : ipw61c54a
       }
       case 3:{int i=text.a();while (i>0) {if (!isSpace(text.c(--i))) {++i;break;}}
         if (i>0) {
-          nsoftware.core.j2cs.ipw61c54f tx = nsoftware.core.j2cs.ipw61c54f.a(text.b().a(0,i));i(tx);
+          nsoftware.core.j2cs.ipw61c54f tx = nsoftware.core.j2cs.ipw61c54f.a(text.b().a(0,i));this.i(tx);
           if (buildTree && bw != null) {bw.p.a(nsoftware.core.j2cs.ipw61c54f.a(tx));}
         }
         text = new nsoftware.core.j2cs.ipw61c54a(text.b().a(i));
@@ -507,7 +511,7 @@ internal class ipw61c54l : ipw61c54a
     A_1.a(A_0.a(i + 1));
     int j = bn.c(i > 0 ? A_0.a(0,i) : "");
     if (j < 0) {
-      if ((flags & 0x02) != 0) {throw new ipw61c54e(202);}
+      if ((flags & 0x02) == 0) {throw new ipw61c54e(202);}
       a(new ipw61c54e(202));
     }
     else {
@@ -527,7 +531,7 @@ internal class ipw61c54l : ipw61c54a
     }
     int j = bn.c(s);
     if (j < 0) {
-      if ((flags & 0x01) != 0) {throw new ipw61c54e(203);}
+      if ((flags & 0x01) == 0) {throw new ipw61c54e(203);}
       a(new ipw61c54e(203));
     }
     else {
