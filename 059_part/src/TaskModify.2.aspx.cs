@@ -601,16 +601,13 @@ public partial class Home_Projects_TaskModify : System.Web.UI.Page
 				{
 					UploadFile(intTID.ToString(), intCcID.ToString(), strTaskName);
 				}
-				else 
+			    if (intCcID == 0) 
 				{
-				    if (intCcID == 0) 
-					{
-				        intCcID = processComment();
-					}
-				    else 
-					{
-				        intCcID = UpdateComment();
-					}
+			        intCcID = processComment();
+				}
+			    else 
+				{
+			        intCcID = UpdateComment();
 				}
 			    // Parse user account for First & Last Name
 			    var fi = Page.User.Identity.Name.IndexOf(" ");
