@@ -1145,9 +1145,9 @@ namespace JALMETO.TEAMLINK.DATA
             // every statement stays in the caller's transaction and no reader's command is
             // changed under it. It returns false only when the task row itself matched nothing.
             // Counts from the dependent-row deletes are not checked, so a task with no notes or
-            // files still succeeds. Example: milestone 10 holding task 11 runs the XFiles delete and the
-            // task delete for 11, then the ProjectMilestoneClosed delete and the task delete for
-            // 10.
+            // files still succeeds. Example: milestone 10 holding task 11 runs the XFiles delete
+            // and the task delete for 11, then the ProjectMilestoneClosed delete and the task
+            // delete for 10.
             VistaDBDataReader v_reader = null;
             int i_rowsaffected = 0;
 
